@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Global game state shared across scenes; values live only in memory.
+/// </summary>
+public class StaticVariables {
+
+	public static int 	levelNumber;
+	public static int 	currentTheme;
+	/// <summary>
+	/// Indexed [theme, level]; a value of 1 means unlocked.
+	/// </summary>
+	public static int[,]	unlockedLevels;
+	public static bool	menuLoaded;
+	public static int	coinCount;
+	public static int	coinTempCount;
+	public static int 	bikeNumber;
+	public static int 	characterNumber;   
+	public static float	gameTime;
+	public static float	tempGameTime;
+	public static int[] unlockedBikes;
+	public static int[] unlockedCharacters;
+	public static bool 	soundPlaying;
+	
+
+	/// <summary>
+	/// Costs by bike index; index 0 costs nothing.
+	/// </summary>
+	public static int[] bikesCost=new int[]{0,2,2,6,10};
+	public static int[] charCost=new int[]{0,2,2,6,10};
+	public static int	zombieCount;
+	
+	public static bool 	checkPointCrossed;
+	public static int[,] bestTime;
+
+	public static int volume;
+
+    /// <summary>
+    /// PlayerPrefs key names for the rating flags, not the flag values.
+    /// </summary>
+    public static string Is_RateDone = "Is_RateDone1";
+
+    public static string Is_RateRand = "Is_RateRand1";
+
+   public static  string ThemeName =  string.Empty;
+
+}
