@@ -1,0 +1,297 @@
+// Stand-in of the game engine's built-in components and assets: GUI elements, the immediate-mode GUI,
+// camera, renderers, materials, textures, sound and particles. Nothing is drawn or played: each keeps
+// its state, and hit tests and projections are real.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Texture : Object { public int width = 64, height = 64; public FilterMode filterMode; public TextureWrapMode wrapMode; }
+    public class Texture2D : Texture
+    {
+        public Texture2D() { }
+        public Texture2D(int w, int h) { width = w; height = h; }
+        public void LoadImage(byte[] data) { }
+        public void Apply() { }
+    }
+    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum TextureWrapMode { Repeat, Clamp }
+    public class Font : Object { }
+    public class AudioClip : Object { public float length = 1; }
+    public class Sprite : Object { public Texture2D texture; public Rect rect; }
+    public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
+    public class Material : Object
+    {
+        public Color color = Color.white;
+        public Texture mainTexture;
+        public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
+        public Shader shader;
+        readonly Dictionary<string, object> props = new Dictionary<string, object>();
+        public Material() { }
+        public Material(Material m) { color = m.color; mainTexture = m.mainTexture; shader = m.shader; name = m.name; }
+        public void SetColor(string p, Color c) { if (p == "_Color") color = c; else props[p] = c; }
+        public Color GetColor(string p) => p == "_Color" ? color : props.TryGetValue(p, out var v) ? (Color)v : Color.white;
+        public bool HasProperty(string p) => p == "_Color" || props.ContainsKey(p);
+        public void SetTextureOffset(string p, Vector2 o) => mainTextureOffset = o;
+        public Vector2 GetTextureOffset(string p) => mainTextureOffset;
+        public void SetTexture(string p, Texture t) => mainTexture = t;
+        public void SetFloat(string p, float f) => props[p] = f;
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        Material mat;
+        public Material material { get => mat ??= new Material { name = name }; set => mat = value; }
+        public Material sharedMaterial { get => material; set => material = value; }
+        public Material[] materials { get => new[] { material }; set => mat = value.FirstOrDefault(); }
+        public Material[] sharedMaterials { get => materials; set => materials = value; }
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+        public bool castShadows, receiveShadows;
+    }
+    public class MeshRenderer : Renderer { }
+    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
+    public class LineRenderer : Renderer { }
+    public class TrailRenderer : Renderer { public float time; }
+    public class MeshFilter : Component { }
+    public class Animation : Behaviour
+    {
+        public bool isPlaying;
+        public bool Play() { isPlaying = true; return true; }
+        public bool Play(string clip) => Play();
+        public void Stop() => isPlaying = false;
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying, enableEmission = true, loop = true, playOnAwake = true;
+        public int maxParticles = 1000;
+        public float emissionRate = 10, startSpeed = 5, startSize = 1, startLifetime = 5, duration = 5, playbackSpeed = 1;
+        public Color startColor = Color.white;
+        public int particleCount => isPlaying ? maxParticles : 0;
+        public void Play() => isPlaying = true;
+        public void Play(bool withChildren) => Play();
+        public void Stop() => isPlaying = false;
+        public void Stop(bool withChildren) => Stop();
+        public void Pause() => isPlaying = false;
+        public void Clear() { }
+        public void Emit(int n) { }
+        public bool IsAlive() => isPlaying;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1, pitch = 1, time;
+        public bool loop, mute, playOnAwake = true;
+        public bool isPlaying { get; private set; }
+        /// <summary>The clips asked to play, newest last (nothing is heard).</summary>
+        public readonly List<AudioClip> played = new List<AudioClip>();
+        public void Play() { isPlaying = clip != null; if (clip != null) played.Add(clip); }
+        public void Play(ulong delay) => Play();
+        public void Stop() => isPlaying = false;
+        public void Pause() => isPlaying = false;
+        public void PlayOneShot(AudioClip c) { if (c != null) played.Add(c); }
+        public void PlayOneShot(AudioClip c, float v) => PlayOneShot(c);
+        public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
+    }
+    public class AudioListener : Behaviour
+    {
+        public static float volume = 1;
+        public static bool pause;
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, orthographicSize = 5, depth;
+        public bool orthographic;
+        public Color backgroundColor;
+        public int cullingMask = -1;
+        public Rect rect = new Rect(0, 0, 1, 1);
+        public CameraClearFlags clearFlags;
+        public float aspect => (float)Screen.width / Screen.height;
+        public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
+        public float pixelWidth => Screen.width;
+        public float pixelHeight => Screen.height;
+        public static Camera main => Host.AllObjects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+        public static Camera[] allCameras => Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray();
+
+        /// <summary>The projection's point in camera space for a screen pixel at depth z.</summary>
+        Vector3 Local(Vector3 p, float z)
+        {
+            float nx = p.x / Screen.width * 2 - 1, ny = p.y / Screen.height * 2 - 1;
+            if (orthographic) return new Vector3(nx * orthographicSize * aspect, ny * orthographicSize, z);
+            float h = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+            return new Vector3(nx * h * aspect * z, ny * h * z, z);
+        }
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            var o = transform.TransformPoint(Local(p, orthographic ? 0 : nearClipPlane)) ;
+            var far = transform.TransformPoint(Local(p, orthographic ? 1 : 1));
+            return orthographic ? new Ray(o, transform.forward) : new Ray(transform.position, far - transform.position);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 p) => transform.position + transform.rotation * Local(p, p.z);
+        public Vector3 WorldToScreenPoint(Vector3 w)
+        {
+            var l = Quaternion.Inverse(transform.rotation) * (w - transform.position);
+            if (orthographic) return new Vector3((l.x / (orthographicSize * aspect) + 1) / 2 * Screen.width, (l.y / orthographicSize + 1) / 2 * Screen.height, l.z);
+            float h = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+            return new Vector3((l.x / (l.z * h * aspect) + 1) / 2 * Screen.width, (l.y / (l.z * h) + 1) / 2 * Screen.height, l.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v) => ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
+        public Vector3 WorldToViewportPoint(Vector3 w) { var s = WorldToScreenPoint(w); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
+    }
+    public enum CameraClearFlags { Skybox = 1, SolidColor, Depth, Nothing }
+    public class Skybox : Behaviour { public Material material; }
+    public static class RenderSettings { public static Material skybox; public static bool fog; public static Color ambientLight; }
+    public class Light : Behaviour { public float intensity = 1; public Color color = Color.white; }
+
+    public class GUIElement : Behaviour
+    {
+        public virtual Rect GetScreenRect() => new Rect();
+        public Rect GetScreenRect(Camera c) => GetScreenRect();
+        public bool HitTest(Vector3 p) => GetScreenRect().Contains(p);
+        public bool HitTest(Vector3 p, Camera c) => HitTest(p);
+    }
+
+    /// <summary>Placed at transform.position x,y in screen units (0..1) plus pixelInset, in pixels.</summary>
+    public class GUITexture : GUIElement
+    {
+        public Texture texture;
+        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        public Rect pixelInset;
+        public int border;
+        public override Rect GetScreenRect()
+        {
+            var p = transform.position;
+            return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
+        }
+    }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAlignment { Left, Center, Right }
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+    /// <summary>A text at transform.position in screen units plus pixelOffset; its rect is estimated from the text.</summary>
+    public class GUIText : GUIElement
+    {
+        public string text = "";
+        public int fontSize;
+        public Font font;
+        public FontStyle fontStyle;
+        public Vector2 pixelOffset;
+        public TextAnchor anchor;
+        public TextAlignment alignment;
+        public float lineSpacing = 1;
+        public Color color = Color.white;
+        Material mat;
+        public Material material { get => mat ??= new Material(); set => mat = value; }
+        public override Rect GetScreenRect()
+        {
+            int size = fontSize > 0 ? fontSize : 16;
+            var lines = (text ?? "").Split('\n');
+            float w = lines.Max(l => l.Length) * size * 0.6f, h = lines.Length * size;
+            var p = transform.position;
+            float x = p.x * Screen.width + pixelOffset.x, y = p.y * Screen.height + pixelOffset.y;
+            int col = (int)anchor % 3, row = (int)anchor / 3;
+            return new Rect(x - w * col / 2, y - h * (2 - row) / 2, w, h);
+        }
+    }
+
+    public class GUILayer : Behaviour
+    {
+        /// <summary>The topmost enabled GUI element under a screen point.</summary>
+        public GUIElement HitTest(Vector3 p) => Host.AllObjects.Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.GetComponents<GUIElement>()).Where(e => e.enabled && e.HitTest(p))
+            .OrderByDescending(e => e.transform.position.z).FirstOrDefault();
+    }
+
+    public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
+    public class GUIStyle
+    {
+        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
+        public int fontSize;
+        public Font font;
+        public FontStyle fontStyle;
+        public TextAnchor alignment;
+        public bool wordWrap, richText;
+        public RectOffset padding = new RectOffset(), margin = new RectOffset();
+        public GUIStyle() { }
+        public GUIStyle(GUIStyle o) { if (o != null) { fontSize = o.fontSize; font = o.font; fontStyle = o.fontStyle; alignment = o.alignment; wordWrap = o.wordWrap; normal = o.normal; } }
+        public static implicit operator GUIStyle(string name) => new GUIStyle();
+    }
+    public class RectOffset
+    {
+        public int left, right, top, bottom;
+        public RectOffset() { }
+        public RectOffset(int l, int r, int t, int b) { left = l; right = r; top = t; bottom = b; }
+    }
+    public class GUISkin : Object
+    {
+        public Font font;
+        public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle(), textField = new GUIStyle(), textArea = new GUIStyle(), window = new GUIStyle();
+    }
+    public class GUIContent
+    {
+        public string text; public Texture image;
+        public GUIContent() { }
+        public GUIContent(string t) { text = t; }
+        public GUIContent(Texture i) { image = i; }
+        public GUIContent(string t, Texture i) { text = t; image = i; }
+    }
+    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
+    /// <summary>Immediate-mode GUI: a button is true in the OnGUI pass of a frame whose press lies in its
+    /// rect (top-left origin); a text field takes what the host types while it has focus.</summary>
+    public static class GUI
+    {
+        public static GUISkin skin = new GUISkin();
+        public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
+        public static int depth;
+        public static bool enabled = true, changed;
+        static Rect? focus;
+        static string typed = "";
+        /// <summary>Every label and text drawn this frame (the host shows them).</summary>
+        public static readonly List<string> Drawn = new List<string>();
+        internal static void Reset() { skin = new GUISkin(); color = Color.white; focus = null; typed = ""; Drawn.Clear(); }
+        internal static void BeginFrame() => Drawn.Clear();
+        /// <summary>The host types text into the focused field.</summary>
+        public static void Type(string text) => typed += text;
+
+        static bool Pressed(Rect r) => enabled && Input.GetMouseButtonDown(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+        public static bool Button(Rect r, string text) { Drawn.Add(text); return Pressed(r); }
+        public static bool Button(Rect r, string text, GUIStyle s) => Button(r, text);
+        public static bool Button(Rect r, Texture t) => Pressed(r);
+        public static bool Button(Rect r, Texture t, GUIStyle s) => Pressed(r);
+        public static bool Button(Rect r, GUIContent c) => Button(r, c.text ?? "");
+        public static bool Button(Rect r, GUIContent c, GUIStyle s) => Button(r, c.text ?? "");
+        public static void Label(Rect r, string text) => Drawn.Add(text);
+        public static void Label(Rect r, string text, GUIStyle s) => Drawn.Add(text);
+        public static void Label(Rect r, Texture t) { }
+        public static void Label(Rect r, Texture t, GUIStyle s) { }
+        public static void Label(Rect r, GUIContent c) => Drawn.Add(c.text);
+        public static void Label(Rect r, GUIContent c, GUIStyle s) => Drawn.Add(c.text);
+        public static void Box(Rect r, string text) => Drawn.Add(text);
+        public static void Box(Rect r, string text, GUIStyle s) => Drawn.Add(text);
+        public static void Box(Rect r, Texture t) { }
+        public static void Box(Rect r, Texture t, GUIStyle s) { }
+        public static void Box(Rect r, GUIContent c) => Drawn.Add(c.text);
+        public static void DrawTexture(Rect r, Texture t) { }
+        public static void DrawTexture(Rect r, Texture t, ScaleMode m) { }
+        public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alpha) { }
+        public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alpha, float aspect) { }
+        public static string TextField(Rect r, string text) => TextField(r, text, int.MaxValue);
+        public static string TextField(Rect r, string text, GUIStyle s) => TextField(r, text, int.MaxValue);
+        public static string TextField(Rect r, string text, int max, GUIStyle s) => TextField(r, text, max);
+        public static string TextField(Rect r, string text, int max)
+        {
+            if (Pressed(r)) focus = r;
+            if (focus == r && typed.Length > 0) { text = (text ?? "") + typed; typed = ""; changed = true; }
+            if (text != null && text.Length > max) text = text.Substring(0, max);
+            Drawn.Add(text);
+            return text;
+        }
+    }
+}

@@ -1,0 +1,244 @@
+// Stand-in of the game engine's physics, plain: rigid bodies integrate forces and velocities with Euler
+// steps, colliders are axis-aligned bounds whose overlaps send the trigger and collision messages,
+// rays test those bounds, and a press on a collider sends OnMouseDown / OnMouseUp.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity, centerOfMass;
+        public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7, sleepVelocity, sleepAngularVelocity;
+        public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+        public RigidbodyConstraints constraints;
+        public RigidbodyInterpolation interpolation;
+        public CollisionDetectionMode collisionDetectionMode;
+        internal bool sleeping;
+        public Vector3 position { get => transform.position; set => transform.position = value; }
+        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
+        public void MovePosition(Vector3 p) => transform.position = p;
+        public void MoveRotation(Quaternion q) => transform.rotation = q;
+        public void WakeUp() => sleeping = false;
+        public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
+        public bool IsSleeping() => sleeping;
+
+        public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
+        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
+        public void AddForce(Vector3 f, ForceMode mode)
+        {
+            if (isKinematic) return;
+            sleeping = false;
+            velocity += mode switch
+            {
+                ForceMode.Force => f * (Time.fixedDeltaTime / mass),
+                ForceMode.Acceleration => f * Time.fixedDeltaTime,
+                ForceMode.Impulse => f / mass,
+                _ => f
+            };
+        }
+        public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
+        public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
+        public void AddRelativeForce(Vector3 f, ForceMode mode) => AddForce(transform.TransformDirection(f), mode);
+        public void AddTorque(Vector3 t) => AddTorque(t, ForceMode.Force);
+        public void AddTorque(float x, float y, float z) => AddTorque(new Vector3(x, y, z));
+        public void AddTorque(Vector3 t, ForceMode mode)
+        {
+            if (isKinematic || freezeRotation) return;
+            sleeping = false;
+            angularVelocity += mode switch
+            {
+                ForceMode.Force => t * (Time.fixedDeltaTime / mass),
+                ForceMode.Acceleration => t * Time.fixedDeltaTime,
+                ForceMode.Impulse => t / mass,
+                _ => t
+            };
+        }
+        public void AddRelativeTorque(Vector3 t, ForceMode mode = ForceMode.Force) => AddTorque(transform.TransformDirection(t), mode);
+        public void AddExplosionForce(float force, Vector3 at, float radius) => AddExplosionForce(force, at, radius, 0, ForceMode.Force);
+        public void AddExplosionForce(float force, Vector3 at, float radius, float upwards) => AddExplosionForce(force, at, radius, upwards, ForceMode.Force);
+        public void AddExplosionForce(float force, Vector3 at, float radius, float upwards, ForceMode mode)
+        {
+            var d = transform.position - at + Vector3.up * upwards;
+            float dist = d.magnitude;
+            if (radius > 0 && dist > radius) return;
+            float k = radius > 0 ? 1 - dist / radius : 1;
+            AddForce(d.normalized * force * k, mode);
+        }
+
+        internal void Integrate(float dt)
+        {
+            if (isKinematic || sleeping || !gameObject.activeInHierarchy) return;
+            if (useGravity) velocity += Physics.gravity * dt;
+            if (drag > 0) velocity *= Math.Max(0, 1 - drag * dt);
+            if (angularDrag > 0) angularVelocity *= Math.Max(0, 1 - angularDrag * dt);
+            if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
+            var v = velocity;
+            if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
+            if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
+            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
+            transform.position += v * dt;
+            if (!freezeRotation && (constraints & RigidbodyConstraints.FreezeRotation) == 0 && angularVelocity.sqrMagnitude > 0)
+                transform.rotation = Quaternion.AngleAxis(angularVelocity.magnitude * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
+        }
+    }
+
+    public class Joint : Component { public Rigidbody connectedBody; public Vector3 anchor, connectedAnchor, axis = Vector3.right; public float breakForce = float.PositiveInfinity; }
+    public enum ConfigurableJointMotion { Locked, Limited, Free }
+    public class ConfigurableJoint : Joint
+    {
+        public ConfigurableJointMotion xMotion, yMotion, zMotion, angularXMotion, angularYMotion, angularZMotion;
+    }
+    public class HingeJoint : Joint { }
+    public class FixedJoint : Joint { }
+
+    public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
+
+    public class Collider : Component
+    {
+        public bool enabled = true, isTrigger;
+        public PhysicMaterial material, sharedMaterial;
+        public Rigidbody attachedRigidbody { get { for (var t = transform; t != null; t = t.parent) { var r = t.gameObject.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
+        protected virtual Vector3 LocalSize => Vector3.one;
+        protected virtual Vector3 LocalCenter => Vector3.zero;
+        public Bounds bounds
+        {
+            get
+            {
+                var s = Vector3.Scale(transform.lossyScale, LocalSize);
+                return new Bounds(transform.TransformPoint(LocalCenter), new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
+            }
+        }
+        public bool Raycast(Ray ray, out RaycastHit hit, float distance)
+        {
+            hit = default;
+            if (!bounds.IntersectRay(ray, out float d) || d > distance) return false;
+            hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d) };
+            return true;
+        }
+        public Vector3 ClosestPointOnBounds(Vector3 p) { var b = bounds; return new Vector3(Mathf.Clamp(p.x, b.min.x, b.max.x), Mathf.Clamp(p.y, b.min.y, b.max.y), Mathf.Clamp(p.z, b.min.z, b.max.z)); }
+    }
+    public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; protected override Vector3 LocalSize => size; protected override Vector3 LocalCenter => center; }
+    public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; protected override Vector3 LocalSize => Vector3.one * radius * 2; protected override Vector3 LocalCenter => center; }
+    public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2; protected override Vector3 LocalSize => new Vector3(radius * 2, height, radius * 2); protected override Vector3 LocalCenter => center; }
+    public class MeshCollider : Collider { public bool convex; }
+    public class WheelCollider : Collider { public float radius = 0.5f, motorTorque, brakeTorque, steerAngle; }
+
+    public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
+    public class Collision
+    {
+        public Collider collider { get; internal set; }
+        public GameObject gameObject => collider.gameObject;
+        public Transform transform => collider.transform;
+        public Rigidbody rigidbody => collider.attachedRigidbody;
+        public Vector3 relativeVelocity { get; internal set; }
+        public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider;
+        public Vector3 point, normal;
+        public float distance;
+        public Transform transform => collider?.transform;
+        public Rigidbody rigidbody => collider?.attachedRigidbody;
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static GameObject pressed;
+        internal static void Reset() { touching.Clear(); pressed = null; gravity = new Vector3(0, -9.81f, 0); }
+
+        static IEnumerable<Collider> Colliders() => Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled);
+
+        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
+        public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask = -1) => Raycast(ray.origin, ray.direction, out hit, distance, layerMask);
+        public static bool Raycast(Ray ray, float distance) => Raycast(ray, out _, distance);
+        public static bool Raycast(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity) => Raycast(origin, direction, out _, distance);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance = float.PositiveInfinity, int layerMask = -1)
+        {
+            var ray = new Ray(origin, direction);
+            hit = default;
+            bool any = false;
+            foreach (var c in Colliders())
+                if (((1 << c.gameObject.layer) & layerMask) != 0 && c.Raycast(ray, out var h, distance) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
+            return any;
+        }
+        public static RaycastHit[] RaycastAll(Ray ray, float distance = float.PositiveInfinity) =>
+            Colliders().Select(c => c.Raycast(ray, out var h, distance) ? h : (RaycastHit?)null).Where(h => h.HasValue).Select(h => h.Value).OrderBy(h => h.distance).ToArray();
+        public static Collider[] OverlapSphere(Vector3 p, float r) => Colliders().Where(c => (c.ClosestPointOnBounds(p) - p).magnitude <= r).ToArray();
+        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
+
+        internal static void Step(float dt)
+        {
+            foreach (var rb in Host.AllObjects.SelectMany(g => g.GetComponents<Rigidbody>()).ToList()) rb.Integrate(dt);
+            var cols = Colliders().ToList();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < cols.Count; i++)
+                for (int j = i + 1; j < cols.Count; j++)
+                {
+                    Collider a = cols[i], b = cols[j];
+                    var ra = a.attachedRigidbody; var rb = b.attachedRigidbody;
+                    if ((ra == null && rb == null) || ra == rb) continue;
+                    if (a.bounds.Intersects(b.bounds)) now.Add((a, b));
+                }
+            foreach (var p in now.Where(p => !touching.Contains(p)).ToList()) Contact(p, "Enter");
+            foreach (var p in touching.Where(p => !now.Contains(p)).ToList()) Contact(p, "Exit");
+            foreach (var p in now.Where(p => touching.Contains(p)).ToList()) Contact(p, "Stay");
+            touching.Clear();
+            touching.UnionWith(now);
+        }
+
+        static void Contact((Collider a, Collider b) p, string phase)
+        {
+            if (p.a.destroyed || p.b.destroyed) return;
+            bool trigger = p.a.isTrigger || p.b.isTrigger;
+            Tell(p.a, p.b, trigger, phase);
+            Tell(p.b, p.a, trigger, phase);
+        }
+
+        static void Tell(Collider self, Collider other, bool trigger, string phase)
+        {
+            if (self.destroyed || other.destroyed) return;
+            var targets = new List<GameObject> { self.gameObject };
+            var rb = self.attachedRigidbody;
+            if (rb != null && rb.gameObject != self.gameObject) targets.Add(rb.gameObject);
+            object arg = trigger ? other : (object)new Collision { collider = other, relativeVelocity = (other.attachedRigidbody?.velocity ?? Vector3.zero) - (rb?.velocity ?? Vector3.zero), contacts = new[] { new ContactPoint { point = other.ClosestPointOnBounds(self.transform.position), thisCollider = self, otherCollider = other } } };
+            foreach (var g in targets)
+                foreach (var mb in g.GetComponents<MonoBehaviour>()) Host.SendTo(mb, (trigger ? "OnTrigger" : "OnCollision") + phase, arg);
+        }
+
+        /// <summary>A press on a collider sends OnMouseDown to its object, the release OnMouseUp.</summary>
+        internal static void MouseEvents()
+        {
+            if (Input.GetMouseButtonDown(0))
+            {
+                var cam = Camera.main;
+                pressed = null;
+                if (cam != null && Raycast(cam.ScreenPointToRay(Input.mousePosition), out var hit)) pressed = hit.collider.gameObject;
+                if (pressed != null) pressed.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+            }
+            else if (Input.GetMouseButton(0) && pressed != null && pressed) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+            if (Input.GetMouseButtonUp(0) && pressed != null)
+            {
+                if (pressed) pressed.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+                pressed = null;
+            }
+        }
+    }
+
+    public struct LayerMask
+    {
+        public int value;
+        public static implicit operator int(LayerMask m) => m.value;
+        public static int NameToLayer(string n) => 0;
+    }
+}

@@ -1,0 +1,344 @@
+// Stand-in of the game engine's services: Time, Input (fed by the host), Screen, Application,
+// PlayerPrefs (saved to a file the host names), Resources, Debug, yield instructions, WWW (file:// and
+// loopback only) and the Android Java bridge (each call printed).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float time, deltaTime, unscaledDeltaTime, realtimeSinceStartup, timeSinceLevelLoad, smoothDeltaTime;
+        public static float timeScale = 1, fixedDeltaTime = 0.02f;
+        public static int frameCount;
+        internal static void Reset() { time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = timeSinceLevelLoad = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; }
+        internal static void BeginFrame(float step)
+        {
+            frameCount++;
+            unscaledDeltaTime = step;
+            realtimeSinceStartup += step;
+            smoothDeltaTime = deltaTime = step * timeScale;
+            time += deltaTime;
+            timeSinceLevelLoad += deltaTime;
+        }
+    }
+
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position, deltaPosition;
+        public TouchPhase phase;
+        public float deltaTime;
+        public int tapCount;
+    }
+
+    public enum KeyCode
+    {
+        None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
+        Mouse0 = 323, Mouse1, Joystick1Button0 = 350, Joystick1Button1, Joystick1Button2, Joystick1Button3
+    }
+
+    /// <summary>Input as the host feeds it: a press is a mouse button 0 and a touch at once, as on the phone.</summary>
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly List<(bool press, KeyCode key)> queued = new List<(bool, KeyCode)>();
+        static readonly List<(string kind, Vector2 pos)> pointerQueue = new List<(string, Vector2)>();
+        static bool mouseHeld, mouseDown, mouseUp;
+        static Vector3 mousePos, lastMousePos;
+        static Touch? touch;
+        public static Vector3 mousePosition => mousePos;
+        public static Vector3 acceleration { get; set; }
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool anyKey => held.Count > 0 || mouseHeld;
+        public static bool anyKeyDown => down.Count > 0 || mouseDown;
+        public static int touchCount => touch.HasValue ? 1 : 0;
+        public static Touch[] touches => touch.HasValue ? new[] { touch.Value } : new Touch[0];
+        public static Touch GetTouch(int i) => i == 0 && touch.HasValue ? touch.Value : throw new ArgumentException("Index out of bounds.");
+        public static bool GetMouseButton(int b) => b == 0 && mouseHeld;
+        public static bool GetMouseButtonDown(int b) => b == 0 && mouseDown;
+        public static bool GetMouseButtonUp(int b) => b == 0 && mouseUp;
+        public static bool GetKey(KeyCode k) => held.Contains(k);
+        public static bool GetKeyDown(KeyCode k) => down.Contains(k);
+        public static bool GetKeyUp(KeyCode k) => up.Contains(k);
+        public static bool GetKey(string k) => GetKey(Parse(k));
+        public static bool GetKeyDown(string k) => GetKeyDown(Parse(k));
+        public static bool GetKeyUp(string k) => GetKeyUp(Parse(k));
+        public static float GetAxis(string axis) => axis == "Horizontal" ? (GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) ? 1 : 0)
+            : axis == "Vertical" ? (GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.DownArrow) ? 1 : 0)
+            : axis == "Mouse X" ? mousePos.x - lastMousePos.x : axis == "Mouse Y" ? mousePos.y - lastMousePos.y : 0;
+        public static float GetAxisRaw(string axis) => GetAxis(axis);
+        public static KeyCode Parse(string k)
+        {
+            var map = new Dictionary<string, KeyCode>(StringComparer.OrdinalIgnoreCase) { ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow, ["right"] = KeyCode.RightArrow, ["escape"] = KeyCode.Escape, ["space"] = KeyCode.Space, ["return"] = KeyCode.Return };
+            return map.TryGetValue(k, out var c) ? c : Enum.Parse<KeyCode>(k, true);
+        }
+
+        // ---- the host's side ----
+        public static void PressKey(KeyCode k) => queued.Add((true, k));
+        public static void ReleaseKey(KeyCode k) => queued.Add((false, k));
+        /// <summary>Pointer events in screen pixels, bottom-left origin; each takes effect at the next frame.</summary>
+        public static void PointerDown(Vector2 p) => pointerQueue.Add(("down", p));
+        public static void PointerMove(Vector2 p) => pointerQueue.Add(("move", p));
+        public static void PointerUp(Vector2 p) => pointerQueue.Add(("up", p));
+
+        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); queued.Clear(); pointerQueue.Clear(); mouseHeld = mouseDown = mouseUp = false; touch = null; acceleration = Vector3.zero; mousePos = lastMousePos = Vector3.zero; }
+
+        internal static void BeginFrame()
+        {
+            foreach (var (press, key) in queued)
+            {
+                if (press && held.Add(key)) down.Add(key);
+                if (!press && held.Remove(key)) up.Add(key);
+            }
+            queued.Clear();
+            lastMousePos = mousePos;
+            if (touch.HasValue)
+            {
+                var t = touch.Value;
+                if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) touch = null;
+                else { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; touch = t; }
+            }
+            if (pointerQueue.Count == 0) return;
+            var (kind, pos) = pointerQueue[0];
+            pointerQueue.RemoveAt(0);
+            var prev = new Vector2(mousePos.x, mousePos.y);
+            mousePos = new Vector3(pos.x, pos.y, 0);
+            if (kind == "down") { mouseHeld = mouseDown = true; touch = new Touch { position = pos, phase = TouchPhase.Began, tapCount = 1 }; }
+            if (kind == "move" && touch.HasValue) touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Moved, tapCount = 1 };
+            if (kind == "up") { mouseHeld = false; mouseUp = true; touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Ended, tapCount = 1 }; }
+        }
+
+        internal static void EndFrame() { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
+    }
+
+    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
+    public static class Screen
+    {
+        public static int width = 1280, height = 720;
+        public static float dpi = 320;
+        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
+        public static int sleepTimeout;
+        public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
+    }
+
+    public static class SleepTimeout { public const int NeverSleep = -1; }
+
+    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform => RuntimePlatform.Android;
+        public static string loadedLevelName { get; internal set; } = "";
+        public static int loadedLevel { get; internal set; }
+        public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
+        public static bool isEditor => false;
+        public static bool isPlaying => true;
+        public static bool isLoadingLevel => false;
+        public static int targetFrameRate;
+        public static string persistentDataPath => Path.GetTempPath();
+        /// <summary>Every address OpenURL was asked for, in order.</summary>
+        public static readonly List<string> OpenedUrls = new List<string>();
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        static LogCallback logCallback;
+        public static void RegisterLogCallback(LogCallback cb) => logCallback = cb;
+        internal static void Logged(string line) => logCallback?.Invoke(line, "", LogType.Log);
+        internal static void Reset() { loadedLevelName = ""; loadedLevel = 0; OpenedUrls.Clear(); logCallback = null; internetReachability = NetworkReachability.NotReachable; }
+
+        public static void LoadLevel(string name) => Host.RequestLoad(name);
+        public static void LoadLevel(int index) => Host.RequestLoad(Host.SceneOrder[index]);
+        public static float GetStreamProgressForLevel(string name) => 1;
+        public static float GetStreamProgressForLevel(int index) => 1;
+        public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
+        public static void Quit() => Debug.Log("Application.Quit");
+    }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public static class Debug
+    {
+        public static void Log(object message) => Host.WriteLine(message?.ToString() ?? "Null");
+        public static void Log(object message, Object context) => Log(message);
+        public static void LogWarning(object message) => Log(message);
+        public static void LogError(object message) => Log("Error: " + message);
+        public static void LogException(Exception e) => Log("Exception: " + e.Message);
+        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
+    }
+
+    /// <summary>A real store of keys, written to the file the host names after every change.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> values = new Dictionary<string, JsonElement>();
+        static string path;
+        /// <summary>The host names the file; what it holds is loaded at once.</summary>
+        public static string FilePath
+        {
+            get => path;
+            set
+            {
+                path = value;
+                values = path != null && File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)) : new Dictionary<string, JsonElement>();
+            }
+        }
+        static void Set(string key, object v) { values[key] = JsonSerializer.SerializeToElement(v); Save(); }
+        public static void Save() { if (path != null) File.WriteAllText(path, JsonSerializer.Serialize(values)); }
+        public static bool HasKey(string key) => values.ContainsKey(key);
+        public static void DeleteKey(string key) { values.Remove(key); Save(); }
+        public static void DeleteAll() { values.Clear(); Save(); }
+        public static void SetInt(string key, int v) => Set(key, v);
+        public static void SetFloat(string key, float v) => Set(key, v);
+        public static void SetString(string key, string v) => Set(key, v ?? "");
+        public static int GetInt(string key, int def = 0) => values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? (e.TryGetInt32(out var i) ? i : (int)e.GetDouble()) : def;
+        public static float GetFloat(string key, float def = 0) => values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : def;
+        public static string GetString(string key, string def = "") => values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.String ? e.GetString() : def;
+        /// <summary>Every key and value, for the player's `prefs`.</summary>
+        public static IEnumerable<KeyValuePair<string, string>> All => values.OrderBy(k => k.Key).Select(k => new KeyValuePair<string, string>(k.Key, k.Value.ToString()));
+    }
+
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
+        public byte[] bytes => Encoding.UTF8.GetBytes(text);
+    }
+
+    /// <summary>Registered prefabs, text files under Resources/, else a blank placeholder named after the path's last part.</summary>
+    public static class Resources
+    {
+        internal static readonly Dictionary<string, Object> prefabs = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The folder that holds the shipped resources (src/Resources, copied beside the build).</summary>
+        public static string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, Type> kinds = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
+            { [".txt"] = typeof(TextAsset), [".xml"] = typeof(TextAsset), [".json"] = typeof(TextAsset), [".bytes"] = typeof(TextAsset),
+              [".png"] = typeof(Texture2D), [".jpg"] = typeof(Texture2D), [".wav"] = typeof(AudioClip), [".ogg"] = typeof(AudioClip), [".mp3"] = typeof(AudioClip), [".ttf"] = typeof(Font) };
+
+        public static Object Load(string path) => Load(path, null);
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static Object Load(string path, Type type)
+        {
+            if (prefabs.TryGetValue(path, out var p) && (type == null || type.IsInstanceOfType(p))) return p;
+            var key = path + "|" + type;
+            if (loaded.TryGetValue(key, out var l)) return l;
+            string dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? ""), leaf = Path.GetFileName(path);
+            var file = Directory.Exists(dir) ? Directory.GetFiles(dir).FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), leaf, StringComparison.OrdinalIgnoreCase) && kinds.ContainsKey(Path.GetExtension(f))) : null;
+            Object result;
+            if (file != null && (type == null || type.IsAssignableFrom(kinds[Path.GetExtension(file)])))
+            {
+                var kind = kinds[Path.GetExtension(file)];
+                result = (Object)Activator.CreateInstance(kind);
+                result.name = Path.GetFileNameWithoutExtension(file);
+                if (result is TextAsset t) t.text = File.ReadAllText(file);
+            }
+            else
+            {
+                if (type == typeof(GameObject)) return null;
+                result = (Object)Activator.CreateInstance(type == null || type == typeof(Object) || type.IsAbstract ? typeof(Texture2D) : type);
+                result.name = leaf;
+            }
+            return loaded[key] = result;
+        }
+        public static void UnloadUnusedAssets() { }
+    }
+
+    public class YieldInstruction { }
+    public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForFixedUpdate : YieldInstruction { }
+
+    public class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+        public void AddField(string name, string value) => fields.Add(new KeyValuePair<string, string>(name, value));
+        public void AddField(string name, int value) => AddField(name, value.ToString());
+        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
+    }
+
+    /// <summary>Reads file:// addresses and loopback http; any other host answers an error at once.</summary>
+    public class WWW : IDisposable
+    {
+        static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        public string url { get; }
+        public string text { get; private set; } = "";
+        public string error { get; private set; }
+        public bool isDone { get; private set; }
+        public float progress => isDone ? 1 : 0;
+        public byte[] bytes => Encoding.UTF8.GetBytes(text);
+        public Texture2D texture => new Texture2D(2, 2) { name = url };
+
+        public WWW(string url) : this(url, (WWWForm)null) { }
+        public WWW(string url, WWWForm form)
+        {
+            this.url = url;
+            try
+            {
+                var uri = new Uri(url);
+                if (uri.IsFile) text = File.ReadAllText(uri.LocalPath);
+                else if (uri.IsLoopback && (uri.Scheme == "http" || uri.Scheme == "https"))
+                {
+                    var resp = form == null ? http.GetAsync(uri).Result
+                        : http.PostAsync(uri, new FormUrlEncodedContent(form.fields)).Result;
+                    text = resp.Content.ReadAsStringAsync().Result;
+                    if (!resp.IsSuccessStatusCode) error = ((int)resp.StatusCode) + " " + resp.ReasonPhrase;
+                }
+                else error = "Could not resolve host: " + uri.Host + " (no traffic leaves this machine)";
+            }
+            catch (Exception ex) { error = ex.InnerException?.Message ?? ex.Message; }
+            isDone = true;
+        }
+        public static string EscapeURL(string s) => Uri.EscapeDataString(s);
+        public void Dispose() { }
+    }
+
+    /// <summary>Stands in for the game's Java plug-ins: each call is printed; a string result is empty.</summary>
+    public class AndroidJavaObject : IDisposable
+    {
+        /// <summary>Every call made through the bridge, as "Class.method(args)".</summary>
+        public static readonly List<string> Calls = new List<string>();
+        /// <summary>Callbacks a dialog keeps until the host answers: (object name, method name).</summary>
+        public static readonly List<(string obj, string method)> Pending = new List<(string, string)>();
+        protected readonly string className;
+        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        void Record(string method, object[] args)
+        {
+            var line = $"{className}.{method}({string.Join(", ", args.Select(a => a is AndroidJavaObject j ? j.className : a?.ToString()))})";
+            Calls.Add(line);
+            Debug.Log("[Android] " + line);
+            // a dialog that answers later names the object and the method to send its answer to
+            for (int i = 0; i + 1 < args.Length; i++)
+                if (args[i] is string o && args[i + 1] is string m && GameObject.Find(o) != null) { Pending.Add((o, m)); break; }
+        }
+        /// <summary>The host's answer to the newest waiting dialog.</summary>
+        public static bool Answer(string text)
+        {
+            if (Pending.Count == 0) return false;
+            var (o, m) = Pending[Pending.Count - 1];
+            Pending.RemoveAt(Pending.Count - 1);
+            GameObject.Find(o)?.SendMessage(m, text);
+            return true;
+        }
+        public void Call(string method, params object[] args) => Record(method, args);
+        public T Call<T>(string method, params object[] args) { Record(method, args); return Default<T>(); }
+        public void CallStatic(string method, params object[] args) => Record(method, args);
+        public T CallStatic<T>(string method, params object[] args) { Record(method, args); return Default<T>(); }
+        public T GetStatic<T>(string field) { Record("get " + field, new object[0]); return Default<T>(); }
+        public T Get<T>(string field) => GetStatic<T>(field);
+        static T Default<T>()
+        {
+            if (typeof(T) == typeof(string)) return (T)(object)"";
+            if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject("object");
+            return default;
+        }
+        public void Dispose() { }
+    }
+    public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
+    public static class AndroidJNI { public static void AttachCurrentThread() { } }
+}
