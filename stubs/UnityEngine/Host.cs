@@ -31,6 +31,7 @@ namespace UnityEngine
         /// <summary>Clears everything: a fresh start of the game (prefs stay in their file).</summary>
         public static void Reset()
         {
+            foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
             objects.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear(); scenes.Clear(); pendingAwake.Clear();
             Log.Clear(); Errors.Clear(); SceneOrder.Clear(); Resources.prefabs.Clear();
             building = 0; levelToLoad = null; fixedAccumulator = 0;
