@@ -57,7 +57,7 @@ public static class LeanTween
             float progress = move.duration > 0 ? Mathf.Min(move.elapsed / move.duration, 1) : 1;
             float eased = iTween.Ease(move.ease, progress);
             var rect = move.target.rect;
-            rect.position = move.from + (move.to - move.from) * eased;
+            rect.position = progress >= 1 ? move.to : move.from + (move.to - move.from) * eased;
             move.target.rect = rect;
             if (progress >= 1) moves.Remove(move);
         }

@@ -34,6 +34,7 @@ public class iTween : MonoBehaviour
     enum Mode { To, From, Add }
 
     const string CameraFadeName = "iTween Camera Fade";
+    const float Tolerance = 1e-4f;
     static int lastSequence;
 
     Kind kind;
@@ -199,9 +200,12 @@ public class iTween : MonoBehaviour
     void Update()
     {
         elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-        if (elapsed < delay) return;
+        // a small tolerance keeps sums of frame steps from missing a time by a rounding error
+        if (elapsed < delay - Tolerance) return;
         if (!running) Begin();
-        float progress = duration > 0 ? (elapsed - delay) / duration : 1;
+        float runTime = elapsed - delay;
+        float progress = duration > 0 ? runTime / duration : 1;
+        if (loopType == LoopType.none && duration - runTime <= Tolerance) progress = 1;
         if (loopType == LoopType.none)
         {
             Write(Value(Math.Min(progress, 1)));
@@ -232,7 +236,12 @@ public class iTween : MonoBehaviour
     Vector3 Value(float progress)
     {
         if (kind == Kind.Shake)
-            return progress >= 1 ? from : from + Vector3.Scale(to, new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f))) * (1 - progress);
+        {
+            if (progress >= 1) return from;
+            var jitter = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
+            return from + Vector3.Scale(to, jitter) * (1 - progress);
+        }
+        if (progress >= 1) return to;
         float eased = Ease(easeType, progress);
         return path != null ? PathPoint(eased) : Vector3.LerpUnclamped(from, to, eased);
     }
