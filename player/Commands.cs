@@ -51,7 +51,7 @@ namespace Player
             var gui = go.GetComponent<GUIElement>();
             if (gui != null) return gui.GetScreenRect().center;
             var col = go.GetComponent<Collider>();
-            var cam = Camera.main ?? throw new ArgumentException("no main camera to see " + name);
+            var cam = go.transform.root.GetComponentInChildren<Camera>() ?? Camera.main ?? throw new ArgumentException("no main camera to see " + name);
             return cam.WorldToScreenPoint(col != null ? col.bounds.center : go.transform.position);
         }
 
@@ -70,6 +70,7 @@ namespace Player
                     Renderer r => $"\n  Renderer enabled={r.enabled} texture={r.material.mainTexture?.name}",
                     AudioSource a => $"\n  AudioSource clip={a.clip?.name} playing={a.isPlaying} volume={a.volume}",
                     Camera cam => $"\n  Camera enabled={cam.enabled}",
+                    Reporter r => $"\n  Reporter enabled={r.enabled} log lines={r.lines.Count} drawn={r.lines.Count(GUI.Drawn.Contains)}",
                     Transform => "",
                     Behaviour b => $"\n  {c.GetType().Name} enabled={b.enabled}",
                     _ => $"\n  {c.GetType().Name}"

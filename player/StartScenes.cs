@@ -12,6 +12,9 @@ namespace Player
             var ads = Kit.Obj("IntegerAdsManager");
             ads.AddComponent<IntegerAdsManager>();
             ads.AddComponent<IntegerMoreGames>();
+            // the log viewer, kept with the ads manager
+            ads.AddComponent<Reporter>();
+            ads.AddComponent<ReporterGUI>();
             ads.AddComponent<IntegerInAppManager>();
             ads.With<IntegerInApps>(i =>
             {

@@ -293,6 +293,7 @@ public class GameManager : MonoBehaviour {
 	public void LevelFail()
 	{
 		Application.LoadLevel("LevelFail");
+		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 		GameObject.Find("AudioSource").SendMessage("ChangeSound",levelFailSound);
 	}
 	public void OnPauseClick()

@@ -106,6 +106,10 @@ public class IntegerAdsManager : IntegerReadXML {
 	}
     public static void ShowRating2016()
     {
+        if(PlayerPrefs.GetString("rated") != "true")
+        {
+            IntegerMoreGames.myScript.ShowRatePopup();
+        }
     }
     /// <summary>
     /// Analysis of store install
@@ -342,7 +346,8 @@ public class IntegerAdsManager : IntegerReadXML {
 	/// </summary>
 	public void ShowAppodeal()
 	{
-	   
+		var pluginClass = new AndroidJavaClass(renlatia2016);
+		pluginClass.CallStatic("SHOWAPPODEAL", AdIDs.AppodealKey);
 	}
 	
 	/// <summary>
@@ -353,6 +358,10 @@ public class IntegerAdsManager : IntegerReadXML {
 	/// </param>
 	public void ShowPopupAd(GameState currentState)
 	{
+		if(PopupAdData.Contains(((int)currentState).ToString()))
+		{
+			InstantiatePopupAd(PopupAdDetails,true,true);
+		}
     }
 	
 	
@@ -480,7 +489,7 @@ public class IntegerAdsManager : IntegerReadXML {
 	{
 		// The match ignores case. The code string itself is the PlayerPrefs key checked for
 		// earlier use.
-		if(enteredCode.ToLower() == PromoCode.ToLower())
+		if(PromoCode != null && enteredCode.ToLower() == PromoCode.ToLower())
 		{
 			if(PlayerPrefs.HasKey(PromoCode))
 			{
@@ -489,6 +498,7 @@ public class IntegerAdsManager : IntegerReadXML {
 			else
 			{
 				PromoCodeSuccess();
+				PlayerPrefs.SetInt(PromoCode,1);
 			}
 		}
 		else

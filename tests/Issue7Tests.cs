@@ -1,0 +1,232 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Issue7Tests : Play
+{
+    static IntegerAdsManager Ads => IntegerAdsManager.Instance;
+    static bool Called(string call) => AndroidJavaObject.Calls.Any(c => c.Contains(call));
+    static int Hits(string hit) => Analytics.gua.Hits.Count(h => h.StartsWith(hit + "/"));
+
+    /// <summary>Starts the ride game at the menu, no ad shown yet in this session.</summary>
+    void Menu()
+    {
+        Start("ride");
+        Do("wait 1");
+        IntegerAdsManager.adshowenAt = -90;
+        AndroidJavaObject.Calls.Clear();
+        Analytics.gua.Hits.Clear();
+    }
+
+    /// <summary>Shows the ads of a state as the screens do, and says which ad plug-in calls it made.</summary>
+    string Show(GameState state)
+    {
+        AndroidJavaObject.Calls.Clear();
+        Ads.ShowPopupAd(state);
+        Ads.ShowAd(state);
+        Do("wait 0.1");
+        return (Called("SHOWADMOB") ? "admob " : "") + (Called("SHOWAPPODEAL(local-appodeal-key)") ? "appodeal " : "") + (Called("showRatePopup") ? "rate" : "");
+    }
+
+    [Fact]
+    public void AdsShowForTheConfiguredStatesAndTheSignInButtonOnlyOnline()
+    {
+        Menu();
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Assert.Equal("appodeal ", Show(GameState.MENU));
+        Assert.True(GPlus.Instance.IsShown);
+        Do("wait 60");
+        // the ad plug-in has no ad ready, so the rating is asked instead
+        Assert.Equal("admob rate", Show(GameState.LEVEL_COMPLETE));
+        Assert.Equal("", Show(GameState.GAME_PLAY));
+        Assert.True(Called("LOADADMOB"));
+        Assert.False(GPlus.Instance.IsShown);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Show(GameState.LEVEL_COMPLETE);
+        Assert.False(GPlus.Instance.IsShown);
+    }
+
+    [Fact]
+    public void AdRulesDelayNoAdsAndStatesNotListed()
+    {
+        Menu();
+        Assert.Equal("appodeal ", Show(GameState.MENU));
+        Do("wait 59");
+        Assert.Equal("rate", Show(GameState.LEVEL_COMPLETE));
+        Assert.Equal("", Show(GameState.MENU));
+        Do("wait 1");
+        Assert.Equal("appodeal ", Show(GameState.MENU));
+        IntegerAdsManager.adshowenAt = -90;
+        Assert.Equal("", Show(GameState.PAUSE_MENU));
+        Assert.Equal("", Show(GameState.LEVEL_SELECT_MENU));
+        PlayerPrefs.SetString("NoAds", "true");
+        Assert.Equal("", Show(GameState.MENU));
+        Assert.Equal("rate", Show(GameState.LEVEL_FAIL));
+    }
+
+    [Fact]
+    public void LevelAnalyticsGoOutOncePerLevelAndThemeAndCountEveryTime()
+    {
+        Menu();
+        StaticVariables.currentTheme = 0;
+        StaticVariables.levelNumber = 2;
+        Show(GameState.LEVEL_COMPLETE);
+        Show(GameState.LEVEL_COMPLETE);
+        Assert.Equal(new[] { "LCUniqueC/LCT13//-1", "LCT1Count/LCCountT13//-1", "LCT1Count/LCCountT13//-1" }, Analytics.gua.Hits);
+        // the same level of each other theme has its own flag, and a failure its own events
+        for (int theme = 1; theme < 3; theme++)
+        {
+            StaticVariables.currentTheme = theme;
+            Show(GameState.LEVEL_COMPLETE);
+            Show(GameState.LEVEL_COMPLETE);
+            Assert.Equal(1, Analytics.gua.Hits.Count(h => h == "LCUniqueC/LCT" + (theme + 1) + "3//-1"));
+            Assert.Equal(2, Hits("LCT" + (theme + 1) + "Count"));
+        }
+        StaticVariables.levelNumber = 3;
+        Show(GameState.LEVEL_COMPLETE);
+        Assert.Equal(1, Analytics.gua.Hits.Count(h => h == "LCUniqueC/LCT34//-1"));
+        for (int theme = 0; theme < 3; theme++)
+        {
+            StaticVariables.currentTheme = theme;
+            Show(GameState.LEVEL_FAIL);
+            Show(GameState.LEVEL_FAIL);
+            Show(GameState.LEVEL_FAIL_NOEVENT);
+            Assert.Equal(new[] { "LFUniqueT" + (theme + 1) + "/LFT" + (theme + 1) + "4//-1" }, Analytics.gua.Hits.Where(h => h.StartsWith("LFUniqueT" + (theme + 1))));
+            Assert.Equal(2, Hits("LFT" + (theme + 1) + "Count"));
+        }
+    }
+
+    [Fact]
+    public void StartUniqueAndTheInstallReportGoOncePerInstall()
+    {
+        Start("ride");
+        Do("wait 1");
+        Assert.Equal(1, Hits("StartUnique"));
+        Assert.True(Logged("Error at install to server..Could not resolve host: stats.example"));
+        Start("ride");
+        Do("wait 1");
+        Assert.Equal(0, Hits("StartUnique"));
+        Assert.False(Logged("install to server"));
+    }
+
+    [Fact]
+    public void LevelFailTellsTheAdsManager()
+    {
+        Menu();
+        StaticVariables.currentTheme = 1;
+        StaticVariables.levelNumber = 0;
+        var game = new GameObject("GameManager").AddComponent<GameManager>();
+        game.enabled = false;
+        game.LevelFail();
+        Do("wait 0.1");
+        Assert.Equal("LevelFail", Application.loadedLevelName);
+        Assert.Equal(GameState.LEVEL_FAIL, IntegerAdsManager.currentStateOfGame);
+        Assert.Equal(new[] { "LFUniqueT2/LFT21//-1", "LFT2Count/LFCountT21//-1" }, Analytics.gua.Hits);
+        Assert.True(Called("SHOWADMOB"));
+    }
+
+    [Fact]
+    public void PopupAdShowsOnListedStatesAndItsIconsOpenTheirPages()
+    {
+        Menu();
+        Show(GameState.MENU);
+        Assert.Null(Find("PopupAd(Clone)"));
+        Show(GameState.LEVEL_COMPLETE);
+        Assert.NotNull(Find("PopupAd(Clone)"));
+        Do("tap LeftIcon", "tap RightIcon", "tap MoreGames");
+        Assert.Equal(new[] { "market://details?id=com.example.left", "market://details?id=com.example.right", "market://search?q=pub:Example Games" }, Application.OpenedUrls);
+        Ads.NeedMoreGames = true;
+        Do("tap MoreGames");
+        Assert.Equal("market://details?id=com.example.moregames", Application.OpenedUrls.Last());
+        // HidePopupAd keeps the backdrop drawn, ShowPopupAd() hides it too; both turn every collider off
+        var ad = Find("PopupAd(Clone)");
+        Ads.HidePopupAd();
+        Assert.Equal(new[] { true, false, false, false }, ad.GetComponentsInChildren<Renderer>().Select(r => r.enabled));
+        Assert.All(ad.GetComponentsInChildren<Collider>(), c => Assert.False(c.enabled));
+        Ads.ShowPopupAd();
+        Assert.All(ad.GetComponentsInChildren<Renderer>(), r => Assert.False(r.enabled));
+        Do("tap LeftIcon");
+        Assert.Equal(4, Application.OpenedUrls.Count);
+    }
+
+    [Fact]
+    public void MoreGamesShareFeedbackAndTheExitPage()
+    {
+        Menu();
+        Show(GameState.MENU);
+        ClickEventManager.CheckGUIClick("MORE GAMES");
+        Assert.Equal("market://search?q=pub:Example Games", Application.OpenedUrls.Single());
+        ClickEventManager.CheckGUIClick("FACEBOOK");
+        Assert.True(Called("nativeshare(market://details?id=com.example.bikegame, Bike Game\nRide your bike through three worlds.)"));
+        Ads.sendGmailFeebBack("FeedBack Ghost", string.Empty);
+        Assert.True(Called("MainMoreGames.sendGmail(FeedBack Ghost, )"));
+        Do("press Escape", "release Escape");
+        Assert.True(Called("showWebView(market://search?q=pub:Example Games, com.example.bikegame)"));
+        Do("press Escape", "release Escape");
+        Assert.True(Called("hideWebView()"));
+    }
+
+    [Fact]
+    public void PromoCodeWithTheShippedConfigLetsNoAnswerPass()
+    {
+        Menu();
+        foreach (var answer in new[] { "anything", "" })
+        {
+            ClickEventManager.CheckGUIClick("PROMO CODE");
+            Assert.True(Called("showPromo(Bike Game, IntegerAdsManager, PromoCallBack, Enter Promo Code"));
+            Do("answer " + answer);
+            Assert.Equal("com.bribevia.moregames.webViewClass.showToastMessage(PromoCode is incorrect..)", AndroidJavaObject.Calls.Last());
+            AndroidJavaObject.Calls.Clear();
+        }
+        Assert.False(PlayerPrefs.HasKey("UnlockedLevels"));
+    }
+
+    [Fact]
+    public void PromoCodeOfAConfigUnlocksAllOnceIgnoringCase()
+    {
+        Menu();
+        string config = Path.Combine(Path.GetTempPath(), "promo-" + System.Guid.NewGuid() + ".xml");
+        File.WriteAllText(config, File.ReadAllText(Path.Combine(Resources.Root, "allcomman.xml")).Replace("</game>", "<PromoCode>TestCode</PromoCode></game>"));
+        AdIDs.XML_Url = "file://" + config;
+        Ads.StartCoroutine(Ads.LoadXMLData());
+        Do("wait 1");
+        File.Delete(config);
+        ClickEventManager.CheckGUIClick("PROMO CODE");
+        Do("answer TestCode2");
+        Assert.True(Called("showToastMessage(PromoCode is incorrect..)"));
+        ClickEventManager.CheckGUIClick("PROMO CODE");
+        Do("answer tESTcODE");
+        Assert.Equal("1_1_1_1_1_1_1_1_1_1_1_1_1_1_1_1_", PlayerPrefs.GetString("UnlockedLevels"));
+        Assert.Equal("1_1_1_1_1", PlayerPrefs.GetString("UnlockedBikes"));
+        Assert.Equal("1_1_1_1_1", PlayerPrefs.GetString("UnlockedCharacters"));
+        PlayerPrefs.DeleteKey("UnlockedLevels");
+        ClickEventManager.CheckGUIClick("PROMO CODE");
+        Do("answer TESTCODE");
+        Assert.Equal("com.bribevia.moregames.webViewClass.showToastMessage(PromoCode used already)", AndroidJavaObject.Calls.Last());
+        Assert.False(PlayerPrefs.HasKey("UnlockedLevels"));
+    }
+
+    [Fact]
+    public void RateAnswerLongerThanTwoSetsRatedAndStopsTheAsking()
+    {
+        Menu();
+        Assert.Contains("rate", Show(GameState.LEVEL_COMPLETE));
+        Do("answer no");
+        Assert.False(PlayerPrefs.HasKey("rated"));
+        Assert.Contains("rate", Show(GameState.LEVEL_COMPLETE));
+        Do("answer rated");
+        Assert.Equal("true", PlayerPrefs.GetString("rated"));
+        Assert.DoesNotContain("rate", Show(GameState.LEVEL_COMPLETE));
+    }
+
+    [Fact]
+    public void LogViewerDrawsTheLogLines()
+    {
+        Start("ride");
+        Do("wait 1");
+        Assert.NotNull(Find("IntegerAdsManager").GetComponent<ReporterGUI>());
+        Assert.Contains("Ad config read for id 2", GUI.Drawn);
+        Assert.Contains("Loaded scene Menu", GUI.Drawn);
+    }
+}
