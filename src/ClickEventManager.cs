@@ -9,6 +9,17 @@ public class ClickEventManager : MonoBehaviour
 	
 
 	
+	/// <summary>
+	/// A press hands the name of the GUI element under it to CheckGUIClick.
+	/// </summary>
+	void Update ()
+	{
+		if (Input.GetMouseButtonDown (0)) {
+			GUIElement element = Camera.main.GetComponent<GUILayer> ().HitTest (Input.mousePosition);
+			if (element != null)
+				CheckGUIClick (element.name);
+		}
+	}
 
 	/// <summary>
 	/// Maps a tapped element's name to its action. Null returns early, and a name matching no case

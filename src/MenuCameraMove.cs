@@ -59,6 +59,7 @@ public class MenuCameraMove : MonoBehaviour{
 		iTween.MoveTo(this.gameObject, iTween.Hash ("path", iTweenPath.GetPath ("CamPath"), "time", 5, "easeType", iTween.EaseType.linear, "oncomplete", "OnCompleteTween"));
 
 		StaticVariables .menuLoaded=true;
+		StaticVariables.LoadProgress();
 		AudioListener.volume=StaticVariables.volume;
 		
 		IntegerAdsManager.Instance.ShowPopupAd(GameState.MENU);

@@ -44,4 +44,32 @@ public class StaticVariables {
 
    public static  string ThemeName =  string.Empty;
 
+	/// <summary>
+	/// Fills the unlock and best-time arrays from PlayerPrefs in the "_"-joined form LevelComplete
+	/// writes (row by row); a first run unlocks the first level, bike and rider.
+	/// </summary>
+	public static void LoadProgress()
+	{
+		int[] levels=Load("UnlockedLevels","1",15);
+		int[] times=Load("BestTime","0",15);
+		unlockedLevels=new int[3,5];
+		bestTime=new int[3,5];
+		for(int i=0;i<15;i++)
+		{
+			unlockedLevels[i/5,i%5]=levels[i];
+			bestTime[i/5,i%5]=times[i];
+		}
+		unlockedBikes=Load("UnlockedBikes","1",5);
+		unlockedCharacters=Load("UnlockedCharacters","1",5);
+	}
+
+	static int[] Load(string key,string firstRun,int count)
+	{
+		string[] saved=PlayerPrefs.GetString(key,firstRun).Split('_');
+		int[] values=new int[count];
+		for(int i=0;i<count && i<saved.Length;i++)
+			values[i]=int.Parse(saved[i]);
+		return values;
+	}
+
 }
