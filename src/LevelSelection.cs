@@ -104,7 +104,7 @@ public class LevelSelection: MonoBehaviour{
 				}
 				else
 				{
-					_locksNew[u].SetActive(false);
+					_locksNew[u].SetActive(true);
 				}
 				u++;
 			}
@@ -187,7 +187,7 @@ public class LevelSelection: MonoBehaviour{
 		_locks[4].enabled=false;
 		
 		_prev.enabled=false;
-		_next.enabled=false;
+		_next.enabled=true;
 	}
 	
 	void OnClosePopUp()

@@ -60,6 +60,7 @@ public class LoadLevel: MonoBehaviour
 				}
 				else
 				{
+					Is_FromLC = false;
 					_loadLevelName="LevelSelection";
 				}
 			}
