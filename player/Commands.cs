@@ -13,6 +13,12 @@ namespace Player
         /// <summary>Runs one command; false on quit.</summary>
         public static bool Run(string line)
         {
+            try { return Execute(line); }
+            catch (ArgumentException ex) { Console.WriteLine(ex.Message); return true; }
+        }
+
+        static bool Execute(string line)
+        {
             var parts = line.Trim().Split(' ', 2);
             string cmd = parts[0].ToLowerInvariant(), arg = parts.Length > 1 ? parts[1].Trim() : "";
             switch (cmd)
