@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-public class Menu1 : MonoBehaviour {
+public class Menu : MonoBehaviour {
 
     public Transform Menugroup;
     public Transform Userlvlgroup;
@@ -398,7 +398,7 @@ public class Menu1 : MonoBehaviour {
                 iTween.FadeTo(GameObject.Find("Alpha"), iTween.Hash("alpha", 0, "time", 0.5, "delay", 0.5, "easeType", "easeOutExpo"));
                 // Only copies the unlocked level into Levelnumber while it is 14 or less.
                 if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 14) {
-                    Menu1.Levelnumber = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
+                    Menu.Levelnumber = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
                 }
             } else {
                 Storecheck = "Menu";
@@ -746,7 +746,7 @@ public class Menu1 : MonoBehaviour {
         // least its number.
         for (int i = 0; i < 13; i++) {
             if (GameObject.Find("Level" + (i + 1)).guiTexture.GetScreenRect().Contains(pos) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= (i + 1)) {
-                Menu1.Levelnumber = i + 1;
+                Menu.Levelnumber = i + 1;
                 levelcount = 0;
                 Levelsdown();
                 Upgradeup();
@@ -973,8 +973,6 @@ public class Menu1 : MonoBehaviour {
             Menuup();
         }
         if (Gotoplaybtn.guiTexture.GetScreenRect().Contains(pos)) {
-            // Builds the scene name from Menu.Levelnumber, which belongs to a different class from
-            // Menu1.Levelnumber set by the level buttons above.
             loading.levelname = "LEVEL" + Menu.Levelnumber;
             Application.LoadLevel("Loading");
         }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The editor's edit-mode camera.
+/// </summary>
+public class MainCamera : MonoBehaviour {
+}

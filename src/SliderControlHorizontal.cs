@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// The download screen's list: the codes of the levels fetched from the level server, newest first.
+/// </summary>
+public class SliderControlHorizontal : MonoBehaviour {
+
+	public static SliderControlHorizontal mee;
+	public GUIText[] items;
+
+	void Awake () {
+		mee = this;
+	}
+
+	public void setDownloadedItems () {
+		string[] codes = PlayerPrefs.GetString(LevelParser.DownloadedKey).Split('_');
+		for (int i = 0; i < items.Length; i++) {
+			items[i].text = i < codes.Length ? codes[i] : string.Empty;
+		}
+	}
+}
