@@ -102,11 +102,11 @@ public class Issue7Tests : Play
     {
         Start("ride");
         Do("wait 1");
-        Assert.Equal(1, Hits("StartUnique"));
+        Assert.Contains("StartUnique/StartGame//-1", Analytics.gua.Hits);
         Assert.True(Logged("Error at install to server..Could not resolve host: stats.example"));
         Start("ride");
         Do("wait 1");
-        Assert.Equal(0, Hits("StartUnique"));
+        Assert.DoesNotContain("StartUnique/StartGame//-1", Analytics.gua.Hits);
         Assert.False(Logged("install to server"));
     }
 
@@ -154,8 +154,7 @@ public class Issue7Tests : Play
     public void MoreGamesShareFeedbackAndTheExitPage()
     {
         Menu();
-        Show(GameState.MENU);
-        ClickEventManager.CheckGUIClick("MORE GAMES");
+        Do("tap 640 360", "wait 1.6", "tap MORE GAMES");
         Assert.Equal("market://search?q=pub:Example Games", Application.OpenedUrls.Single());
         ClickEventManager.CheckGUIClick("FACEBOOK");
         Assert.True(Called("nativeshare(market://details?id=com.example.bikegame, Bike Game\nRide your bike through three worlds.)"));
@@ -173,7 +172,7 @@ public class Issue7Tests : Play
         Menu();
         foreach (var answer in new[] { "anything", "" })
         {
-            ClickEventManager.CheckGUIClick("PROMO CODE");
+            Do("tap PROMO CODE");
             Assert.True(Called("showPromo(Bike Game, IntegerAdsManager, PromoCallBack, Enter Promo Code"));
             Do("answer " + answer);
             Assert.Equal("com.bribevia.moregames.webViewClass.showToastMessage(PromoCode is incorrect..)", AndroidJavaObject.Calls.Last());
@@ -192,17 +191,14 @@ public class Issue7Tests : Play
         Ads.StartCoroutine(Ads.LoadXMLData());
         Do("wait 1");
         File.Delete(config);
-        ClickEventManager.CheckGUIClick("PROMO CODE");
-        Do("answer TestCode2");
+        Do("tap PROMO CODE", "answer TestCode2");
         Assert.True(Called("showToastMessage(PromoCode is incorrect..)"));
-        ClickEventManager.CheckGUIClick("PROMO CODE");
-        Do("answer tESTcODE");
+        Do("tap PROMO CODE", "answer tESTcODE");
         Assert.Equal("1_1_1_1_1_1_1_1_1_1_1_1_1_1_1_1_", PlayerPrefs.GetString("UnlockedLevels"));
         Assert.Equal("1_1_1_1_1", PlayerPrefs.GetString("UnlockedBikes"));
         Assert.Equal("1_1_1_1_1", PlayerPrefs.GetString("UnlockedCharacters"));
         PlayerPrefs.DeleteKey("UnlockedLevels");
-        ClickEventManager.CheckGUIClick("PROMO CODE");
-        Do("answer TESTCODE");
+        Do("tap PROMO CODE", "answer TESTCODE");
         Assert.Equal("com.bribevia.moregames.webViewClass.showToastMessage(PromoCode used already)", AndroidJavaObject.Calls.Last());
         Assert.False(PlayerPrefs.HasKey("UnlockedLevels"));
     }
