@@ -139,6 +139,7 @@ public class GameManager : MonoBehaviour {
 
 		QuitPopUp.SetActive(false);
 		TrackingNew();
+		IntegerAdsManager.Instance.ShowAd(GameState.GAME_PLAY);
 		// Applied on every scene start so the sound toggle state carries across scenes.
 		AudioListener.volume=StaticVariables.volume;
 		GameObject.Find("AudioSource").SendMessage("ChangeSound",_backgroundSound);
@@ -159,8 +160,7 @@ public class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt("SC1LV"+(StaticVariables.levelNumber+1),1);
 		Debug.Log("done tracking for SC1 level No="+(StaticVariables.levelNumber+1));
 		}
-		// Here the flag key uses the 0-based level while the event uses the 1-based one, and the
-		// forest check shares the "SC2LV" prefix.
+		// Here the flag key uses the 0-based level while the event uses the 1-based one.
 		if(StaticVariables.currentTheme==(int)ThemeNumber.DESERT_THEME && PlayerPrefs.GetInt("SC2LV"+StaticVariables.levelNumber,0)==0)
 		{
 		Analytics.gua.sendEventHit("InGameUnique","SC2LV"+(StaticVariables.levelNumber+1));
@@ -168,12 +168,12 @@ public class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt("SC2LV"+StaticVariables.levelNumber,1);
 		Debug.Log("done tracking for SC2 level No="+(StaticVariables.levelNumber+1));
 		}
-		if(StaticVariables.currentTheme==(int)ThemeNumber.FOREST_THEME && PlayerPrefs.GetInt("SC2LV"+(StaticVariables.levelNumber+1),0)==0)
+		if(StaticVariables.currentTheme==(int)ThemeNumber.FOREST_THEME && PlayerPrefs.GetInt("SC3LV"+(StaticVariables.levelNumber+1),0)==0)
 		{
-		Analytics.gua.sendEventHit("InGameUnique","SC2LV"+(StaticVariables.levelNumber+1));
+		Analytics.gua.sendEventHit("InGameUnique","SC3LV"+(StaticVariables.levelNumber+1));
 			
-		PlayerPrefs.SetInt("SC2LV"+(StaticVariables.levelNumber+1),1);
-		Debug.Log("done tracking for SC2 level No="+(StaticVariables.levelNumber+1));
+		PlayerPrefs.SetInt("SC3LV"+(StaticVariables.levelNumber+1),1);
+		Debug.Log("done tracking for SC3 level No="+(StaticVariables.levelNumber+1));
 		}
 
 

@@ -1,6 +1,8 @@
 // Stand-in of the game engine's physics, plain: rigid bodies integrate forces and velocities with Euler
-// steps, colliders are axis-aligned bounds whose overlaps send the trigger and collision messages,
-// rays test those bounds, and a press on a collider sends OnMouseDown / OnMouseUp.
+// steps, a joint holds its body at its offset from the connected body (the two move as one), bodies
+// rest on a non-trigger collider beneath them with no bounce (a resting wheel rolls), colliders are
+// axis-aligned bounds whose overlaps send the trigger and collision messages, rays test those bounds
+// (not one they start inside), and a press on a collider sends OnMouseDown / OnMouseUp.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,6 +80,7 @@ namespace UnityEngine
             if (useGravity) velocity += Physics.gravity * dt;
             if (drag > 0) velocity *= Math.Max(0, 1 - drag * dt);
             if (angularDrag > 0) angularVelocity *= Math.Max(0, 1 - angularDrag * dt);
+            if (freezeRotation) angularVelocity = Vector3.zero;
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
             var v = velocity;
             if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
@@ -89,7 +92,7 @@ namespace UnityEngine
         }
     }
 
-    public class Joint : Component { public Rigidbody connectedBody; public Vector3 anchor, connectedAnchor, axis = Vector3.right; public float breakForce = float.PositiveInfinity; }
+    public class Joint : Component { public Rigidbody connectedBody; public Vector3 anchor, connectedAnchor, axis = Vector3.right; public float breakForce = float.PositiveInfinity; internal Vector3? offset; }
     public enum ConfigurableJointMotion { Locked, Limited, Free }
     public class ConfigurableJoint : Joint
     {
@@ -169,7 +172,7 @@ namespace UnityEngine
             hit = default;
             bool any = false;
             foreach (var c in Colliders())
-                if (((1 << c.gameObject.layer) & layerMask) != 0 && c.Raycast(ray, out var h, distance) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
+                if (((1 << c.gameObject.layer) & layerMask) != 0 && !c.bounds.Contains(origin) && c.Raycast(ray, out var h, distance) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
             return any;
         }
         public static RaycastHit[] RaycastAll(Ray ray, float distance = float.PositiveInfinity) =>
@@ -179,7 +182,19 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
+            var live = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();
+            var joints = live.SelectMany(g => g.GetComponents<Joint>()).Where(j => j.connectedBody != null && j.connectedBody && j.rigidbody != null).ToList();
+            foreach (var j in joints) j.offset ??= j.connectedBody.transform.InverseTransformPoint(j.transform.position);
+            // a jointed body moves with its connected body: they share one velocity, the momentum of all
+            var groups = live.SelectMany(g => g.GetComponents<Rigidbody>()).GroupBy(rb => joints.FirstOrDefault(j => j.rigidbody == rb)?.connectedBody ?? rb).ToList();
+            foreach (var g in groups.Where(g => g.All(rb => !rb.isKinematic)))
+            {
+                var v = g.Aggregate(Vector3.zero, (sum, rb) => sum + rb.velocity * rb.mass) / g.Sum(rb => rb.mass);
+                foreach (var rb in g) rb.velocity = v;
+            }
             foreach (var rb in Host.AllObjects.SelectMany(g => g.GetComponents<Rigidbody>()).ToList()) rb.Integrate(dt);
+            foreach (var j in joints) j.transform.position = j.connectedBody.transform.TransformPoint(j.offset.Value);
+            foreach (var g in groups.Where(g => g.All(rb => !rb.isKinematic))) Rest(g.Key, g.ToList(), dt);
             var cols = Colliders().ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cols.Count; i++)
@@ -197,9 +212,41 @@ namespace UnityEngine
             touching.UnionWith(now);
         }
 
+        /// <summary>A group whose colliders sink into a non-trigger collider beneath them is lifted onto it and
+        /// stops falling. Resting on more than one point (or on its own root) it stops turning; on one
+        /// wheel, gravity turns it about that wheel; a resting wheel that is free to turn rolls.</summary>
+        static void Rest(Rigidbody root, List<Rigidbody> group, float dt)
+        {
+            var all = Colliders().Where(c => !c.isTrigger).ToList();
+            var sunk = new List<(Rigidbody rb, float depth)>();
+            foreach (var c in all.Where(c => group.Contains(c.attachedRigidbody)))
+                foreach (var o in all.Where(o => !group.Contains(o.attachedRigidbody)))
+                {
+                    Bounds a = c.bounds, b = o.bounds;
+                    if (a.min.x < b.max.x && a.max.x > b.min.x && a.min.z < b.max.z && a.max.z > b.min.z && a.center.y >= b.max.y && a.min.y < b.max.y + 0.01f)
+                        sunk.Add((c.attachedRigidbody, b.max.y - a.min.y));
+                }
+            if (sunk.Count == 0) return;
+            float lift = Math.Max(0, sunk.Max(s => s.depth)), mass = group.Sum(rb => rb.mass);
+            var resting = sunk.Where(s => s.depth >= lift - 0.01f).Select(s => s.rb).Distinct().ToList();
+            foreach (var rb in group)
+            {
+                rb.transform.position += Vector3.up * lift;
+                if (rb.velocity.y < 0) rb.velocity.y = 0;
+            }
+            if (resting.Count > 1 || resting.Contains(root)) root.angularVelocity = Vector3.zero;
+            else { var d = root.position - resting[0].position; root.angularVelocity.z += gravity.y * d.x / d.sqrMagnitude * dt; }
+            foreach (var w in resting.Where(w => w != root && !w.freezeRotation && w.collider is SphereCollider))
+            {
+                float r = w.collider.bounds.extents.y, impulse = -(w.velocity.x + w.angularVelocity.z * r) / (1 / mass + r * r / w.mass);
+                foreach (var rb in group) rb.velocity.x += impulse / mass;
+                w.angularVelocity.z += r * impulse / w.mass;
+            }
+        }
+
         static void Contact((Collider a, Collider b) p, string phase)
         {
-            if (p.a.destroyed || p.b.destroyed) return;
+            if (p.a.destroyed || p.b.destroyed || !p.a.enabled || !p.b.enabled) return;
             bool trigger = p.a.isTrigger || p.b.isTrigger;
             Tell(p.a, p.b, trigger, phase);
             Tell(p.b, p.a, trigger, phase);
