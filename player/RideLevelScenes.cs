@@ -50,12 +50,12 @@ namespace Player
             Kit.Gui("OKINTROCLOSE", 0.5f, 0.3f, parent: intro.transform, z: 10);
             var gm = Kit.Obj("GameManager");
             gm.With<GameManager>(g => { g._playerPos = Kit.Obj("PlayerStart").transform; g.introPopUp = intro; });
-            gm.AddComponent<ClickEventManager>();
             Kit.MainCamera(new Vector3(0, 3, -10)).gameObject.With<SmoothFollowCamera>(c => c.endTarget = Kit.Obj("EndTarget").transform);
+            gm.AddComponent<ClickEventManager>();
             Kit.Obj("RespawnPos", null, new Vector3(48, 0, 0));
             var coinText = Kit.Text("CoinText", 0.1f, 0.95f).GetComponent<GUIText>();
             var timeText = Kit.Text("TimeText", 0.5f, 0.95f).GetComponent<GUIText>();
-            Kit.Gui("PAUSE", 0.95f, 0.92f, 80, 80);
+            Kit.Gui("PAUSE", 0.95f, 0.92f, 80, 80, z: 6);
             Kit.Gui("Blood", 0.5f, 0.5f, 1280, 720, z: 3).tag = "Blood";
             var quit = Kit.Obj("QuitPopUp", null, null, "ExitPopUp");
             Kit.Gui("YESQUIT", 0.4f, 0.45f, parent: quit.transform, z: 10);
@@ -83,7 +83,7 @@ namespace Player
             });
 
             // the track: ground with a pit at x 56..60, the bike rides towards +x
-            foreach (var (from, to) in new[] { (-10f, 16f), (20f, 27f), (31f, 33f), (37f, 39f), (43f, 56f), (60f, 100f) }) Ground("Ground", from, to);
+            foreach (var (from, to) in new[] { (-10f, 16f), (20f, 27f), (31f, 33f), (37f, 39f), (43f, 56f), (60f, 110f) }) Ground("Ground", from, to);
             Trigger("StartLine", 4).AddComponent<StartTrigger>();
             foreach (var x in new[] { 8, 10, 51 })
             {
@@ -117,11 +117,11 @@ namespace Player
             water.AddComponent<MeshRenderer>();
             water.AddComponent<MaterialMover>();
             Kit.Box("CrashZone", new Vector3(58, -3, 0), new Vector3(4, 2, 1), trigger: true).AddComponent<CrashTrigger>();
-            Trigger("DontStop", 64).With<DontStop>(d => d.canNotStop = true);
+            Trigger("DontStop", 62).With<DontStop>(d => d.canNotStop = true);
             var fireworks = Kit.Obj("FinishParticle");
             fireworks.SetActive(false);
-            Trigger("Finish", 75).With<EndTrigger>(e => e._particle = fireworks);
-            Trigger("FinishStop", 85).With<EndTrigger>(e => e.stopBike = true);
+            Trigger("Finish", 85).With<EndTrigger>(e => e._particle = fireworks);
+            Trigger("FinishStop", 95).With<EndTrigger>(e => e.stopBike = true);
         }
 
         static GameObject Ground(string name, float from, float to) => Kit.Box(name, new Vector3((from + to) / 2, -0.5f, 0), new Vector3(to - from, 1, 6));
