@@ -75,7 +75,7 @@ namespace Player
             {
                 c.targetAccel = Kit.Gui("Accel", 0.88f, 0.15f, 160, 160, controls.transform).GetComponent<GUITexture>();
                 c.targetBreak = Kit.Gui("Brake", 0.12f, 0.15f, 160, 160, controls.transform).GetComponent<GUITexture>();
-                c.targetSound = sound.GetComponent<GUITexture>();
+                c.targetSound = Kit.Gui("Sound", 0.95f, 0.8f, 60, 60, controls.transform).GetComponent<GUITexture>();
                 c._soundUp = new Texture2D { name = "SoundOn" };
                 c._soundDown = new Texture2D { name = "SoundOff" };
                 c._coinText = coinText;

@@ -117,15 +117,14 @@ public class Issue5Tests : Play
         Assert.Equal(0.5f, Find("HOME").transform.position.y, 3);
         Assert.Equal(0.3f, Find("SOUND").transform.position.y, 3);
         Do("tap SOUND");
-        Assert.Equal("SoundOff", Find("SOUND").guiTexture.texture.name);
         Assert.Equal(0, AudioListener.volume);
-        Do("tap SOUND");
-        Assert.Equal("SoundOn", Find("SOUND").guiTexture.texture.name);
-        Assert.Equal(1, AudioListener.volume);
         Do("tap PAUSE");
         Assert.Equal(1, Time.timeScale);
-        Assert.NotNull(Find("Controls"));
         Assert.Null(Find("LevelPause"));
+        Assert.Equal("SoundOff", Find("Sound").guiTexture.texture.name);
+        Do("tap PAUSE", "tap SOUND", "tap PAUSE");
+        Assert.Equal("SoundOn", Find("Sound").guiTexture.texture.name);
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
@@ -147,6 +146,7 @@ public class Issue5Tests : Play
         Assert.True(banked > 0);
         Do("wait 1.4");
         Assert.Equal("Theme1_Level1", Application.loadedLevelName);
+        Assert.True(Vector3.Distance(Bike.rearWheel.position, Body.position) > 2);
         Do("wait 0.2");
         Assert.Equal("LevelFail", Application.loadedLevelName);
         Do("tap RETRYLEVELFAIL");
