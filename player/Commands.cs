@@ -26,7 +26,7 @@ namespace Player
                 case "release": Input.ReleaseKey(Input.Parse(arg)); Host.Frame(); break;
                 case "tilt": { var xy = arg.Split(' '); Input.acceleration = new Vector3(F(xy[0]), F(xy[1]), 0); Host.Frame(); break; }
                 case "wait": Host.Run(F(arg)); break;
-                case "type": GUI.Type(arg); Host.Frame(); break;
+                case "type": GUI.Type(arg.Replace("\\b", "\b")); Host.Frame(); break;
                 case "answer": if (!AndroidJavaObject.Answer(arg)) Console.WriteLine("no dialog is waiting"); Host.Frame(); break;
                 case "show": Console.WriteLine(Show(arg)); break;
                 case "list": Console.WriteLine("scene " + Application.loadedLevelName + ": " + string.Join(", ", Host.AllObjects.Where(g => g.activeInHierarchy && g.transform.parent == null).Select(g => g.name))); break;

@@ -327,14 +327,11 @@ public class Menu : MonoBehaviour {
     }
     void Start()
     {
-        // This stored name is overwritten a few lines below with an empty string, so the
-        // create-level name field always starts empty.
         if (PlayerPrefs.HasKey("myuname")) {
             CreateLevelNametext = PlayerPrefs.GetString("myuname");
         }
         MainView.nowinTestMode = false;
         LevelNametext = "Enter Level Code";
-        CreateLevelNametext = string.Empty;
         prevCreated.lvledit = false;
         BodyTriggerCs.EditorlevelComplete = false;
         BodyTriggerCs.Islevelcompleted = false;

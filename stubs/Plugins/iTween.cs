@@ -27,7 +27,7 @@ public class iTween : MonoBehaviour
 
     public enum LoopType { none, loop, pingPong }
 
-    /// <summary>What a tween changes; a newer tween of the same kind on an object takes over from older ones.</summary>
+    /// <summary>What a tween changes; a tween that starts takes over from one of the same kind running on the object.</summary>
     enum Kind { Move, Rotate, Scale, Fade, Shake }
     /// <summary>To: from the current value to the target; From: from the target back to the current value;
     /// Add: from the current value by an amount.</summary>
@@ -35,11 +35,9 @@ public class iTween : MonoBehaviour
 
     const string CameraFadeName = "iTween Camera Fade";
     const float Tolerance = 1e-4f;
-    static int lastSequence;
 
     Kind kind;
     Mode mode;
-    int sequence;
     Hashtable options;
     float duration, delay, elapsed;
     EaseType easeType;
@@ -104,7 +102,6 @@ public class iTween : MonoBehaviour
         var tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.mode = mode;
-        tween.sequence = ++lastSequence;
         tween.options = new Hashtable(args, StringComparer.OrdinalIgnoreCase);
         tween.duration = tween.Number("time", 1);
         tween.delay = tween.Number("delay", 0);
@@ -217,12 +214,13 @@ public class iTween : MonoBehaviour
         Write(Value(part));
     }
 
-    /// <summary>After the delay: older tweens of the same kind on the object stop, and the start values are read.</summary>
+    /// <summary>After the delay: running tweens of the same kind on the object stop (waiting ones go on waiting),
+    /// and the start values are read.</summary>
     void Begin()
     {
         running = true;
         foreach (var other in GetComponents<iTween>())
-            if (other != this && other.kind == kind && other.sequence < sequence) DestroyImmediate(other);
+            if (other != this && other.kind == kind && other.running) DestroyImmediate(other);
         if (mode == Mode.From) return;
         from = Read();
         to = Target(from);

@@ -288,7 +288,12 @@ namespace UnityEngine
         public static string TextField(Rect r, string text, int max)
         {
             if (Pressed(r)) focus = r;
-            if (focus == r && typed.Length > 0) { text = (text ?? "") + typed; typed = ""; changed = true; }
+            // a typed '\b' (backspace) takes off the last character
+            if (focus == r && typed.Length > 0)
+            {
+                foreach (var c in typed) text = c != '\b' ? (text ?? "") + c : string.IsNullOrEmpty(text) ? "" : text.Substring(0, text.Length - 1);
+                typed = ""; changed = true;
+            }
             if (text != null && text.Length > max) text = text.Substring(0, max);
             Drawn.Add(text);
             return text;
