@@ -6,14 +6,14 @@ namespace Player
 {
     static class EditorScenes
     {
-        public const string LevelServer = "http://127.0.0.1:8089";
+        public const string ServerAddress = "http://127.0.0.1:8089";
 
         /// <summary>At game start: the level server's address, the kept level store client with the daily
         /// timer text, and the menu's particle prefab.</summary>
         [Scene("editor")]
         static void GameStart()
         {
-            PlayerPrefs.SetString(LevelParser.ServerKey, LevelServer);
+            PlayerPrefs.SetString(LevelParser.ServerKey, ServerAddress);
             var parser = Kit.Text("LevelParser", 0.72f, -0.5f);
             parser.AddComponent<LevelParser>();
             parser.AddComponent<MironoJsonListParser>();

@@ -34,8 +34,9 @@ public class LevelParser : MonoBehaviour {
 
 	/// <summary>
 	/// Fetches the level saved under code and opens it in the editor; an unknown code only says so.
+	/// The flag (false from every caller) changes nothing.
 	/// </summary>
-	public void getLevelDataAt (string code, bool fromlist) {
+	public void getLevelDataAt (string code, bool flag) {
 		StartCoroutine(getLevel(code));
 	}
 
@@ -73,9 +74,10 @@ public class LevelParser : MonoBehaviour {
 
 	/// <summary>
 	/// Sends the editor's level (its objects tagged "Inventory", theme, distance and creator) to the
-	/// level server and shows the code it is saved under in "lvlcode".
+	/// level server and shows the code it is saved under in "lvlcode". The flag (false from every
+	/// caller) changes nothing.
 	/// </summary>
-	public void saveToServer (bool fromlist) {
+	public void saveToServer (bool flag) {
 		StartCoroutine(saveLevel());
 	}
 
