@@ -61,13 +61,12 @@ namespace Player
             Kit.Gui("YESQUIT", 0.4f, 0.45f, parent: quit.transform, z: 10);
             Kit.Gui("NOQUIT", 0.6f, 0.45f, parent: quit.transform, z: 10);
             var pause = Kit.Obj("LevelPause");
-            var sound = Kit.Gui("SOUND", 0.5f, 0.3f, parent: pause.transform, z: 5);
             pause.With<LevelPause>(p =>
             {
                 p._home = Kit.Gui("HOME", 0.35f, 0.5f, parent: pause.transform, z: 5);
                 p._replay = Kit.Gui("RETRY", 0.5f, 0.5f, parent: pause.transform, z: 5);
                 p._moregames = Kit.Gui("MORE GAMES", 0.65f, 0.5f, parent: pause.transform, z: 5);
-                p._sound = sound;
+                p._sound = Kit.Gui("SOUND", 0.5f, 0.3f, parent: pause.transform, z: 5);
                 p._BG = Kit.Gui("PauseBG", 0.5f, 0.5f, 1280, 720, pause.transform, 4);
             });
             var controls = Kit.Obj("Controls");
