@@ -111,18 +111,23 @@ public class Issue7Tests : Play
     }
 
     [Fact]
-    public void LevelFailTellsTheAdsManager()
+    public void ACrashTellsTheAdsManagerOfTheLevelFail()
     {
         Menu();
+        PlayerPrefs.SetInt(MyGameprefs.Is_GameNew, 1);
+        StaticVariables.checkPointCrossed = false;
         StaticVariables.currentTheme = 1;
-        StaticVariables.levelNumber = 0;
-        var game = new GameObject("GameManager").AddComponent<GameManager>();
-        game.enabled = false;
-        game.LevelFail();
-        Do("wait 0.1");
+        StaticVariables.levelNumber = StaticVariables.bikeNumber = StaticVariables.characterNumber = 0;
+        Host.LoadLevelNow("Theme2_Level1");
+        Host.Frame();
+        // ride up to the pit slowly enough to fall into it
+        Do("down Accel");
+        for (int i = 0; i < 600 && GameManager._manager._motorCycle.body.position.x < 42; i++) Host.Frame();
+        Do("up", "down Brake", "wait 0.6", "up");
+        for (int i = 0; i < 600 && Application.loadedLevelName != "LevelFail"; i++) Host.Frame();
         Assert.Equal("LevelFail", Application.loadedLevelName);
         Assert.Equal(GameState.LEVEL_FAIL, IntegerAdsManager.currentStateOfGame);
-        Assert.Equal(new[] { "LFUniqueT2/LFT21//-1", "LFT2Count/LFCountT21//-1" }, Analytics.gua.Hits);
+        Assert.Equal(new[] { "LFUniqueT2/LFT21//-1", "LFT2Count/LFCountT21//-1" }, Analytics.gua.Hits.Where(h => h.StartsWith("LF")));
         Assert.True(Called("SHOWADMOB"));
     }
 
