@@ -72,6 +72,7 @@ public class IntegerInAppManager : MonoBehaviour {
 	}
 	void queryInventoryFailedEvent( string error )
 	{
+		Debug.Log("queryInventoryFailedEvent: " + error );
 	}
 	
 
