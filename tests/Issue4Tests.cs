@@ -179,8 +179,7 @@ public class Issue4Tests : Play
         ClickEventManager.CheckGUIClick("NEXT LEVEL");
         Do("wait 2.2");
         Assert.Equal("BikeSelection", Application.loadedLevelName);
-        Assert.True(RotateObjectByUser.fromLevelComp);
-        RotateObjectByUser.fromLevelComp = false;
+        Assert.True(Gui("PLAYFROMBIKESEL").enabled);
     }
 
     [Fact]
