@@ -19,31 +19,54 @@ public class Issue7Tests : Play
         Analytics.gua.Hits.Clear();
     }
 
-    /// <summary>Shows the ads of a state as the screens do, and says which ad plug-in calls it made.</summary>
+    /// <summary>Opens LevelComplete after a ride of the given level and waits for its ad.</summary>
+    void Complete(int theme, int level)
+    {
+        PlayerPrefs.SetInt(MyGameprefs.Is_GameNew, 1);
+        StaticVariables.currentTheme = theme;
+        StaticVariables.levelNumber = level;
+        Host.LoadLevelNow("LevelComplete");
+        Do("wait 1.6");
+    }
+
+    /// <summary>Says which ad plug-in calls were made since the last look.</summary>
+    static string Made()
+    {
+        string made = (Called("LOADADMOB") ? "load " : "") + (Called("SHOWADMOB") ? "admob " : "") + (Called("SHOWAPPODEAL(local-appodeal-key)") ? "appodeal " : "") + (Called("showRatePopup") ? "rate" : "");
+        AndroidJavaObject.Calls.Clear();
+        return made;
+    }
+
+    /// <summary>Shows the ads of a state as the screens do.</summary>
     string Show(GameState state)
     {
         AndroidJavaObject.Calls.Clear();
         Ads.ShowPopupAd(state);
         Ads.ShowAd(state);
         Do("wait 0.1");
-        return (Called("SHOWADMOB") ? "admob " : "") + (Called("SHOWAPPODEAL(local-appodeal-key)") ? "appodeal " : "") + (Called("showRatePopup") ? "rate" : "");
+        return Made();
     }
 
     [Fact]
     public void AdsShowForTheConfiguredStatesAndTheSignInButtonOnlyOnline()
     {
-        Menu();
+        Start("ride");
+        IntegerAdsManager.adshowenAt = -90;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        Assert.Equal("appodeal ", Show(GameState.MENU));
+        Do("wait 1");
+        Assert.Equal("appodeal ", Made());
         Assert.True(GPlus.Instance.IsShown);
         Do("wait 60");
+        Complete(0, 0);
         // the ad plug-in has no ad ready, so the rating is asked instead
-        Assert.Equal("admob rate", Show(GameState.LEVEL_COMPLETE));
-        Assert.Equal("", Show(GameState.GAME_PLAY));
-        Assert.True(Called("LOADADMOB"));
+        Assert.Equal("admob rate", Made());
+        Assert.True(GPlus.Instance.IsShown);
+        Host.LoadLevelNow("Theme1_Level1");
+        Do("wait 0.1");
+        Assert.Equal("load ", Made());
         Assert.False(GPlus.Instance.IsShown);
         Application.internetReachability = NetworkReachability.NotReachable;
-        Show(GameState.LEVEL_COMPLETE);
+        Complete(0, 0);
         Assert.False(GPlus.Instance.IsShown);
     }
 
@@ -69,11 +92,9 @@ public class Issue7Tests : Play
     public void LevelAnalyticsGoOutOncePerLevelAndThemeAndCountEveryTime()
     {
         Menu();
-        StaticVariables.currentTheme = 0;
-        StaticVariables.levelNumber = 2;
-        Show(GameState.LEVEL_COMPLETE);
-        Show(GameState.LEVEL_COMPLETE);
-        Assert.Equal(new[] { "LCUniqueC/LCT13//-1", "LCT1Count/LCCountT13//-1", "LCT1Count/LCCountT13//-1" }, Analytics.gua.Hits);
+        Complete(0, 2);
+        Complete(0, 2);
+        Assert.Equal(new[] { "LCUniqueC/LCT13//-1", "LCT1Count/LCCountT13//-1", "LCT1Count/LCCountT13//-1" }, Analytics.gua.Hits.Where(h => h.StartsWith("LC")));
         // the same level of each other theme has its own flag, and a failure its own events
         for (int theme = 1; theme < 3; theme++)
         {
@@ -135,10 +156,10 @@ public class Issue7Tests : Play
     public void PopupAdShowsOnListedStatesAndItsIconsOpenTheirPages()
     {
         Menu();
-        Show(GameState.MENU);
         Assert.Null(Find("PopupAd(Clone)"));
-        Show(GameState.LEVEL_COMPLETE);
+        Complete(0, 0);
         Assert.NotNull(Find("PopupAd(Clone)"));
+        Application.OpenedUrls.Clear();
         Do("tap LeftIcon", "tap RightIcon", "tap MoreGames");
         Assert.Equal(new[] { "market://details?id=com.example.left", "market://details?id=com.example.right", "market://search?q=pub:Example Games" }, Application.OpenedUrls);
         Ads.NeedMoreGames = true;
@@ -161,14 +182,17 @@ public class Issue7Tests : Play
         Menu();
         Do("tap 640 360", "wait 1.6", "tap MORE GAMES");
         Assert.Equal("market://search?q=pub:Example Games", Application.OpenedUrls.Single());
-        ClickEventManager.CheckGUIClick("FACEBOOK");
-        Assert.True(Called("nativeshare(market://details?id=com.example.bikegame, Bike Game\nRide your bike through three worlds.)"));
-        Ads.sendGmailFeebBack("FeedBack Ghost", string.Empty);
-        Assert.True(Called("MainMoreGames.sendGmail(FeedBack Ghost, )"));
         Do("press Escape", "release Escape");
         Assert.True(Called("showWebView(market://search?q=pub:Example Games, com.example.bikegame)"));
         Do("press Escape", "release Escape");
         Assert.True(Called("hideWebView()"));
+        // the rating pop-up of the level complete screen at the theme's rating level
+        Complete(1, 1);
+        Do("tap share");
+        Assert.True(Called("nativeshare(market://details?id=com.example.bikegame, Bike Game\nRide your bike through three worlds.)"));
+        Complete(1, 1);
+        Do("tap feedBack");
+        Assert.True(Called("MainMoreGames.sendGmail(FeedBack Ghost, )"));
     }
 
     [Fact]
@@ -212,13 +236,16 @@ public class Issue7Tests : Play
     public void RateAnswerLongerThanTwoSetsRatedAndStopsTheAsking()
     {
         Menu();
-        Assert.Contains("rate", Show(GameState.LEVEL_COMPLETE));
+        Complete(0, 0);
+        Assert.True(Called("showRatePopup(Bike Game, IntegerAdsManager, RateCallBack)"));
         Do("answer no");
         Assert.False(PlayerPrefs.HasKey("rated"));
-        Assert.Contains("rate", Show(GameState.LEVEL_COMPLETE));
+        Complete(0, 0);
+        Assert.Contains("rate", Made());
         Do("answer rated");
         Assert.Equal("true", PlayerPrefs.GetString("rated"));
-        Assert.DoesNotContain("rate", Show(GameState.LEVEL_COMPLETE));
+        Complete(0, 0);
+        Assert.DoesNotContain("rate", Made());
     }
 
     [Fact]
