@@ -62,9 +62,12 @@ public class LevelParser : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Places the fetched level's objects in the editor scene.
+	/// Places the fetched level's objects in the editor scene, in place of the new level's own parts.
 	/// </summary>
 	public static void loadMyObjectsAfterSceneLoad () {
+		foreach (GameObject part in GameObject.FindGameObjectsWithTag("Inventory")) {
+			Destroy(part);
+		}
 		foreach (string part in levelobjects) {
 			string[] v = part.Split('|');
 			GameObject obj = (GameObject)Instantiate(Resources.Load(v[0], typeof(GameObject)), new Vector3(float.Parse(v[1]), float.Parse(v[2]), float.Parse(v[3])), Quaternion.Euler(float.Parse(v[4]), float.Parse(v[5]), float.Parse(v[6])));
@@ -74,8 +77,8 @@ public class LevelParser : MonoBehaviour {
 
 	/// <summary>
 	/// Sends the editor's level (its objects tagged "Inventory", theme, distance and creator) to the
-	/// level server and shows the code it is saved under in "lvlcode". The flag (false from every
-	/// caller) changes nothing.
+	/// level server and shows the code it is saved under in "lvlcode" on the publish pop-up. The flag
+	/// (false from every caller) changes nothing.
 	/// </summary>
 	public void saveToServer (bool flag) {
 		StartCoroutine(saveLevel());
@@ -101,6 +104,9 @@ public class LevelParser : MonoBehaviour {
 			yield break;
 		}
 		GameObject.Find("lvlcode").guiText.text = www.text;
+		GameObject.Find("spublish").guiTexture.enabled = true;
+		iTween.MoveTo(GameObject.Find("publishsuccses"), iTween.Hash("y", 0.5f, "time", 0.5f, "easetype", "easeOutExpo"));
+		iTween.MoveTo(GameObject.Find("lvlcode"), iTween.Hash("y", 0.5f, "time", 0.5f, "easetype", "easeOutExpo"));
 		Remember(CreatedKey, www.text);
 	}
 

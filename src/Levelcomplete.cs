@@ -129,9 +129,8 @@ public class Levelcomplete : MonoBehaviour
 		GameObject.Find("Flipsscore").guiText.fontSize=Screen.width/35;
 		GameObject.Find("Cash").guiText.fontSize=Screen.width/35;
 
-		// Minutes and seconds are compared independently, so the stored best can mix parts of two
-		// runs, e.g. best 1:50 against 2:10 yields 1:10.
-		if(Finalminutes<Mathf.Abs(Leveltarget.roundedRestSeconds/60))
+		// The whole times are compared, so the best keeps its minutes and seconds together.
+		if(Finalminutes*60+Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds))
 		{
 			Finalminutes=Finalminutes;
 		}
@@ -139,8 +138,9 @@ public class Levelcomplete : MonoBehaviour
 		else
 		{
 			Finalminutes=Mathf.Abs(Leveltarget.roundedRestSeconds/60);
+			Finalseconds=Mathf.Abs(Leveltarget.roundedRestSeconds%60);
 		}
-		if(Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds%60))
+		if(Finalminutes*60+Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds))
 		{
 			Finalseconds=Finalseconds;
 		}
@@ -148,13 +148,13 @@ public class Levelcomplete : MonoBehaviour
 		{
 			Finalseconds=Mathf.Abs(Leveltarget.roundedRestSeconds%60);
 		}
-		// Bonus depends on level length: 3000 when both the minute and second parts are under that
-		// length's limits, else 1000. Any other lvldistance leaves timebonus at 0 and the
+		// Bonus depends on level length: 3000 when the whole time is under that length's limit
+		// (0:40, 1:50, 3:54), else 1000. Any other lvldistance leaves timebonus at 0 and the
 		// Timebonus text unchanged, which the parse below then reads.
 		switch(Menu.lvldistance)
 		{
 			case 1:
-		if(Math.Abs(Leveltarget.roundedRestSeconds/60)<1 && Math.Abs(Leveltarget.roundedRestSeconds%60)<40)
+		if(Math.Abs(Leveltarget.roundedRestSeconds)<40)
 		{
 			GameObject.Find("Timebonus").guiText.text="3000";
 			timebonus=3000;
@@ -166,7 +166,7 @@ public class Levelcomplete : MonoBehaviour
 		}
 				break;
 			case 2:
-				if(Math.Abs(Leveltarget.roundedRestSeconds/60)<2 && Math.Abs(Leveltarget.roundedRestSeconds%60)<50)
+				if(Math.Abs(Leveltarget.roundedRestSeconds)<110)
 			{
 				GameObject.Find("Timebonus").guiText.text="3000";
 					timebonus=3000;
@@ -178,7 +178,7 @@ public class Levelcomplete : MonoBehaviour
 			}
 				break;
 			case 3:
-				if(Math.Abs(Leveltarget.roundedRestSeconds/60)<4 && Math.Abs(Leveltarget.roundedRestSeconds%60)<54)
+				if(Math.Abs(Leveltarget.roundedRestSeconds)<234)
 			{
 				GameObject.Find("Timebonus").guiText.text="3000";
 					timebonus=3000;

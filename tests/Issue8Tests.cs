@@ -25,7 +25,7 @@ public class Issue8Tests : Play
     static string Text(string name) => Find(name).GetComponent<GUIText>().text;
     static Menu Menu => Find("Main Camera").GetComponent<Menu>();
 
-    /// <summary>Publishes a level as the editor's complete screen does: its parts tagged "Inventory", the code shown in "lvlcode".</summary>
+    /// <summary>Publishes a level as the editor's complete screen does: its parts tagged "Inventory", the code shown in "lvlcode" on the publish pop-up.</summary>
     string Publish(int theme, int distance)
     {
         global::Menu.skyboxnumber = theme;
@@ -33,6 +33,7 @@ public class Issue8Tests : Play
         Host.Build(() =>
         {
             Kit.Text("lvlcode", 0.5f, 0.5f);
+            Kit.Gui("spublish", 0.5f, 0.5f, 100, 50, Kit.Gui("publishsuccses", 0.5f, -0.5f).transform);
             Kit.Obj("Ramp", null, new Vector3(4, -2, 0), "Inventory").transform.eulerAngles = new Vector3(0, 0, 30);
         });
         LevelParser.mee.saveToServer(false);
@@ -69,7 +70,7 @@ public class Issue8Tests : Play
         Assert.True(Y("yes") < 0);
         Do($"tap {NameField}", "type Ann", "tap CreateStarts", "wait 2");
         Assert.Equal(0.4465f, Y("yes"), 2);
-        Assert.Equal("select", Find("Theme3Select").guiTexture.texture.name);
+        Assert.Equal("Select", Find("Theme3Select").guiTexture.texture.name);
         Assert.Equal(2, global::Menu.skyboxnumber);
         Assert.Equal("Ann", PlayerPrefs.GetString("myuname"));
         Do("tap no", "wait 0.2");

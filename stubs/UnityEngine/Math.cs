@@ -288,6 +288,7 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         public static float Repeat(float t, float len) => Clamp(t - Floor(t / len) * len, 0, len);
         public static float PingPong(float t, float len) { t = Repeat(t, len * 2); return len - Abs(t - len); }
+        public static float DeltaAngle(float a, float b) { float d = Repeat(b - a, 360); return d > 180 ? d - 360 : d; }
         public static float MoveTowards(float a, float b, float d) => Abs(b - a) <= d ? b : a + Sign(b - a) * d;
         public static float SmoothDamp(float current, float target, ref float velocity, float smoothTime)
         {
