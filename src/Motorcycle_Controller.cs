@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Drives the editor's test bike: held Accel pushes it forward, Brake slows it, the phone's tilt
-/// leans it. score counts its whole turns (flips), crash is set when it falls into "Crash".
+/// leans it. score counts the ride's whole turns (flips), crash is set when it falls into "Crash".
 /// </summary>
 public class Motorcycle_Controller : MonoBehaviour {
 
