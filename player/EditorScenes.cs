@@ -137,7 +137,7 @@ namespace Player
 
             // the 3D view: the rider and the bike, the camera's places and points to look at
             Kit.Obj("Player");
-            Kit.Obj("Light1").AddComponent<Light>();
+            Kit.Obj("Light1");
             Kit.Obj("Point1", null, new Vector3(0, 5, -3));
             foreach (var (name, x) in new[] { ("Bike", 3f), ("Helmet", -2f), ("Jacket", -2f), ("Pack", 3f), ("Paint", -2f) })
             {

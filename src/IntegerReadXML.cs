@@ -41,7 +41,7 @@ public class IntegerReadXML : MonoBehaviour {
 	[HideInInspector]
 	public string MoreGamesPackageName = string.Empty;
 	/// <summary>
-	/// Only the ad config sets it; with none configured it stays null.
+	/// Only the ad config sets it; with none (or an empty one) configured it stays null.
 	/// </summary>
 	[HideInInspector]
 	public string PromoCode;
@@ -140,7 +140,7 @@ public class IntegerReadXML : MonoBehaviour {
 		NeedMoreGames = PlayerPrefs.GetString("NeedMoreGames") == "true";
 		PublisherName = PlayerPrefs.GetString("PublisherName");
 		MoreGamesPackageName = PlayerPrefs.GetString("MoreGamesPackageName");
-		PromoCode = PlayerPrefs.HasKey("PromoCode") ? PlayerPrefs.GetString("PromoCode") : null;
+		PromoCode = PlayerPrefs.GetString("PromoCode") != string.Empty ? PlayerPrefs.GetString("PromoCode") : null;
 		RateTextDynamci = PlayerPrefs.GetString("RateText");
 		levelCompAddDelay = PlayerPrefs.GetString("LevelCompleteAdDelay", levelCompAddDelay);
 		PopupAdDetails.LeftIconURL = PlayerPrefs.GetString("LeftIconURL");

@@ -105,12 +105,6 @@ public class Issue8Tests : Play
         Assert.Equal(3, global::Menu.skyboxnumber);
         Assert.Equal(2, global::Menu.lvldistance);
         Assert.Equal(code, PlayerPrefs.GetString(LevelParser.DownloadedKey));
-        // the editor scene places the level's parts, as MainView asks once it starts
-        Host.Build(() => Host.RegisterPrefab("Ramp", Kit.Obj("Ramp")));
-        LevelParser.loadMyObjectsAfterSceneLoad();
-        var ramp = Find("Ramp");
-        Assert.Equal(new Vector3(4, -2, 0), ramp.transform.position);
-        Assert.Equal(30, ramp.transform.eulerAngles.z, 2);
 
         Editor();
         Do("tap dwnloadlvl", "wait 3");

@@ -7,16 +7,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Texture : Object { public int width = 64, height = 64; public FilterMode filterMode; public TextureWrapMode wrapMode; }
+    public class Texture : Object { public int width = 64, height = 64; }
     public class Texture2D : Texture
     {
         public Texture2D() { }
         public Texture2D(int w, int h) { width = w; height = h; }
-        public void LoadImage(byte[] data) { }
-        public void Apply() { }
     }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
     public class Font : Object { }
     public class AudioClip : Object { public float length = 1; }
     public class Sprite : Object { public Texture2D texture; public Rect rect; }
@@ -25,18 +21,11 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Texture mainTexture;
-        public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
+        public Vector2 mainTextureOffset;
         public Shader shader;
-        readonly Dictionary<string, object> props = new Dictionary<string, object>();
         public Material() { }
         public Material(Material m) { color = m.color; mainTexture = m.mainTexture; shader = m.shader; name = m.name; }
-        public void SetColor(string p, Color c) { if (p == "_Color") color = c; else props[p] = c; }
-        public Color GetColor(string p) => p == "_Color" ? color : props.TryGetValue(p, out var v) ? (Color)v : Color.white;
-        public bool HasProperty(string p) => p == "_Color" || props.ContainsKey(p);
         public void SetTextureOffset(string p, Vector2 o) => mainTextureOffset = o;
-        public Vector2 GetTextureOffset(string p) => mainTextureOffset;
-        public void SetTexture(string p, Texture t) => mainTexture = t;
-        public void SetFloat(string p, float f) => props[p] = f;
     }
 
     public class Renderer : Component
@@ -46,16 +35,10 @@ namespace UnityEngine
         public Material material { get => mat ??= new Material { name = name }; set => mat = value; }
         public Material sharedMaterial { get => material; set => material = value; }
         public Material[] materials { get => new[] { material }; set => mat = value.FirstOrDefault(); }
-        public Material[] sharedMaterials { get => materials; set => materials = value; }
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
-        public bool castShadows, receiveShadows;
     }
     public class MeshRenderer : Renderer { }
     public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-    public class LineRenderer : Renderer { }
-    public class TrailRenderer : Renderer { public float time; }
-    public class MeshFilter : Component { }
     public class Animation : Behaviour
     {
         public bool isPlaying;
@@ -66,26 +49,21 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying, enableEmission = true, loop = true, playOnAwake = true;
+        public bool isPlaying;
         public int maxParticles = 1000;
-        public float emissionRate = 10, startSpeed = 5, startSize = 1, startLifetime = 5, duration = 5, playbackSpeed = 1;
-        public Color startColor = Color.white;
-        public int particleCount => isPlaying ? maxParticles : 0;
         public void Play() => isPlaying = true;
         public void Play(bool withChildren) => Play();
         public void Stop() => isPlaying = false;
         public void Stop(bool withChildren) => Stop();
         public void Pause() => isPlaying = false;
         public void Clear() { }
-        public void Emit(int n) { }
-        public bool IsAlive() => isPlaying;
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1, pitch = 1, time;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop;
         public bool isPlaying { get; private set; }
         /// <summary>The clips asked to play, newest last (nothing is heard).</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
@@ -105,18 +83,10 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, orthographicSize = 5, depth;
+        public float fieldOfView = 60, nearClipPlane = 0.3f, orthographicSize = 5;
         public bool orthographic;
-        public Color backgroundColor;
-        public int cullingMask = -1;
-        public Rect rect = new Rect(0, 0, 1, 1);
-        public CameraClearFlags clearFlags;
         public float aspect => (float)Screen.width / Screen.height;
-        public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
-        public float pixelWidth => Screen.width;
-        public float pixelHeight => Screen.height;
         public static Camera main => Host.AllObjects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
-        public static Camera[] allCameras => Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray();
 
         /// <summary>The projection's point in camera space for a screen pixel at depth z.</summary>
         Vector3 Local(Vector3 p, float z)
@@ -132,7 +102,6 @@ namespace UnityEngine
             var far = transform.TransformPoint(Local(p, orthographic ? 1 : 1));
             return orthographic ? new Ray(o, transform.forward) : new Ray(transform.position, far - transform.position);
         }
-        public Vector3 ScreenToWorldPoint(Vector3 p) => transform.position + transform.rotation * Local(p, p.z);
         public Vector3 WorldToScreenPoint(Vector3 w)
         {
             var l = Quaternion.Inverse(transform.rotation) * (w - transform.position);
@@ -140,13 +109,9 @@ namespace UnityEngine
             float h = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
             return new Vector3((l.x / (l.z * h * aspect) + 1) / 2 * Screen.width, (l.y / (l.z * h) + 1) / 2 * Screen.height, l.z);
         }
-        public Vector3 ViewportToWorldPoint(Vector3 v) => ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
-        public Vector3 WorldToViewportPoint(Vector3 w) { var s = WorldToScreenPoint(w); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
     }
-    public enum CameraClearFlags { Skybox = 1, SolidColor, Depth, Nothing }
     public class Skybox : Behaviour { public Material material; }
-    public static class RenderSettings { public static Material skybox; public static bool fog; public static Color ambientLight; }
-    public class Light : Behaviour { public float intensity = 1; public Color color = Color.white; }
+    public static class RenderSettings { public static Material skybox; }
 
     public class GUIElement : Behaviour
     {
@@ -162,7 +127,6 @@ namespace UnityEngine
         public Texture texture;
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset;
-        public int border;
         public override Rect GetScreenRect()
         {
             var p = transform.position;
@@ -184,7 +148,6 @@ namespace UnityEngine
         public Vector2 pixelOffset;
         public TextAnchor anchor;
         public TextAlignment alignment;
-        public float lineSpacing = 1;
         public Color color = Color.white;
         Material mat;
         public Material material { get => mat ??= new Material(); set => mat = value; }
@@ -211,13 +174,13 @@ namespace UnityEngine
     public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
     public class GUIStyle
     {
-        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
+        public GUIStyleState normal = new GUIStyleState();
         public int fontSize;
         public Font font;
         public FontStyle fontStyle;
         public TextAnchor alignment;
-        public bool wordWrap, richText;
-        public RectOffset padding = new RectOffset(), margin = new RectOffset();
+        public bool wordWrap;
+        public RectOffset padding = new RectOffset();
         public GUIStyle() { }
         public GUIStyle(GUIStyle o) { if (o != null) { fontSize = o.fontSize; font = o.font; fontStyle = o.fontStyle; alignment = o.alignment; wordWrap = o.wordWrap; normal = o.normal; } }
         public static implicit operator GUIStyle(string name) => new GUIStyle();
@@ -231,7 +194,7 @@ namespace UnityEngine
     public class GUISkin : Object
     {
         public Font font;
-        public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle(), textField = new GUIStyle(), textArea = new GUIStyle(), window = new GUIStyle();
+        public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle();
     }
     public class GUIContent
     {
@@ -248,7 +211,7 @@ namespace UnityEngine
     public static class GUI
     {
         public static GUISkin skin = new GUISkin();
-        public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
+        public static Color color = Color.white;
         public static int depth;
         public static bool enabled = true, changed;
         static Rect? focus;

@@ -27,7 +27,6 @@ namespace UnityEngine
         internal bool destroyed;
         public virtual string name { get => _name; set => _name = value; }
         public HideFlags hideFlags;
-        public int GetInstanceID() => id;
 
         static bool Dead(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static bool operator ==(Object a, Object b) => Dead(a) ? Dead(b) : !Dead(b) && ReferenceEquals(a, b);
@@ -61,7 +60,6 @@ namespace UnityEngine
         internal bool activeSelf_ = true, keep, isAsset;
         public string tag = "Untagged";
         public int layer;
-        public bool isStatic;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
@@ -84,7 +82,6 @@ namespace UnityEngine
             activeSelf_ = value;
             if (was != activeInHierarchy) Host.ActivationChanged(this, !was);
         }
-        public void SetActiveRecursively(bool value) { foreach (var t in transform.Subtree()) t.gameObject.SetActive(value); }
         public bool CompareTag(string t) => tag == t;
 
         public Component AddComponent(Type t)
@@ -116,10 +113,6 @@ namespace UnityEngine
         {
             foreach (var t in transform.Subtree().ToList()) if (t.gameObject.activeInHierarchy) Host.Send(t.gameObject, method, value, value != null, SendMessageOptions.DontRequireReceiver);
         }
-        public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (var t = transform; t != null; t = t.parent) Host.Send(t.gameObject, method, value, value != null, SendMessageOptions.DontRequireReceiver);
-        }
 
         public static GameObject Find(string name)
         {
@@ -136,7 +129,6 @@ namespace UnityEngine
             }
             return Host.Scene().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject FindGameObjectWithTag(string tag) => Host.Scene().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Scene().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
@@ -189,7 +181,6 @@ namespace UnityEngine
             get => _enabled;
             set { if (_enabled == value) return; _enabled = value; Host.EnabledChanged(this); }
         }
-        public bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
     }
 
     public class Coroutine : YieldInstruction
@@ -205,7 +196,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        public bool useGUILayout = true;
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine, null);
@@ -216,13 +206,10 @@ namespace UnityEngine
             var r = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
             return Host.StartCoroutine(this, r, method);
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
         public void StopCoroutine(string method) => Host.StopCoroutines(this, c => c.method == method);
         public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(this, c => c.stack.Contains(routine));
         public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(this, c => c == routine);
-        public void StopAllCoroutines() => Host.StopCoroutines(this, c => true);
         public void Invoke(string method, float time) => Host.AddInvoke(this, method, time, -1);
-        public void InvokeRepeating(string method, float time, float repeat) => Host.AddInvoke(this, method, time, repeat);
         public void CancelInvoke() => Host.CancelInvoke(this, null);
         public void CancelInvoke(string method) => Host.CancelInvoke(this, method);
         public bool IsInvoking(string method) => Host.IsInvoking(this, method);
@@ -256,7 +243,6 @@ namespace UnityEngine
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
 
         public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
-        public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
         internal IEnumerable<Transform> Subtree() { yield return this; foreach (var c in children.ToList()) foreach (var d in c.Subtree()) yield return d; }
@@ -271,8 +257,6 @@ namespace UnityEngine
             return t;
         }
         public Transform FindChild(string path) => Find(path);
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
 
         public Vector3 localPosition { get => lpos; set => lpos = value; }
         public Quaternion localRotation { get => lrot; set => lrot = value; }
@@ -301,7 +285,6 @@ namespace UnityEngine
             var v = Quaternion.Inverse(rotation) * (p - position); var s = lossyScale;
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void Translate(Vector3 d) => Translate(d, Space.Self);
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));

@@ -11,24 +11,17 @@ namespace UnityEngine
 {
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
     [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity, centerOfMass;
-        public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7, sleepVelocity, sleepAngularVelocity;
-        public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+        public Vector3 velocity, angularVelocity;
+        public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7;
+        public bool useGravity = true, isKinematic, freezeRotation;
         public RigidbodyConstraints constraints;
-        public RigidbodyInterpolation interpolation;
-        public CollisionDetectionMode collisionDetectionMode;
         internal bool sleeping;
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion q) => transform.rotation = q;
         public void WakeUp() => sleeping = false;
-        public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
         public bool IsSleeping() => sleeping;
 
         public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
@@ -62,7 +55,6 @@ namespace UnityEngine
                 _ => t
             };
         }
-        public void AddRelativeTorque(Vector3 t, ForceMode mode = ForceMode.Force) => AddTorque(transform.TransformDirection(t), mode);
         public void AddExplosionForce(float force, Vector3 at, float radius) => AddExplosionForce(force, at, radius, 0, ForceMode.Force);
         public void AddExplosionForce(float force, Vector3 at, float radius, float upwards) => AddExplosionForce(force, at, radius, upwards, ForceMode.Force);
         public void AddExplosionForce(float force, Vector3 at, float radius, float upwards, ForceMode mode)
@@ -92,14 +84,8 @@ namespace UnityEngine
         }
     }
 
-    public class Joint : Component { public Rigidbody connectedBody; public Vector3 anchor, connectedAnchor, axis = Vector3.right; public float breakForce = float.PositiveInfinity; internal Vector3? offset; }
-    public enum ConfigurableJointMotion { Locked, Limited, Free }
-    public class ConfigurableJoint : Joint
-    {
-        public ConfigurableJointMotion xMotion, yMotion, zMotion, angularXMotion, angularYMotion, angularZMotion;
-    }
-    public class HingeJoint : Joint { }
-    public class FixedJoint : Joint { }
+    public class Joint : Component { public Rigidbody connectedBody; internal Vector3? offset; }
+    public class ConfigurableJoint : Joint { }
 
     public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
 
@@ -129,9 +115,6 @@ namespace UnityEngine
     }
     public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; protected override Vector3 LocalSize => size; protected override Vector3 LocalCenter => center; }
     public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; protected override Vector3 LocalSize => Vector3.one * radius * 2; protected override Vector3 LocalCenter => center; }
-    public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2; protected override Vector3 LocalSize => new Vector3(radius * 2, height, radius * 2); protected override Vector3 LocalCenter => center; }
-    public class MeshCollider : Collider { public bool convex; }
-    public class WheelCollider : Collider { public float radius = 0.5f, motorTorque, brakeTorque, steerAngle; }
 
     public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
     public class Collision
@@ -175,10 +158,6 @@ namespace UnityEngine
                 if (((1 << c.gameObject.layer) & layerMask) != 0 && !c.bounds.Contains(origin) && c.Raycast(ray, out var h, distance) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
             return any;
         }
-        public static RaycastHit[] RaycastAll(Ray ray, float distance = float.PositiveInfinity) =>
-            Colliders().Select(c => c.Raycast(ray, out var h, distance) ? h : (RaycastHit?)null).Where(h => h.HasValue).Select(h => h.Value).OrderBy(h => h.distance).ToArray();
-        public static Collider[] OverlapSphere(Vector3 p, float r) => Colliders().Where(c => (c.ClosestPointOnBounds(p) - p).magnitude <= r).ToArray();
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
 
         internal static void Step(float dt)
         {
@@ -280,12 +259,5 @@ namespace UnityEngine
                 pressed = null;
             }
         }
-    }
-
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask m) => m.value;
-        public static int NameToLayer(string n) => 0;
     }
 }

@@ -31,7 +31,6 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
         public float deltaTime;
@@ -58,8 +57,6 @@ namespace UnityEngine
         public static Vector3 mousePosition => mousePos;
         public static Vector3 acceleration { get; set; }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static bool anyKey => held.Count > 0 || mouseHeld;
-        public static bool anyKeyDown => down.Count > 0 || mouseDown;
         public static int touchCount => touch.HasValue ? 1 : 0;
         public static Touch[] touches => touch.HasValue ? new[] { touch.Value } : new Touch[0];
         public static Touch GetTouch(int i) => i == 0 && touch.HasValue ? touch.Value : throw new ArgumentException("Index out of bounds.");
@@ -75,7 +72,6 @@ namespace UnityEngine
         public static float GetAxis(string axis) => axis == "Horizontal" ? (GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) ? 1 : 0)
             : axis == "Vertical" ? (GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.DownArrow) ? 1 : 0)
             : axis == "Mouse X" ? mousePos.x - lastMousePos.x : axis == "Mouse Y" ? mousePos.y - lastMousePos.y : 0;
-        public static float GetAxisRaw(string axis) => GetAxis(axis);
         public static KeyCode Parse(string k)
         {
             var map = new Dictionary<string, KeyCode>(StringComparer.OrdinalIgnoreCase) { ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow, ["right"] = KeyCode.RightArrow, ["escape"] = KeyCode.Escape, ["space"] = KeyCode.Space, ["return"] = KeyCode.Return };
@@ -120,17 +116,11 @@ namespace UnityEngine
         internal static void EndFrame() { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
     }
 
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
     public static class Screen
     {
         public static int width = 1280, height = 720;
-        public static float dpi = 320;
-        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-        public static int sleepTimeout;
-        public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
     }
 
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -141,11 +131,7 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; } = "";
         public static int loadedLevel { get; internal set; }
         public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
-        public static bool isEditor => false;
         public static bool isPlaying => true;
-        public static bool isLoadingLevel => false;
-        public static int targetFrameRate;
-        public static string persistentDataPath => Path.GetTempPath();
         /// <summary>Every address OpenURL was asked for, in order.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -167,11 +153,7 @@ namespace UnityEngine
     {
         public static void Log(object message) => Host.WriteLine(message?.ToString() ?? "Null");
         public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Log(message);
         public static void LogError(object message) => Log("Error: " + message);
-        public static void LogException(Exception e) => Log("Exception: " + e.Message);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
     }
 
     /// <summary>A real store of keys, written to the file the host names after every change.</summary>
@@ -193,12 +175,9 @@ namespace UnityEngine
         public static void Save() { if (path != null) File.WriteAllText(path, JsonSerializer.Serialize(values)); }
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) { values.Remove(key); Save(); }
-        public static void DeleteAll() { values.Clear(); Save(); }
         public static void SetInt(string key, int v) => Set(key, v);
-        public static void SetFloat(string key, float v) => Set(key, v);
         public static void SetString(string key, string v) => Set(key, v ?? "");
         public static int GetInt(string key, int def = 0) => values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? (e.TryGetInt32(out var i) ? i : (int)e.GetDouble()) : def;
-        public static float GetFloat(string key, float def = 0) => values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? (float)e.GetDouble() : def;
         public static string GetString(string key, string def = "") => values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.String ? e.GetString() : def;
         /// <summary>Every key and value, for the player's `prefs`.</summary>
         public static IEnumerable<KeyValuePair<string, string>> All => values.OrderBy(k => k.Key).Select(k => new KeyValuePair<string, string>(k.Key, k.Value.ToString()));
@@ -246,13 +225,10 @@ namespace UnityEngine
             }
             return loaded[key] = result;
         }
-        public static void UnloadUnusedAssets() { }
     }
 
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class WWWForm
     {
@@ -340,5 +316,4 @@ namespace UnityEngine
         public void Dispose() { }
     }
     public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
-    public static class AndroidJNI { public static void AttachCurrentThread() { } }
 }
