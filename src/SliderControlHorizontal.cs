@@ -13,7 +13,14 @@ public class SliderControlHorizontal : MonoBehaviour {
 	}
 
 	public void setDownloadedItems () {
-		string[] codes = PlayerPrefs.GetString(LevelParser.DownloadedKey).Split('_');
+		Fill(items, LevelParser.DownloadedKey);
+	}
+
+	/// <summary>
+	/// Shows the "_"-joined codes kept under key in the list's texts.
+	/// </summary>
+	public static void Fill (GUIText[] items, string key) {
+		string[] codes = PlayerPrefs.GetString(key).Split('_');
 		for (int i = 0; i < items.Length; i++) {
 			items[i].text = i < codes.Length ? codes[i] : string.Empty;
 		}

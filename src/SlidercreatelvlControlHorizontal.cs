@@ -13,9 +13,6 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour {
 	}
 
 	public void setCreatedItems () {
-		string[] codes = PlayerPrefs.GetString(LevelParser.CreatedKey).Split('_');
-		for (int i = 0; i < items.Length; i++) {
-			items[i].text = i < codes.Length ? codes[i] : string.Empty;
-		}
+		SliderControlHorizontal.Fill(items, LevelParser.CreatedKey);
 	}
 }

@@ -30,13 +30,7 @@ namespace UnityEngine
         {
             if (isKinematic) return;
             sleeping = false;
-            velocity += mode switch
-            {
-                ForceMode.Force => f * (Time.fixedDeltaTime / mass),
-                ForceMode.Acceleration => f * Time.fixedDeltaTime,
-                ForceMode.Impulse => f / mass,
-                _ => f
-            };
+            velocity += Change(f, mode);
         }
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
         public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
@@ -47,14 +41,17 @@ namespace UnityEngine
         {
             if (isKinematic || freezeRotation) return;
             sleeping = false;
-            angularVelocity += mode switch
-            {
-                ForceMode.Force => t * (Time.fixedDeltaTime / mass),
-                ForceMode.Acceleration => t * Time.fixedDeltaTime,
-                ForceMode.Impulse => t / mass,
-                _ => t
-            };
+            angularVelocity += Change(t, mode);
         }
+
+        /// <summary>The change of velocity a force applied for one fixed step gives.</summary>
+        Vector3 Change(Vector3 v, ForceMode mode) => mode switch
+        {
+            ForceMode.Force => v * (Time.fixedDeltaTime / mass),
+            ForceMode.Acceleration => v * Time.fixedDeltaTime,
+            ForceMode.Impulse => v / mass,
+            _ => v
+        };
         public void AddExplosionForce(float force, Vector3 at, float radius) => AddExplosionForce(force, at, radius, 0, ForceMode.Force);
         public void AddExplosionForce(float force, Vector3 at, float radius, float upwards) => AddExplosionForce(force, at, radius, upwards, ForceMode.Force);
         public void AddExplosionForce(float force, Vector3 at, float radius, float upwards, ForceMode mode)
