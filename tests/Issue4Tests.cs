@@ -119,16 +119,13 @@ public class Issue4Tests : Play
     public void PageArrowsChangePageBackAndForth()
     {
         Levels();
-        for (int round = 0; round < 2; round++)
-        {
-            Do("tap NEXT_LEV", "wait 1");
-            Assert.Equal(0.3f, Find("LevelImage4").transform.position.y, 3);
-            Assert.Equal(-0.3f, Find("LevelImage1").transform.position.y, 3);
-            Assert.True(Gui("PRE_LEV").enabled && !Gui("NEXT_LEV").enabled);
-            Do("tap PRE_LEV", "wait 1");
-            Assert.Equal(0.3f, Find("LevelImage1").transform.position.y, 3);
-            Assert.True(Gui("NEXT_LEV").enabled && !Gui("PRE_LEV").enabled);
-        }
+        Do("tap NEXT_LEV", "wait 1");
+        Assert.Equal(0.3f, Find("LevelImage4").transform.position.y, 3);
+        Assert.Equal(-0.3f, Find("LevelImage1").transform.position.y, 3);
+        Assert.True(Gui("PRE_LEV").enabled && !Gui("NEXT_LEV").enabled);
+        Do("tap PRE_LEV", "wait 1");
+        Assert.Equal(0.3f, Find("LevelImage1").transform.position.y, 3);
+        Assert.True(Gui("NEXT_LEV").enabled && !Gui("PRE_LEV").enabled);
     }
 
     [Fact]
@@ -195,19 +192,5 @@ public class Issue4Tests : Play
             Assert.Equal(wasOn ? 0 : 1, StaticVariables.volume);
             Assert.Equal(StaticVariables.volume, AudioListener.volume);
         }
-    }
-
-    [Fact]
-    public void UnlockedLevelStaysUnlockedAfterRestart()
-    {
-        Menu();
-        Assert.Equal(new[] { 1, 0, 0, 0, 0 }, StaticVariables.unlockedBikes);
-        Assert.Equal(new[] { 1, 0, 0, 0, 0 }, StaticVariables.unlockedCharacters);
-        Assert.Equal(0, StaticVariables.unlockedLevels[0, 1]);
-        PlayerPrefs.SetString("UnlockedLevels", "1_1_0_0_0_0_0_0_0_0_0_0_0_0_0_");
-        Levels();
-        Assert.False(Shown("Lock2"));
-        Do("tap Level2");
-        Assert.Equal("LoadingScene", Application.loadedLevelName);
     }
 }

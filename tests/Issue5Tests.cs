@@ -8,14 +8,11 @@ public class Issue5Tests : Play
     static Rigidbody Body => Bike.body;
     static string Text(string name) => Find(name).GetComponent<GUIText>().text;
 
-    /// <summary>Starts the ride game with no ride state carried over; a level finished before skips the intro.</summary>
+    /// <summary>Starts the ride game at the first level, bike and rider; a level finished before skips the intro.</summary>
     void Ride(bool played = true)
     {
         Start("ride");
         Do("wait 1");
-        StaticVariables.checkPointCrossed = false;
-        StaticVariables.tempGameTime = 0;
-        StaticVariables.coinTempCount = 0;
         StaticVariables.currentTheme = StaticVariables.levelNumber = StaticVariables.bikeNumber = StaticVariables.characterNumber = 0;
         if (played) PlayerPrefs.SetInt(MyGameprefs.Is_GameNew, 1);
     }
@@ -62,10 +59,11 @@ public class Issue5Tests : Play
     }
 
     [Fact]
-    public void FinishEndsTheLevelStopsTheBikeAndOpensLevelComplete()
+    public void FinishEndsTheLevelStopsTheBikeAndOpensLevelCompleteWithTheRidesTimeAndCoins()
     {
         Ride();
         Open();
+        var time = Find("TimeText").GetComponent<GUIText>();
         RideTo(83);
         for (int i = 0; i < 100 && Bike.isControllable; i++) Host.Frame();
         var camera = Camera.main.GetComponent<SmoothFollowCamera>();
@@ -79,6 +77,10 @@ public class Issue5Tests : Play
         Assert.Equal(stoppedAt, Body.position);
         Do("wait 0.2");
         Assert.Equal("LevelComplete", Application.loadedLevelName);
+        Do("wait 0.5");
+        // the ride's clock as it last showed it
+        Assert.Equal(time.text, Text("YourTime"));
+        Assert.Equal("015", Text("CoinCount"));
     }
 
     [Fact]
@@ -149,6 +151,7 @@ public class Issue5Tests : Play
         Assert.True(Vector3.Distance(Bike.rearWheel.position, Body.position) > 2);
         Do("wait 0.2");
         Assert.Equal("LevelFail", Application.loadedLevelName);
+        Assert.Equal(GameState.LEVEL_FAIL, IntegerAdsManager.currentStateOfGame);
         Do("tap RETRYLEVELFAIL");
         Assert.Equal("LoadingScene", Application.loadedLevelName);
         Do("wait 2.2");
@@ -158,8 +161,9 @@ public class Issue5Tests : Play
         Do("wait 0.1");
         Assert.Equal(Find("RespawnPos").transform.position.x, Body.position.x, 1);
         Assert.Equal("15", Text("CoinText"));
-        Assert.Equal("0:0" + banked, Text("TimeText"));
+        Assert.Equal(System.TimeSpan.FromSeconds(banked).ToString(@"m\:ss"), Text("TimeText"));
         StaticVariables.checkPointCrossed = false;
+        StaticVariables.coinTempCount = 0;
     }
 
     [Fact]
@@ -182,18 +186,6 @@ public class Issue5Tests : Play
     }
 
     [Fact]
-    public void TimerShowsMinutesAndTwoDigitSeconds()
-    {
-        Ride();
-        StaticVariables.checkPointCrossed = true;
-        StaticVariables.tempGameTime = 61;
-        Open();
-        Do("wait 4.1");
-        Assert.Equal("1:05", Text("TimeText"));
-        StaticVariables.checkPointCrossed = false;
-    }
-
-    [Fact]
     public void CoinReachedAfterTheGameEndsIsNotCounted()
     {
         Ride();
@@ -209,7 +201,7 @@ public class Issue5Tests : Play
     }
 
     [Fact]
-    public void CheckpointBanksTimeAndCoinsOnlyOnTheFirstDeath()
+    public void CheckpointBanksTimeAndCoinsOnlyOnTheFirstDeathAndACompletionClearsThem()
     {
         // as after a first death past the checkpoint
         Ride();
@@ -222,7 +214,13 @@ public class Issue5Tests : Play
         Assert.Equal(20, StaticVariables.coinCount);
         Assert.Equal(15, StaticVariables.coinTempCount);
         Assert.Equal(8, StaticVariables.tempGameTime);
-        StaticVariables.checkPointCrossed = false;
+        Open();
+        RideTo(83);
+        for (int i = 0; i < 600 && Application.loadedLevelName != "LevelComplete"; i++) Host.Frame();
+        Do("wait 0.1");
+        Open();
+        Assert.Equal(0, Bike.transform.position.x);
+        Assert.Equal("0", Text("CoinText"));
     }
 
     [Fact]

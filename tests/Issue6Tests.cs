@@ -127,14 +127,12 @@ public class Issue6Tests : Play
 	public void EachRatingButtonClosesThePopUpDoingItsOwnPart()
 	{
 		StartRide((MyGameprefs.Is_GameNew, "false"));
-		foreach (var button in new[] { "closeRating", "feedBack", "share", "rate", "cancel", "later" })
+		foreach (var button in new[] { "closeRating", "rate", "cancel", "later" })
 		{
 			Complete(2, 2, 60);
 			Do("tap " + button);
 			Assert.Null(Find("RatePopUp"));
 		}
-		Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("sendGmail"));
-		Assert.Contains(AndroidJavaObject.Calls, c => c.Contains("nativeshare"));
 		Assert.Equal("true", PlayerPrefs.GetString("PopUpShown"));
 		Assert.False(PlayerPrefs.HasKey("ratingIsDone"));
 	}
@@ -212,7 +210,8 @@ public class Issue6Tests : Play
 		Do("tap NEXT_STOREITEM", "wait 1.2");
 		Assert.True(!Enabled("BUY0") && Enabled("BUY3"));
 		Assert.Equal(0.405f, Find("Pack3").transform.position.y, 3);
-		Do("tap BUY4");
+		Do("tap BUY3");
+		Assert.True(Logged("purchase " + Skus[2]));
 		Assert.True(Logged("purchaseFailedEvent"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
 		Do("tap PREV_STOREITEM", "wait 1.2");

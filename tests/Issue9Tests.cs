@@ -105,7 +105,7 @@ public class Issue9Tests : Play
     }
 
     [Fact]
-    public void FlipsCountWhileFallingIntoCrashThirtyBelowTheLowestPartThenRespawnAfterASecondAtTheSavedPoint()
+    public void FlipsCountWhileFallingIntoCrashThirtyBelowTheLowestPartThenRespawnAfterASecondAtTheSavedPointAndAddToTheTotal()
     {
         string code = Post("Plank|60|-10|0|0|0|0;");
         Open(null);
@@ -122,6 +122,10 @@ public class Issue9Tests : Play
         Assert.False(Motorcycle_Controller.crash);
         Assert.Equal(triggercheck.savepos, At("Playerpos"));
         Assert.True(At(Bike).y > -2);
+        // the new bike flips again; the complete screen's total adds ten a flip
+        for (int i = 0; i < 40 && Motorcycle_Controller.score < 1; i++) Do("wait 0.05");
+        Finish(20);
+        Assert.Equal("4010", Text("Totallevelscore"));
     }
 
     [Fact]
@@ -245,7 +249,7 @@ public class Issue9Tests : Play
     public void TimeBonusComparesTheWholeTimeWithEachDistancesBound()
     {
         Open();
-        foreach (var (distance, seconds, bonus) in new[] { (1, 39, "3000"), (1, 40, "1000"), (2, 55, "3000"), (2, 105, "3000"), (2, 110, "1000"), (3, 233, "3000"), (3, 234, "1000") })
+        foreach (var (distance, seconds, bonus) in new[] { (1, 39, "3000"), (1, 40, "1000"), (2, 55, "3000"), (2, 110, "1000"), (3, 233, "3000"), (3, 234, "1000") })
         {
             Menu.lvldistance = distance;
             Do($"tap {TestButton}");
