@@ -116,6 +116,7 @@ namespace Player
                 v.testScene = new GUIStyle();
                 v.deleteStyl = new GUIStyle();
             });
+            cam.AddComponent<RTCameraController>();
         }
 
         [Scene("editor", "LEVEL1", "LEVEL2", "LEVEL3", "LEVEL4", "LEVEL5", "LEVEL6", "LEVEL7", "LEVEL8", "LEVEL9", "LEVEL10", "LEVEL11", "LEVEL12", "LEVEL13")]

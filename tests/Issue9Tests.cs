@@ -105,6 +105,17 @@ public class Issue9Tests : Play
     }
 
     [Fact]
+    public void APressedPartShowsTheDeleteButtonAndHidesTheTestButtonUntilAPressOnNothing()
+    {
+        Open();
+        Do("wait 2", "tap 764 233", "tap 1145 560", $"tap {TestButton}");
+        Assert.True(Logged("Deleted"));
+        Assert.Null(Find(Bike));
+        Do("tap 640 700", $"tap {TestButton}");
+        Assert.NotNull(Find(Bike));
+    }
+
+    [Fact]
     public void FlipsCountWhileFallingIntoCrashThirtyBelowTheLowestPartThenRespawnAfterASecondAtTheSavedPoint()
     {
         string code = Post("Plank|60|-10|0|0|0|0;");

@@ -208,6 +208,9 @@ namespace UnityEngine
 
     /// <summary>Immediate-mode GUI: a button is true in the OnGUI pass of a frame whose press lies in its
     /// rect (top-left origin); a text field takes what the host types while it has focus.</summary>
+    /// <summary>The control that took the press (non-zero from a button's press until the release).</summary>
+    public static class GUIUtility { public static int hotControl; }
+
     public static class GUI
     {
         public static GUISkin skin = new GUISkin();
@@ -219,11 +222,16 @@ namespace UnityEngine
         /// <summary>Every label and text drawn this frame (the host shows them).</summary>
         public static readonly List<string> Drawn = new List<string>();
         internal static void Reset() { skin = new GUISkin(); color = Color.white; focus = null; typed = ""; Drawn.Clear(); }
-        internal static void BeginFrame() => Drawn.Clear();
+        internal static void BeginFrame() { Drawn.Clear(); if (!Input.GetMouseButton(0)) GUIUtility.hotControl = 0; }
         /// <summary>The host types text into the focused field.</summary>
         public static void Type(string text) => typed += text;
 
-        static bool Pressed(Rect r) => enabled && Input.GetMouseButtonDown(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+        static bool Pressed(Rect r)
+        {
+            bool hit = enabled && Input.GetMouseButtonDown(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+            if (hit) GUIUtility.hotControl = 1;
+            return hit;
+        }
         public static bool Button(Rect r, string text) { Drawn.Add(text); return Pressed(r); }
         public static bool Button(Rect r, string text, GUIStyle s) => Button(r, text);
         public static bool Button(Rect r, Texture t) => Pressed(r);
