@@ -97,7 +97,10 @@ public class IntegerReadXML : MonoBehaviour {
 		if(xmlText == null)
 		{
 			TextAsset local = Resources.Load(AdIDs.Resources_XML_FileName, typeof(TextAsset)) as TextAsset;
-			xmlText = local != null ? local.text : null;
+			if(local != null)
+			{
+				xmlText = local.text;
+			}
 		}
 		if(xmlText != null)
 		{
@@ -140,7 +143,11 @@ public class IntegerReadXML : MonoBehaviour {
 		NeedMoreGames = PlayerPrefs.GetString("NeedMoreGames") == "true";
 		PublisherName = PlayerPrefs.GetString("PublisherName");
 		MoreGamesPackageName = PlayerPrefs.GetString("MoreGamesPackageName");
-		PromoCode = PlayerPrefs.GetString("PromoCode") != string.Empty ? PlayerPrefs.GetString("PromoCode") : null;
+		PromoCode = null;
+		if(PlayerPrefs.GetString("PromoCode") != string.Empty)
+		{
+			PromoCode = PlayerPrefs.GetString("PromoCode");
+		}
 		RateTextDynamci = PlayerPrefs.GetString("RateText");
 		levelCompAddDelay = PlayerPrefs.GetString("LevelCompleteAdDelay", levelCompAddDelay);
 		PopupAdDetails.LeftIconURL = PlayerPrefs.GetString("LeftIconURL");

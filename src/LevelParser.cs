@@ -116,7 +116,11 @@ public class LevelParser : MonoBehaviour {
 	void Remember (string key, string code) {
 		string list = PlayerPrefs.GetString(key);
 		if (System.Array.IndexOf(list.Split('_'), code) < 0) {
-			PlayerPrefs.SetString(key, list == string.Empty ? code : code + "_" + list);
+			if (list == string.Empty) {
+				PlayerPrefs.SetString(key, code);
+			} else {
+				PlayerPrefs.SetString(key, code + "_" + list);
+			}
 		}
 	}
 

@@ -22,7 +22,10 @@ public class SliderControlHorizontal : MonoBehaviour {
 	public static void Fill (GUIText[] items, string key) {
 		string[] codes = PlayerPrefs.GetString(key).Split('_');
 		for (int i = 0; i < items.Length; i++) {
-			items[i].text = i < codes.Length ? codes[i] : string.Empty;
+			items[i].text = string.Empty;
+			if (i < codes.Length) {
+				items[i].text = codes[i];
+			}
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Global game state shared across scenes; values live only in memory.
+/// Global game state shared across scenes; LoadProgress reads the saved progress from PlayerPrefs.
 /// </summary>
 public class StaticVariables {
 

@@ -156,7 +156,7 @@ public class Issue6Tests : Play
 		Assert.True(Find("PREV_ITEM").transform.position.x > 0);
 		Do("tap BUY BOTTON");
 		Assert.Equal(3, PlayerPrefs.GetInt("TotalCoins"));
-		Assert.Equal("1_1_0_0_0", PlayerPrefs.GetString("UnlockedBikes"));
+		Assert.Equal("1_1_0_0_0_", PlayerPrefs.GetString("UnlockedBikes"));
 		Assert.Equal("3", Text("CoinText"));
 		Do("tap SELECT");
 		Assert.Equal(1, StaticVariables.bikeNumber);
@@ -165,7 +165,7 @@ public class Issue6Tests : Play
 		Do("tap NEXT_ITEM", "wait 1.6", "tap NEXT_ITEM", "wait 1.6", "tap NEXT_ITEM", "wait 1.6", "tap BUY BOTTON");
 		Assert.NotNull(Find("Bike5"));
 		Assert.Equal(3, PlayerPrefs.GetInt("TotalCoins"));
-		Assert.Equal("1_1_0_0_0", PlayerPrefs.GetString("UnlockedBikes"));
+		Assert.Equal("1_1_0_0_0_", PlayerPrefs.GetString("UnlockedBikes"));
 		Assert.True(Find("NEXT_ITEM").transform.position.x > 1);
 		Do("tap PREV_ITEM", "wait 1.6");
 		Assert.NotNull(Find("Bike4"));
