@@ -44,7 +44,7 @@ public static class LeanTween
     {
         if (driver != null && Host.AllObjects.Contains(driver)) return;
         moves.Clear();
-        driver = new GameObject("LeanTween") { hideFlags = HideFlags.HideAndDontSave };
+        driver = new GameObject("LeanTween");
         driver.AddComponent<LeanTweenDriver>();
         Object.DontDestroyOnLoad(driver);
     }

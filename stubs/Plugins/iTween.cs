@@ -11,18 +11,10 @@ public class iTween : MonoBehaviour
 {
     public enum EaseType
     {
-        linear, spring,
-        easeInQuad, easeOutQuad, easeInOutQuad,
-        easeInCubic, easeOutCubic, easeInOutCubic,
-        easeInQuart, easeOutQuart, easeInOutQuart,
-        easeInQuint, easeOutQuint, easeInOutQuint,
-        easeInSine, easeOutSine, easeInOutSine,
-        easeInExpo, easeOutExpo, easeInOutExpo,
-        easeInCirc, easeOutCirc, easeInOutCirc,
-        easeInBack, easeOutBack, easeInOutBack,
-        easeInBounce, easeOutBounce, easeInOutBounce,
-        easeInElastic, easeOutElastic, easeInOutElastic,
-        easeOutElasticNarsing
+        linear,
+        easeOutQuad, easeInOutQuad,
+        easeInExpo, easeOutExpo,
+        easeOutElastic, easeOutElasticNarsing
     }
 
     public enum LoopType { none, loop, pingPong }
@@ -86,7 +78,7 @@ public class iTween : MonoBehaviour
         fade = new GameObject(CameraFadeName);
         fade.transform.position = new Vector3(0, 0, 1000);
         var texture = fade.AddComponent<GUITexture>();
-        texture.texture = new Texture2D(1, 1) { name = "black" };
+        texture.texture = new Texture2D { name = "black" };
         texture.color = new Color(0, 0, 0, 0);
         texture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         return fade;
@@ -130,9 +122,7 @@ public class iTween : MonoBehaviour
     {
         if (kind == Kind.Fade) return new Vector3(Number("alpha", Number("a", Number("amount", start.x))), 0, 0);
         var value = mode == Mode.Add ? Vector3.zero : start;
-        var whole = mode == Mode.Add ? options["amount"] : options[kind == Kind.Move ? "position" : kind == Kind.Rotate ? "rotation" : "scale"];
-        if (whole is Transform place) whole = kind == Kind.Rotate ? place.eulerAngles : kind == Kind.Scale ? place.localScale : place.position;
-        if (whole is Vector3 vector) value = vector;
+        if ((mode == Mode.Add ? options["amount"] : kind == Kind.Move ? options["position"] : null) is Vector3 vector) value = vector;
         value = new Vector3(Number("x", value.x), Number("y", value.y), Number("z", value.z));
         if (mode == Mode.Add) return kind == Kind.Shake ? value : start + value;
         if (kind == Kind.Rotate) return start + new Vector3(ShortestTurn(start.x, value.x), ShortestTurn(start.y, value.y), ShortestTurn(start.z, value.z));
@@ -266,8 +256,7 @@ public class iTween : MonoBehaviour
         if (!(options["oncomplete"] is string method)) return;
         var receiver = options["oncompletetarget"] as GameObject ?? gameObject;
         if (receiver == null) return;
-        if (options.ContainsKey("oncompleteparams")) receiver.SendMessage(method, options["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
-        else receiver.SendMessage(method, SendMessageOptions.DontRequireReceiver);
+        receiver.SendMessage(method, SendMessageOptions.DontRequireReceiver);
     }
 
     // ---- eases ----
@@ -278,7 +267,6 @@ public class iTween : MonoBehaviour
     {
         if (t >= 1) return 1;
         if (ease == EaseType.linear) return t;
-        if (ease == EaseType.spring) return 1 - Mathf.Pow(1 - t, 2) * Mathf.Cos(t * Mathf.PI * 4.5f);
         string name = ease.ToString();
         if (name.StartsWith("easeInOut")) return t < 0.5f ? EaseIn(name.Substring(9), 2 * t) / 2 : 1 - EaseIn(name.Substring(9), 2 - 2 * t) / 2;
         if (name.StartsWith("easeOut")) return 1 - EaseIn(name.Substring(7), 1 - t);
@@ -287,32 +275,15 @@ public class iTween : MonoBehaviour
 
     static float EaseIn(string curve, float t)
     {
-        const float back = 1.70158f, elasticTurn = 2 * Mathf.PI / 3;
+        const float elasticTurn = 2 * Mathf.PI / 3;
         switch (curve)
         {
             case "Quad": return t * t;
-            case "Cubic": return t * t * t;
-            case "Quart": return t * t * t * t;
-            case "Quint": return t * t * t * t * t;
-            case "Sine": return 1 - Mathf.Cos(t * Mathf.PI / 2);
             case "Expo": return t <= 0 ? 0 : Mathf.Pow(2, 10 * t - 10);
-            case "Circ": return 1 - Mathf.Sqrt(1 - t * t);
-            case "Back": return (back + 1) * t * t * t - back * t * t;
-            case "Bounce": return 1 - BounceOut(1 - t);
             case "Elastic": return t <= 0 || t >= 1 ? t : -Mathf.Pow(2, 10 * t - 10) * Mathf.Sin((10 * t - 10.75f) * elasticTurn);
             // a narrower elastic: quicker and smaller swings
             case "ElasticNarsing": return t <= 0 || t >= 1 ? t : -Mathf.Pow(2, 14 * t - 14) * Mathf.Sin((14 * t - 14.75f) * elasticTurn);
             default: return t;
         }
-    }
-
-    static float BounceOut(float t)
-    {
-        const float height = 7.5625f, span = 2.75f;
-        if (t < 1 / span) return height * t * t;
-        if (t < 2 / span) { t -= 1.5f / span; return height * t * t + 0.75f; }
-        if (t < 2.5f / span) { t -= 2.25f / span; return height * t * t + 0.9375f; }
-        t -= 2.625f / span;
-        return height * t * t + 0.984375f;
     }
 }

@@ -9,15 +9,9 @@ using System.Reflection;
 namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum HideFlags { None, HideAndDontSave = 61 }
 
     [AttributeUsage(AttributeTargets.All)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.All)] public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
-    [AttributeUsage(AttributeTargets.All)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-    [AttributeUsage(AttributeTargets.All)] public class TooltipAttribute : Attribute { public TooltipAttribute(string s) { } }
 
     public class Object
     {
@@ -26,7 +20,6 @@ namespace UnityEngine
         string _name;
         internal bool destroyed;
         public virtual string name { get => _name; set => _name = value; }
-        public HideFlags hideFlags;
 
         static bool Dead(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static bool operator ==(Object a, Object b) => Dead(a) ? Dead(b) : !Dead(b) && ReferenceEquals(a, b);
@@ -46,9 +39,7 @@ namespace UnityEngine
         }
         public static Object Instantiate(Object original) => Host.Clone(original, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Clone(original, position, rotation);
-        public static T Instantiate<T>(T original) where T : Object => (T)Host.Clone(original, null, null);
         public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfType(Type t) =>
             Host.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.Cast<Object>().Prepend(g)).Where(c => t.IsInstanceOfType(c)).ToArray();
@@ -73,7 +64,6 @@ namespace UnityEngine
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
         public bool activeSelf => activeSelf_;
-        public bool active { get => activeInHierarchy; set => SetActive(value); }
         public bool activeInHierarchy => !destroyed && activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value)
         {
@@ -82,7 +72,6 @@ namespace UnityEngine
             activeSelf_ = value;
             if (was != activeInHierarchy) Host.ActivationChanged(this, !was);
         }
-        public bool CompareTag(string t) => tag == t;
 
         public Component AddComponent(Type t)
         {
@@ -93,26 +82,14 @@ namespace UnityEngine
             return c;
         }
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-        public Component AddComponent(string type) => AddComponent(Host.FindType(type));
-        public Component GetComponent(Type t) => components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c));
         public T GetComponent<T>() where T : class => components.FirstOrDefault(c => !c.destroyed && c is T) as T;
-        public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
-        public Component[] GetComponents(Type t) => components.Where(c => !c.destroyed && t.IsInstanceOfType(c)).ToArray();
         public T[] GetComponents<T>() where T : class => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>() where T : class => transform.Subtree().Where(t => t.gameObject.activeInHierarchy).Select(t => t.gameObject.GetComponent<T>()).FirstOrDefault(c => c != null);
-        public T[] GetComponentsInChildren<T>() where T : class => GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class => transform.Subtree().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
+        public T[] GetComponentsInChildren<T>() where T : class => transform.Subtree().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
 
         public void SendMessage(string method) => Host.Send(this, method, null, false, SendMessageOptions.RequireReceiver);
         public void SendMessage(string method, object value) => Host.Send(this, method, value, true, SendMessageOptions.RequireReceiver);
         public void SendMessage(string method, SendMessageOptions options) => Host.Send(this, method, null, false, options);
-        public void SendMessage(string method, object value, SendMessageOptions options) => Host.Send(this, method, value, true, options);
-        public void BroadcastMessage(string method) => BroadcastMessage(method, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string method, object value) => BroadcastMessage(method, value, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string method, object value, SendMessageOptions options)
-        {
-            foreach (var t in transform.Subtree().ToList()) if (t.gameObject.activeInHierarchy) Host.Send(t.gameObject, method, value, value != null, SendMessageOptions.DontRequireReceiver);
-        }
 
         public static GameObject Find(string name)
         {
@@ -140,7 +117,6 @@ namespace UnityEngine
         public Collider collider => GetComponent<Collider>();
         public Camera camera => GetComponent<Camera>();
         public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
-        public Animation animation => GetComponent<Animation>();
     }
 
     public class Component : Object
@@ -149,28 +125,17 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public bool CompareTag(string t) => gameObject.tag == t;
-        public Component GetComponent(Type t) => gameObject.GetComponent(t);
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-        public Component GetComponent(string type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() where T : class => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() where T : class => gameObject.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class => gameObject.GetComponentsInChildren<T>(includeInactive);
-        public void SendMessage(string method) => gameObject.SendMessage(method);
-        public void SendMessage(string method, object value) => gameObject.SendMessage(method, value);
-        public void SendMessage(string method, object value, SendMessageOptions o) => gameObject.SendMessage(method, value, o);
-        public void SendMessage(string method, SendMessageOptions o) => gameObject.SendMessage(method, o);
-        public void BroadcastMessage(string method, object value = null) => gameObject.BroadcastMessage(method, value);
         public GUITexture guiTexture => gameObject.guiTexture;
         public GUIText guiText => gameObject.guiText;
         public AudioSource audio => gameObject.audio;
         public Renderer renderer => gameObject.renderer;
         public Rigidbody rigidbody => gameObject.rigidbody;
         public Collider collider => gameObject.collider;
-        public Camera camera => gameObject.camera;
         public ParticleSystem particleSystem => gameObject.particleSystem;
-        public Animation animation => gameObject.animation;
     }
 
     public class Behaviour : Component
@@ -190,7 +155,7 @@ namespace UnityEngine
         internal string method;
         internal object waitFor;
         internal float resumeAt;
-        internal bool done, realtime;
+        internal bool done;
     }
 
     public class MonoBehaviour : Behaviour
@@ -206,14 +171,9 @@ namespace UnityEngine
             var r = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
             return Host.StartCoroutine(this, r, method);
         }
-        public void StopCoroutine(string method) => Host.StopCoroutines(this, c => c.method == method);
-        public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(this, c => c.stack.Contains(routine));
-        public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(this, c => c == routine);
-        public void Invoke(string method, float time) => Host.AddInvoke(this, method, time, -1);
+        public void Invoke(string method, float time) => Host.AddInvoke(this, method, time);
         public void CancelInvoke() => Host.CancelInvoke(this, null);
         public void CancelInvoke(string method) => Host.CancelInvoke(this, method);
-        public bool IsInvoking(string method) => Host.IsInvoking(this, method);
-        public bool IsInvoking() => Host.IsInvoking(this, null);
     }
 
     public class Transform : Component, IEnumerable
@@ -224,7 +184,6 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Transform parent { get => _parent; set => SetParent(value, true); }
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 wp = position; Quaternion wr = rotation; Vector3 ws = lossyScale;
@@ -286,23 +245,8 @@ namespace UnityEngine
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
 
-        public void Translate(Vector3 d) => Translate(d, Space.Self);
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Translate(Vector3 d, Space space) => position += space == Space.Self ? rotation * d : d;
-        public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Rotate(float x, float y, float z, Space s) => Rotate(new Vector3(x, y, z), s);
-        public void Rotate(Vector3 euler, Space space)
-        {
-            var q = Quaternion.Euler(euler);
-            if (space == Space.Self) lrot = lrot * q; else rotation = q * rotation;
-        }
-        public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
-        public void Rotate(Vector3 axis, float angle, Space space)
-        {
-            if (space == Space.Self) lrot = lrot * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
+        public void Rotate(Vector3 euler) => lrot = lrot * Quaternion.Euler(euler);
+        public void Rotate(Vector3 axis, float angle) => lrot = lrot * Quaternion.AngleAxis(angle, axis);
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             var q = Quaternion.AngleAxis(angle, axis);
@@ -310,10 +254,7 @@ namespace UnityEngine
             rotation = q * rotation;
         }
         public void LookAt(Transform t) => LookAt(t.position, Vector3.up);
-        public void LookAt(Transform t, Vector3 up) => LookAt(t.position, up);
         public void LookAt(Vector3 p) => LookAt(p, Vector3.up);
         public void LookAt(Vector3 p, Vector3 up) { if ((p - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(p - position, up); }
     }
-
-    public enum Space { World, Self }
 }

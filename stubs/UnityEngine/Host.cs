@@ -12,7 +12,7 @@ namespace UnityEngine
     {
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<(MonoBehaviour mb, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
+        static readonly List<(MonoBehaviour mb, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
         static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
         static readonly List<Component> pendingAwake = new List<Component>();
@@ -25,21 +25,19 @@ namespace UnityEngine
         public static readonly List<string> Errors = new List<string>();
         public static bool Echo = true;
         public static float FrameStep = 1f / 30f;
-        /// <summary>Scene names in build order, for LoadLevel(int).</summary>
-        public static readonly List<string> SceneOrder = new List<string>();
 
         /// <summary>Clears everything: a fresh start of the game (prefs stay in their file).</summary>
         public static void Reset()
         {
             foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
             objects.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear(); scenes.Clear(); pendingAwake.Clear();
-            Log.Clear(); Errors.Clear(); SceneOrder.Clear(); Resources.prefabs.Clear();
+            Log.Clear(); Errors.Clear(); Resources.prefabs.Clear();
             building = 0; levelToLoad = null; fixedAccumulator = 0;
             Time.Reset(); Input.Reset(); GUI.Reset(); Application.Reset(); Physics.Reset();
             Screen.width = 1280; Screen.height = 720; AudioListener.volume = 1;
         }
 
-        public static void RegisterScene(string name, Action build) { scenes[name] = build; if (!SceneOrder.Contains(name)) SceneOrder.Add(name); }
+        public static void RegisterScene(string name, Action build) => scenes[name] = build;
 
         /// <summary>Builds objects as a scene file would: Awake and OnEnable run once the whole build is done,
         /// after the builder has set the inspector values.</summary>
@@ -64,8 +62,6 @@ namespace UnityEngine
             foreach (var go in objects.Where(g => !g.transform.root.gameObject.keep).ToList()) if (go.transform.parent == null) DestroyNow(go);
             toDestroy.RemoveAll(d => d.obj.destroyed);
             Application.loadedLevelName = name;
-            Application.loadedLevel = SceneOrder.IndexOf(name);
-            Time.timeSinceLevelLoad = 0;
             Debug.Log("Loaded scene " + name);
             if (scenes.TryGetValue(name, out var build)) Build(build);
             else Debug.Log("Scene " + name + " has no builder: it loads empty");
@@ -76,10 +72,6 @@ namespace UnityEngine
         public static IEnumerable<GameObject> AllObjects => Scene();
 
         internal static void Register(GameObject go) => objects.Add(go);
-
-        internal static Type FindType(string name) =>
-            AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } })
-                .First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
 
         // ---- callbacks ----
         static readonly Dictionary<(Type, string, bool), MethodInfo> methodCache = new Dictionary<(Type, string, bool), MethodInfo>();
@@ -184,17 +176,12 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour mb, Func<Coroutine, bool> which)
-        {
-            foreach (var c in coroutines.Where(c => c.owner == mb && which(c)).ToList()) { c.done = true; coroutines.Remove(c); }
-        }
-
         static bool Ready(Coroutine co)
         {
             switch (co.waitFor)
             {
                 case null: return true;
-                case WaitForSeconds w: return (co.realtime ? Time.realtimeSinceStartup : Time.time) >= co.resumeAt;
+                case WaitForSeconds _: return Time.time >= co.resumeAt;
                 case WWW www: return www.isDone;
                 case Coroutine other: return other.done;
                 default: return true;
@@ -224,9 +211,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat) => invokes.Add((mb, method, Time.time + time, repeat));
+        internal static void AddInvoke(MonoBehaviour mb, string method, float time) => invokes.Add((mb, method, Time.time + time));
         internal static void CancelInvoke(MonoBehaviour mb, string method) => invokes.RemoveAll(i => i.mb == mb && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour mb, string method) => invokes.Any(i => i.mb == mb && (method == null || i.method == method));
 
         // ---- destroy and clone ----
         internal static void DestroyLater(Object o, float t) { if (!toDestroy.Any(d => d.obj == (object)o)) toDestroy.Add((o, Time.time + t)); }
@@ -344,7 +330,6 @@ namespace UnityEngine
             foreach (var inv in invokes.Where(i => i.at <= Time.time).ToList())
             {
                 invokes.Remove(inv);
-                if (inv.repeat >= 0) invokes.Add((inv.mb, inv.method, inv.at + Math.Max(inv.repeat, 0.001f), inv.repeat));
                 if (!inv.mb.destroyed && inv.mb.gameObject.activeInHierarchy) Call(inv.mb, inv.method);
             }
             foreach (var co in coroutines.ToList())

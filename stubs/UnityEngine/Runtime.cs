@@ -6,25 +6,20 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Text.Json;
 
 namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, realtimeSinceStartup, timeSinceLevelLoad, smoothDeltaTime;
+        public static float time, deltaTime, unscaledDeltaTime;
         public static float timeScale = 1, fixedDeltaTime = 0.02f;
-        public static int frameCount;
-        internal static void Reset() { time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = timeSinceLevelLoad = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; }
+        internal static void Reset() { time = deltaTime = unscaledDeltaTime = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
         internal static void BeginFrame(float step)
         {
-            frameCount++;
             unscaledDeltaTime = step;
-            realtimeSinceStartup += step;
-            smoothDeltaTime = deltaTime = step * timeScale;
+            deltaTime = step * timeScale;
             time += deltaTime;
-            timeSinceLevelLoad += deltaTime;
         }
     }
 
@@ -33,16 +28,13 @@ namespace UnityEngine
     {
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
-        public float deltaTime;
-        public int tapCount;
     }
 
     public enum KeyCode
     {
-        None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Escape = 27, L = 108,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        Mouse0 = 323, Mouse1, Joystick1Button0 = 350, Joystick1Button1, Joystick1Button2, Joystick1Button3
+        Joystick1Button1 = 351, Joystick1Button2
     }
 
     /// <summary>Input as the host feeds it: a press is a mouse button 0 and a touch at once, as on the phone.</summary>
@@ -66,15 +58,10 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
         public static bool GetKeyUp(KeyCode k) => up.Contains(k);
-        public static bool GetKey(string k) => GetKey(Parse(k));
-        public static bool GetKeyDown(string k) => GetKeyDown(Parse(k));
-        public static bool GetKeyUp(string k) => GetKeyUp(Parse(k));
-        public static float GetAxis(string axis) => axis == "Horizontal" ? (GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) ? 1 : 0)
-            : axis == "Vertical" ? (GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.DownArrow) ? 1 : 0)
-            : axis == "Mouse X" ? mousePos.x - lastMousePos.x : axis == "Mouse Y" ? mousePos.y - lastMousePos.y : 0;
+        public static float GetAxis(string axis) => axis == "Mouse X" ? mousePos.x - lastMousePos.x : 0;
         public static KeyCode Parse(string k)
         {
-            var map = new Dictionary<string, KeyCode>(StringComparer.OrdinalIgnoreCase) { ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow, ["right"] = KeyCode.RightArrow, ["escape"] = KeyCode.Escape, ["space"] = KeyCode.Space, ["return"] = KeyCode.Return };
+            var map = new Dictionary<string, KeyCode>(StringComparer.OrdinalIgnoreCase) { ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow, ["right"] = KeyCode.RightArrow, ["escape"] = KeyCode.Escape };
             return map.TryGetValue(k, out var c) ? c : Enum.Parse<KeyCode>(k, true);
         }
 
@@ -108,9 +95,9 @@ namespace UnityEngine
             pointerQueue.RemoveAt(0);
             var prev = new Vector2(mousePos.x, mousePos.y);
             mousePos = new Vector3(pos.x, pos.y, 0);
-            if (kind == "down") { mouseHeld = mouseDown = true; touch = new Touch { position = pos, phase = TouchPhase.Began, tapCount = 1 }; }
-            if (kind == "move" && touch.HasValue) touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Moved, tapCount = 1 };
-            if (kind == "up") { mouseHeld = false; mouseUp = true; touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Ended, tapCount = 1 }; }
+            if (kind == "down") { mouseHeld = mouseDown = true; touch = new Touch { position = pos, phase = TouchPhase.Began }; }
+            if (kind == "move" && touch.HasValue) touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Moved };
+            if (kind == "up") { mouseHeld = false; mouseUp = true; touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Ended }; }
         }
 
         internal static void EndFrame() { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
@@ -122,37 +109,31 @@ namespace UnityEngine
     }
 
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum RuntimePlatform { Android = 11 }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }
 
     public static class Application
     {
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static string loadedLevelName { get; internal set; } = "";
-        public static int loadedLevel { get; internal set; }
         public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
-        public static bool isPlaying => true;
         /// <summary>Every address OpenURL was asked for, in order.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         static LogCallback logCallback;
         public static void RegisterLogCallback(LogCallback cb) => logCallback = cb;
         internal static void Logged(string line) => logCallback?.Invoke(line, "", LogType.Log);
-        internal static void Reset() { loadedLevelName = ""; loadedLevel = 0; OpenedUrls.Clear(); logCallback = null; internetReachability = NetworkReachability.NotReachable; }
+        internal static void Reset() { loadedLevelName = ""; OpenedUrls.Clear(); logCallback = null; internetReachability = NetworkReachability.NotReachable; }
 
         public static void LoadLevel(string name) => Host.RequestLoad(name);
-        public static void LoadLevel(int index) => Host.RequestLoad(Host.SceneOrder[index]);
         public static float GetStreamProgressForLevel(string name) => 1;
-        public static float GetStreamProgressForLevel(int index) => 1;
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
-        public static void Quit() => Debug.Log("Application.Quit");
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Log = 3 }
     public static class Debug
     {
         public static void Log(object message) => Host.WriteLine(message?.ToString() ?? "Null");
-        public static void Log(object message, Object context) => Log(message);
         public static void LogError(object message) => Log("Error: " + message);
     }
 
@@ -186,7 +167,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; internal set; }
-        public byte[] bytes => Encoding.UTF8.GetBytes(text);
     }
 
     /// <summary>Registered prefabs, text files under Resources/, else a blank placeholder named after the path's last part.</summary>
@@ -201,7 +181,6 @@ namespace UnityEngine
               [".png"] = typeof(Texture2D), [".jpg"] = typeof(Texture2D), [".wav"] = typeof(AudioClip), [".ogg"] = typeof(AudioClip), [".mp3"] = typeof(AudioClip), [".ttf"] = typeof(Font) };
 
         public static Object Load(string path) => Load(path, null);
-        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type type)
         {
             if (prefabs.TryGetValue(path, out var p) && (type == null || type.IsInstanceOfType(p))) return p;
@@ -235,25 +214,19 @@ namespace UnityEngine
         internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
         public void AddField(string name, string value) => fields.Add(new KeyValuePair<string, string>(name, value));
         public void AddField(string name, int value) => AddField(name, value.ToString());
-        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
     }
 
     /// <summary>Reads file:// addresses and loopback http; any other host answers an error at once.</summary>
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-        public string url { get; }
         public string text { get; private set; } = "";
         public string error { get; private set; }
         public bool isDone { get; private set; }
-        public float progress => isDone ? 1 : 0;
-        public byte[] bytes => Encoding.UTF8.GetBytes(text);
-        public Texture2D texture => new Texture2D(2, 2) { name = url };
 
         public WWW(string url) : this(url, (WWWForm)null) { }
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             try
             {
                 var uri = new Uri(url);
@@ -271,7 +244,6 @@ namespace UnityEngine
             isDone = true;
         }
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
-        public void Dispose() { }
     }
 
     /// <summary>Stands in for the game's Java plug-ins: each call is printed; a string result is empty.</summary>
@@ -302,11 +274,9 @@ namespace UnityEngine
             return true;
         }
         public void Call(string method, params object[] args) => Record(method, args);
-        public T Call<T>(string method, params object[] args) { Record(method, args); return Default<T>(); }
         public void CallStatic(string method, params object[] args) => Record(method, args);
         public T CallStatic<T>(string method, params object[] args) { Record(method, args); return Default<T>(); }
         public T GetStatic<T>(string field) { Record("get " + field, new object[0]); return Default<T>(); }
-        public T Get<T>(string field) => GetStatic<T>(field);
         static T Default<T>()
         {
             if (typeof(T) == typeof(string)) return (T)(object)"";
