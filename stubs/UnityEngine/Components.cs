@@ -7,24 +7,16 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Texture : Object { public int width = 64, height = 64; }
-    public class Texture2D : Texture
-    {
-        public Texture2D() { }
-        public Texture2D(int w, int h) { width = w; height = h; }
-    }
+    public class Texture : Object { }
+    public class Texture2D : Texture { }
     public class Font : Object { }
-    public class AudioClip : Object { public float length = 1; }
-    public class Sprite : Object { public Texture2D texture; public Rect rect; }
-    public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
+    public class AudioClip : Object { }
+    public class Sprite : Object { public Texture2D texture; }
     public class Material : Object
     {
         public Color color = Color.white;
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
-        public Shader shader;
-        public Material() { }
-        public Material(Material m) { color = m.color; mainTexture = m.mainTexture; shader = m.shader; name = m.name; }
         public void SetTextureOffset(string p, Vector2 o) => mainTextureOffset = o;
     }
 
@@ -33,53 +25,31 @@ namespace UnityEngine
         public bool enabled = true;
         Material mat;
         public Material material { get => mat ??= new Material { name = name }; set => mat = value; }
-        public Material sharedMaterial { get => material; set => material = value; }
         public Material[] materials { get => new[] { material }; set => mat = value.FirstOrDefault(); }
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public class MeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-    public class Animation : Behaviour
-    {
-        public bool isPlaying;
-        public bool Play() { isPlaying = true; return true; }
-        public bool Play(string clip) => Play();
-        public void Stop() => isPlaying = false;
-    }
+    public class SpriteRenderer : Renderer { public Sprite sprite; }
 
     public class ParticleSystem : Component
     {
         public bool isPlaying;
         public int maxParticles = 1000;
         public void Play() => isPlaying = true;
-        public void Play(bool withChildren) => Play();
         public void Stop() => isPlaying = false;
-        public void Stop(bool withChildren) => Stop();
-        public void Pause() => isPlaying = false;
-        public void Clear() { }
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1, time;
+        public float volume = 1;
         public bool loop;
         public bool isPlaying { get; private set; }
-        /// <summary>The clips asked to play, newest last (nothing is heard).</summary>
-        public readonly List<AudioClip> played = new List<AudioClip>();
-        public void Play() { isPlaying = clip != null; if (clip != null) played.Add(clip); }
-        public void Play(ulong delay) => Play();
+        public void Play() => isPlaying = clip != null;
         public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
-        public void PlayOneShot(AudioClip c) { if (c != null) played.Add(c); }
-        public void PlayOneShot(AudioClip c, float v) => PlayOneShot(c);
+        public void PlayOneShot(AudioClip c) { }
         public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
     }
-    public class AudioListener : Behaviour
-    {
-        public static float volume = 1;
-        public static bool pause;
-    }
+    public class AudioListener : Behaviour { public static float volume = 1; }
 
     public class Camera : Behaviour
     {
@@ -110,15 +80,12 @@ namespace UnityEngine
             return new Vector3((l.x / (l.z * h * aspect) + 1) / 2 * Screen.width, (l.y / (l.z * h) + 1) / 2 * Screen.height, l.z);
         }
     }
-    public class Skybox : Behaviour { public Material material; }
     public static class RenderSettings { public static Material skybox; }
 
     public class GUIElement : Behaviour
     {
         public virtual Rect GetScreenRect() => new Rect();
-        public Rect GetScreenRect(Camera c) => GetScreenRect();
         public bool HitTest(Vector3 p) => GetScreenRect().Contains(p);
-        public bool HitTest(Vector3 p, Camera c) => HitTest(p);
     }
 
     /// <summary>Placed at transform.position x,y in screen units (0..1) plus pixelInset, in pixels.</summary>
@@ -134,21 +101,15 @@ namespace UnityEngine
         }
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum TextAlignment { Left, Center, Right }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+    public enum FontStyle { Bold = 1 }
 
-    /// <summary>A text at transform.position in screen units plus pixelOffset; its rect is estimated from the text.</summary>
+    /// <summary>A text hanging from its top left corner at transform.position in screen units plus pixelOffset;
+    /// its rect is estimated from the text.</summary>
     public class GUIText : GUIElement
     {
         public string text = "";
         public int fontSize;
-        public Font font;
-        public FontStyle fontStyle;
         public Vector2 pixelOffset;
-        public TextAnchor anchor;
-        public TextAlignment alignment;
-        public Color color = Color.white;
         Material mat;
         public Material material { get => mat ??= new Material(); set => mat = value; }
         public override Rect GetScreenRect()
@@ -157,9 +118,7 @@ namespace UnityEngine
             var lines = (text ?? "").Split('\n');
             float w = lines.Max(l => l.Length) * size * 0.6f, h = lines.Length * size;
             var p = transform.position;
-            float x = p.x * Screen.width + pixelOffset.x, y = p.y * Screen.height + pixelOffset.y;
-            int col = (int)anchor % 3, row = (int)anchor / 3;
-            return new Rect(x - w * col / 2, y - h * (2 - row) / 2, w, h);
+            return new Rect(p.x * Screen.width + pixelOffset.x, p.y * Screen.height + pixelOffset.y - h, w, h);
         }
     }
 
@@ -178,47 +137,23 @@ namespace UnityEngine
         public int fontSize;
         public Font font;
         public FontStyle fontStyle;
-        public TextAnchor alignment;
-        public bool wordWrap;
-        public RectOffset padding = new RectOffset();
-        public GUIStyle() { }
-        public GUIStyle(GUIStyle o) { if (o != null) { fontSize = o.fontSize; font = o.font; fontStyle = o.fontStyle; alignment = o.alignment; wordWrap = o.wordWrap; normal = o.normal; } }
-        public static implicit operator GUIStyle(string name) => new GUIStyle();
+        public RectOffset padding;
     }
-    public class RectOffset
-    {
-        public int left, right, top, bottom;
-        public RectOffset() { }
-        public RectOffset(int l, int r, int t, int b) { left = l; right = r; top = t; bottom = b; }
-    }
-    public class GUISkin : Object
-    {
-        public Font font;
-        public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle();
-    }
-    public class GUIContent
-    {
-        public string text; public Texture image;
-        public GUIContent() { }
-        public GUIContent(string t) { text = t; }
-        public GUIContent(Texture i) { image = i; }
-        public GUIContent(string t, Texture i) { text = t; image = i; }
-    }
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public class RectOffset { public RectOffset(int left, int right, int top, int bottom) { } }
+    public class GUISkin : Object { public GUIStyle box = new GUIStyle(); }
+    public enum ScaleMode { StretchToFill }
 
     /// <summary>Immediate-mode GUI: a button is true in the OnGUI pass of a frame whose press lies in its
     /// rect (top-left origin); a text field takes what the host types while it has focus.</summary>
     public static class GUI
     {
-        public static GUISkin skin = new GUISkin();
-        public static Color color = Color.white;
-        public static int depth;
-        public static bool enabled = true, changed;
+        public static GUISkin skin;
+        public static bool enabled = true;
         static Rect? focus;
         static string typed = "";
         /// <summary>Every label and text drawn this frame (the host shows them).</summary>
         public static readonly List<string> Drawn = new List<string>();
-        internal static void Reset() { skin = new GUISkin(); color = Color.white; focus = null; typed = ""; Drawn.Clear(); }
+        internal static void Reset() { focus = null; typed = ""; Drawn.Clear(); }
         internal static void BeginFrame() => Drawn.Clear();
         /// <summary>The host types text into the focused field.</summary>
         public static void Type(string text) => typed += text;
@@ -226,27 +161,11 @@ namespace UnityEngine
         static bool Pressed(Rect r) => enabled && Input.GetMouseButtonDown(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
         public static bool Button(Rect r, string text) { Drawn.Add(text); return Pressed(r); }
         public static bool Button(Rect r, string text, GUIStyle s) => Button(r, text);
-        public static bool Button(Rect r, Texture t) => Pressed(r);
         public static bool Button(Rect r, Texture t, GUIStyle s) => Pressed(r);
-        public static bool Button(Rect r, GUIContent c) => Button(r, c.text ?? "");
-        public static bool Button(Rect r, GUIContent c, GUIStyle s) => Button(r, c.text ?? "");
         public static void Label(Rect r, string text) => Drawn.Add(text);
         public static void Label(Rect r, string text, GUIStyle s) => Drawn.Add(text);
-        public static void Label(Rect r, Texture t) { }
-        public static void Label(Rect r, Texture t, GUIStyle s) { }
-        public static void Label(Rect r, GUIContent c) => Drawn.Add(c.text);
-        public static void Label(Rect r, GUIContent c, GUIStyle s) => Drawn.Add(c.text);
         public static void Box(Rect r, string text) => Drawn.Add(text);
-        public static void Box(Rect r, string text, GUIStyle s) => Drawn.Add(text);
-        public static void Box(Rect r, Texture t) { }
-        public static void Box(Rect r, Texture t, GUIStyle s) { }
-        public static void Box(Rect r, GUIContent c) => Drawn.Add(c.text);
-        public static void DrawTexture(Rect r, Texture t) { }
         public static void DrawTexture(Rect r, Texture t, ScaleMode m) { }
-        public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alpha) { }
-        public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alpha, float aspect) { }
-        public static string TextField(Rect r, string text) => TextField(r, text, int.MaxValue);
-        public static string TextField(Rect r, string text, GUIStyle s) => TextField(r, text, int.MaxValue);
         public static string TextField(Rect r, string text, int max, GUIStyle s) => TextField(r, text, max);
         public static string TextField(Rect r, string text, int max)
         {
@@ -255,7 +174,7 @@ namespace UnityEngine
             if (focus == r && typed.Length > 0)
             {
                 foreach (var c in typed) text = c != '\b' ? (text ?? "") + c : string.IsNullOrEmpty(text) ? "" : text.Substring(0, text.Length - 1);
-                typed = ""; changed = true;
+                typed = "";
             }
             if (text != null && text.Length > max) text = text.Substring(0, max);
             Drawn.Add(text);
