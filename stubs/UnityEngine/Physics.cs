@@ -9,18 +9,15 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+    public enum ForceMode { Force, Acceleration, Impulse }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
         public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7;
         public bool useGravity = true, isKinematic, freezeRotation;
-        public RigidbodyConstraints constraints;
         internal bool sleeping;
         public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
         public void WakeUp() => sleeping = false;
         public bool IsSleeping() => sleeping;
 
@@ -34,7 +31,6 @@ namespace UnityEngine
         }
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
         public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
-        public void AddRelativeForce(Vector3 f, ForceMode mode) => AddForce(transform.TransformDirection(f), mode);
         public void AddTorque(Vector3 t) => AddTorque(t, ForceMode.Force);
         public void AddTorque(float x, float y, float z) => AddTorque(new Vector3(x, y, z));
         public void AddTorque(Vector3 t, ForceMode mode)
@@ -47,13 +43,10 @@ namespace UnityEngine
         /// <summary>The change of velocity a force applied for one fixed step gives.</summary>
         Vector3 Change(Vector3 v, ForceMode mode) => mode switch
         {
-            ForceMode.Force => v * (Time.fixedDeltaTime / mass),
             ForceMode.Acceleration => v * Time.fixedDeltaTime,
             ForceMode.Impulse => v / mass,
-            _ => v
+            _ => v * (Time.fixedDeltaTime / mass)
         };
-        public void AddExplosionForce(float force, Vector3 at, float radius) => AddExplosionForce(force, at, radius, 0, ForceMode.Force);
-        public void AddExplosionForce(float force, Vector3 at, float radius, float upwards) => AddExplosionForce(force, at, radius, upwards, ForceMode.Force);
         public void AddExplosionForce(float force, Vector3 at, float radius, float upwards, ForceMode mode)
         {
             var d = transform.position - at + Vector3.up * upwards;
@@ -71,12 +64,8 @@ namespace UnityEngine
             if (angularDrag > 0) angularVelocity *= Math.Max(0, 1 - angularDrag * dt);
             if (freezeRotation) angularVelocity = Vector3.zero;
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
-            var v = velocity;
-            if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
-            if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
-            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
-            transform.position += v * dt;
-            if (!freezeRotation && (constraints & RigidbodyConstraints.FreezeRotation) == 0 && angularVelocity.sqrMagnitude > 0)
+            transform.position += velocity * dt;
+            if (!freezeRotation && angularVelocity.sqrMagnitude > 0)
                 transform.rotation = Quaternion.AngleAxis(angularVelocity.magnitude * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
         }
     }
@@ -84,12 +73,9 @@ namespace UnityEngine
     public class Joint : Component { public Rigidbody connectedBody; internal Vector3? offset; }
     public class ConfigurableJoint : Joint { }
 
-    public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
-
     public class Collider : Component
     {
         public bool enabled = true, isTrigger;
-        public PhysicMaterial material, sharedMaterial;
         public Rigidbody attachedRigidbody { get { for (var t = transform; t != null; t = t.parent) { var r = t.gameObject.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
         protected virtual Vector3 LocalSize => Vector3.one;
         protected virtual Vector3 LocalCenter => Vector3.zero;
@@ -108,29 +94,21 @@ namespace UnityEngine
             hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d) };
             return true;
         }
-        public Vector3 ClosestPointOnBounds(Vector3 p) { var b = bounds; return new Vector3(Mathf.Clamp(p.x, b.min.x, b.max.x), Mathf.Clamp(p.y, b.min.y, b.max.y), Mathf.Clamp(p.z, b.min.z, b.max.z)); }
     }
     public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; protected override Vector3 LocalSize => size; protected override Vector3 LocalCenter => center; }
     public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; protected override Vector3 LocalSize => Vector3.one * radius * 2; protected override Vector3 LocalCenter => center; }
 
-    public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
     public class Collision
     {
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
-        public Vector3 relativeVelocity { get; internal set; }
-        public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
     }
 
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point, normal;
+        public Vector3 point;
         public float distance;
-        public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public static class Physics
@@ -144,8 +122,6 @@ namespace UnityEngine
 
         public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask = -1) => Raycast(ray.origin, ray.direction, out hit, distance, layerMask);
-        public static bool Raycast(Ray ray, float distance) => Raycast(ray, out _, distance);
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity) => Raycast(origin, direction, out _, distance);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance = float.PositiveInfinity, int layerMask = -1)
         {
             var ray = new Ray(origin, direction);
@@ -234,7 +210,7 @@ namespace UnityEngine
             var targets = new List<GameObject> { self.gameObject };
             var rb = self.attachedRigidbody;
             if (rb != null && rb.gameObject != self.gameObject) targets.Add(rb.gameObject);
-            object arg = trigger ? other : (object)new Collision { collider = other, relativeVelocity = (other.attachedRigidbody?.velocity ?? Vector3.zero) - (rb?.velocity ?? Vector3.zero), contacts = new[] { new ContactPoint { point = other.ClosestPointOnBounds(self.transform.position), thisCollider = self, otherCollider = other } } };
+            object arg = trigger ? other : (object)new Collision { collider = other };
             foreach (var g in targets)
                 foreach (var mb in g.GetComponents<MonoBehaviour>()) Host.SendTo(mb, (trigger ? "OnTrigger" : "OnCollision") + phase, arg);
         }
