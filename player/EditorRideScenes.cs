@@ -10,8 +10,8 @@ namespace Player
     {
         const string Bike = "modified_arj5_3_orgnew", Part = "Plank";
 
-        static GUITexture Gui(string name, float x, float y, Transform parent = null, float w = 120, float h = 60, string texture = null) =>
-            Kit.Gui(name, x, y, w, h, parent, 1, texture).GetComponent<GUITexture>();
+        static GUITexture Gui(string name, float x, float y, Transform parent = null, float w = 120, float h = 60) =>
+            Kit.Gui(name, x, y, w, h, parent).GetComponent<GUITexture>();
 
         static Texture2D Placeholder(string name) => Resources.Load("Leveleditortexture/" + name) as Texture2D;
 

@@ -16,13 +16,13 @@ namespace Player
         }
 
         /// <summary>A GUITexture centred at (x, y) in screen units, w x h pixels; a higher z draws on top.</summary>
-        public static GameObject Gui(string name, float x, float y, float w = 120, float h = 60, Transform parent = null, float z = 1, string texture = null)
+        public static GameObject Gui(string name, float x, float y, float w = 120, float h = 60, Transform parent = null, float z = 1)
         {
             var go = Obj(name, parent);
             go.transform.position = new Vector3(x, y, z);
             var g = go.AddComponent<GUITexture>();
             g.pixelInset = new Rect(-w / 2, -h / 2, w, h);
-            g.texture = new Texture2D { name = texture ?? name };
+            g.texture = new Texture2D { name = name };
             return go;
         }
 
