@@ -103,7 +103,6 @@ public class Issue5Tests : Play
         Assert.True(Bike.canNotStop);
         Assert.NotEqual(saw, Find("Saw").transform.rotation);
         Assert.NotEqual(Vector2.zero, Find("Water").renderer.material.mainTextureOffset);
-        StaticVariables.checkPointCrossed = false;
     }
 
     [Fact]
@@ -162,8 +161,6 @@ public class Issue5Tests : Play
         Assert.Equal(Find("RespawnPos").transform.position.x, Body.position.x, 1);
         Assert.Equal("15", Text("CoinText"));
         Assert.Equal(System.TimeSpan.FromSeconds(banked).ToString(@"m\:ss"), Text("TimeText"));
-        StaticVariables.checkPointCrossed = false;
-        StaticVariables.coinTempCount = 0;
     }
 
     [Fact]
@@ -233,7 +230,6 @@ public class Issue5Tests : Play
         Assert.True(Bike.canNotStop);
         Do("down Brake", "wait 1.2");
         Assert.InRange(Body.velocity.x, 9, 11);
-        StaticVariables.checkPointCrossed = false;
     }
 
     [Fact]

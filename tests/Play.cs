@@ -15,6 +15,10 @@ public abstract class Play : IDisposable
     protected void Start(string game)
     {
         Host.Echo = false;
+        // a new start of the game holds no ride state in memory; an earlier test may have left some
+        StaticVariables.checkPointCrossed = false;
+        StaticVariables.tempGameTime = 0;
+        StaticVariables.coinTempCount = 0;
         GoogleIABManager.RemoveAllListeners();
         Analytics.gua.Hits.Clear();
         AndroidJavaObject.Calls.Clear();
