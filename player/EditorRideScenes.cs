@@ -13,8 +13,6 @@ namespace Player
         static GUITexture Gui(string name, float x, float y, Transform parent = null, float w = 120, float h = 60) =>
             Kit.Gui(name, x, y, w, h, parent).GetComponent<GUITexture>();
 
-        static Texture2D Placeholder(string name) => Resources.Load("Leveleditortexture/" + name) as Texture2D;
-
         /// <summary>At game start: the test bike (one body with its scripts) and the editor's part.</summary>
         [Scene("editor")]
         static void Prefabs()
@@ -23,7 +21,6 @@ namespace Player
             bike.With<Rigidbody>(r => r.drag = 0.2f);
             bike.AddComponent<BodyTriggerCs>();
             bike.AddComponent<Motorcycle_Controller>();
-            bike.AddComponent<triggercheck>();
             Host.RegisterPrefab(Bike, bike);
             Host.RegisterPrefab(Part, Kit.Box(Part, Vector3.zero, new Vector3(20, 1, 4))).tag = "Inventory";
         }
@@ -61,12 +58,12 @@ namespace Player
             completeCamera.AddComponent<Loopmove>();
 
             var edit = Kit.Obj("Playarecontrols").transform;
-            Gui("Pointend", 0.77f, 0.85f, edit, 80, 80).texture = Placeholder("Endpoint1");
+            Gui("Pointend", 0.77f, 0.85f, edit, 80, 80).texture = new Texture2D { name = "Endpoint1" };
             Gui("Zoomin", 0.85f, 0.85f, edit, 80, 80);
             Gui("Zoomout", 0.93f, 0.85f, edit, 80, 80);
             // texture holders of the pan button's two states
-            Gui("Pointend2", 0, -1).texture = Placeholder("Endpoint1");
-            Gui("Pointstart", 0, -1).texture = Placeholder("Startpoint1");
+            Gui("Pointend2", 0, -1).texture = new Texture2D { name = "Endpoint1" };
+            Gui("Pointstart", 0, -1).texture = new Texture2D { name = "Startpoint1" };
 
             // the complete screen: its textures wait at x -1.5 with the group, the publish pop-up below the screen
             var complete = Kit.Obj("Levelcompleteobj").transform;
@@ -78,7 +75,7 @@ namespace Player
             Gui("Next", 0.82f, 0.55f, complete, 200);
             Gui("Replay", 0.82f, 0.45f, complete, 200);
             Gui("Fb", 0.82f, 0.35f, complete, 200);
-            Gui("Selectbutton", 0.82f, 0.25f, complete, 60).texture = Placeholder("Select");
+            Gui("Selectbutton", 0.82f, 0.25f, complete, 60).texture = new Texture2D { name = "Select" };
             Gui("Terms", 0.88f, 0.25f, complete);
             Gui("Createnew", 0.82f, -0.3f, complete, 200);
             foreach (Transform child in complete) child.guiTexture.enabled = false;
@@ -107,7 +104,7 @@ namespace Player
             var cam = Kit.MainCamera(new Vector3(0, 0, -40), "Camera").gameObject;
             cam.AddComponent<AudioSource>();
             cam.AddComponent<MainCamera>();
-            cam.AddComponent<SmoothFollowCs>();
+            cam.With<SmoothFollowCs>(f => (f.distance, f.damping) = (20, 3));
             cam.With<MainView>(v =>
             {
                 v.isloaded = true;
@@ -125,7 +122,7 @@ namespace Player
             Track();
             Finish(new Vector3(60, 0, 0));
             Object.Instantiate(Resources.Load(Bike), new Vector3(0, 0.5f, 0), Quaternion.identity);
-            Kit.MainCamera(new Vector3(0, 2, -20)).gameObject.AddComponent<SmoothFollowCs>();
+            Kit.MainCamera(new Vector3(0, 2, -20)).gameObject.With<SmoothFollowCs>(f => (f.distance, f.damping) = (20, 3));
             Kit.Obj("Leveltarget").AddComponent<Leveltarget>();
             // the complete screen's buttons wait right of the screen until it slides them in
             Gui("watchvideo", 0.4f, -0.5f);

@@ -35,10 +35,10 @@ namespace Player
         }
 
         /// <summary>Adds a component and sets its inspector values.</summary>
-        public static T With<T>(this GameObject go, Action<T> set = null) where T : Component
+        public static T With<T>(this GameObject go, Action<T> set) where T : Component
         {
             var c = go.AddComponent<T>();
-            set?.Invoke(c);
+            set(c);
             return c;
         }
 

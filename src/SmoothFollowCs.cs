@@ -1,20 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The editor's test-ride camera: follows the test bike at distance and height.
+/// The editor's test-ride camera: the ride camera, following the test bike.
 /// </summary>
-public class SmoothFollowCs : MonoBehaviour {
+public class SmoothFollowCs : SmoothFollowCamera {
 
-	public float distance = 20f;
-	public float height = 2f;
-	public float damping = 3f;
-
-	void LateUpdate () {
-		BodyTriggerCs target = (BodyTriggerCs)FindObjectOfType(typeof(BodyTriggerCs));
-		if (target == null) {
-			return;
+	void Update () {
+		BodyTriggerCs bike = (BodyTriggerCs)FindObjectOfType(typeof(BodyTriggerCs));
+		if (bike != null) {
+			target = bike.transform;
 		}
-		Vector3 wanted = target.transform.position + new Vector3(0, height, -distance);
-		transform.position = Vector3.Lerp(transform.position, wanted, damping * Time.deltaTime);
 	}
 }

@@ -42,7 +42,7 @@ public static class LeanTween
     /// <summary>The hidden driver survives scene loads; after a reset of the host it is made again and old moves are dropped.</summary>
     static void StartDriver()
     {
-        if (driver != null && Host.AllObjects.Contains(driver)) return;
+        if (driver != null) return;
         moves.Clear();
         driver = new GameObject("LeanTween");
         driver.AddComponent<LeanTweenDriver>();

@@ -94,7 +94,7 @@ public class iTween : MonoBehaviour
         var tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.mode = mode;
-        tween.options = new Hashtable(args, StringComparer.OrdinalIgnoreCase);
+        tween.options = args;
         tween.duration = tween.Number("time", 1);
         tween.delay = tween.Number("delay", 0);
         tween.easeType = ParseEase(tween.options["easetype"]);
@@ -125,14 +125,8 @@ public class iTween : MonoBehaviour
         if ((mode == Mode.Add ? options["amount"] : kind == Kind.Move ? options["position"] : null) is Vector3 vector) value = vector;
         value = new Vector3(Number("x", value.x), Number("y", value.y), Number("z", value.z));
         if (mode == Mode.Add) return kind == Kind.Shake ? value : start + value;
-        if (kind == Kind.Rotate) return start + new Vector3(ShortestTurn(start.x, value.x), ShortestTurn(start.y, value.y), ShortestTurn(start.z, value.z));
+        if (kind == Kind.Rotate) return start + new Vector3(Mathf.DeltaAngle(start.x, value.x), Mathf.DeltaAngle(start.y, value.y), Mathf.DeltaAngle(start.z, value.z));
         return value;
-    }
-
-    static float ShortestTurn(float from, float to)
-    {
-        float turn = Mathf.Repeat(to - from, 360);
-        return turn > 180 ? turn - 360 : turn;
     }
 
     // ---- the tweened value ----

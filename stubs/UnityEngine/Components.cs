@@ -68,9 +68,8 @@ namespace UnityEngine
         }
         public Ray ScreenPointToRay(Vector3 p)
         {
-            var o = transform.TransformPoint(Local(p, orthographic ? 0 : nearClipPlane)) ;
-            var far = transform.TransformPoint(Local(p, orthographic ? 1 : 1));
-            return orthographic ? new Ray(o, transform.forward) : new Ray(transform.position, far - transform.position);
+            if (orthographic) return new Ray(transform.TransformPoint(Local(p, 0)), transform.forward);
+            return new Ray(transform.position, transform.TransformPoint(Local(p, 1)) - transform.position);
         }
         public Vector3 WorldToScreenPoint(Vector3 w)
         {

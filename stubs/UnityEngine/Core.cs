@@ -42,7 +42,7 @@ namespace UnityEngine
         public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfType(Type t) =>
-            Host.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.Cast<Object>().Prepend(g)).Where(c => t.IsInstanceOfType(c)).ToArray();
+            Host.AllObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.Cast<Object>().Prepend(g)).Where(c => t.IsInstanceOfType(c)).ToArray();
     }
 
     public class GameObject : Object
@@ -96,7 +96,7 @@ namespace UnityEngine
             if (name.Contains('/'))
             {
                 var parts = name.Trim('/').Split('/');
-                foreach (var root in Host.Scene().Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy))
+                foreach (var root in Host.AllObjects.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy))
                 {
                     var t = root.transform.Find(string.Join("/", parts.Skip(1)));
                     if (parts.Length == 1) return root;
@@ -104,10 +104,10 @@ namespace UnityEngine
                 }
                 return null;
             }
-            return Host.Scene().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            return Host.AllObjects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindGameObjectWithTag(string tag) => Host.Scene().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Scene().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+        public static GameObject FindGameObjectWithTag(string tag) => Host.AllObjects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Host.AllObjects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
         public GUITexture guiTexture => GetComponent<GUITexture>();
         public GUIText guiText => GetComponent<GUIText>();

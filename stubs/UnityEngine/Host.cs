@@ -68,8 +68,7 @@ namespace UnityEngine
         }
         internal static void RequestLoad(string name) => levelToLoad = name;
 
-        internal static IEnumerable<GameObject> Scene() => objects.Where(g => !g.destroyed).ToList();
-        public static IEnumerable<GameObject> AllObjects => Scene();
+        public static IEnumerable<GameObject> AllObjects => objects.Where(g => !g.destroyed).ToList();
 
         internal static void Register(GameObject go) => objects.Add(go);
 
@@ -348,7 +347,6 @@ namespace UnityEngine
         {
             Log.Add(line);
             if (Echo) Console.WriteLine(line);
-            Application.Logged(line);
         }
     }
 }

@@ -16,17 +16,15 @@ namespace UnityEngine
         public Vector3 velocity, angularVelocity;
         public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7;
         public bool useGravity = true, isKinematic, freezeRotation;
-        internal bool sleeping;
         public Vector3 position { get => transform.position; set => transform.position = value; }
-        public void WakeUp() => sleeping = false;
-        public bool IsSleeping() => sleeping;
+        public void WakeUp() { }
+        public bool IsSleeping() => false;
 
         public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
         public void AddForce(Vector3 f, ForceMode mode)
         {
             if (isKinematic) return;
-            sleeping = false;
             velocity += Change(f, mode);
         }
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
@@ -36,7 +34,6 @@ namespace UnityEngine
         public void AddTorque(Vector3 t, ForceMode mode)
         {
             if (isKinematic || freezeRotation) return;
-            sleeping = false;
             angularVelocity += Change(t, mode);
         }
 
@@ -58,7 +55,7 @@ namespace UnityEngine
 
         internal void Integrate(float dt)
         {
-            if (isKinematic || sleeping || !gameObject.activeInHierarchy) return;
+            if (isKinematic || !gameObject.activeInHierarchy) return;
             if (useGravity) velocity += Physics.gravity * dt;
             if (drag > 0) velocity *= Math.Max(0, 1 - drag * dt);
             if (angularDrag > 0) angularVelocity *= Math.Max(0, 1 - angularDrag * dt);
@@ -135,7 +132,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             var live = Host.AllObjects.Where(g => g.activeInHierarchy).ToList();
-            var joints = live.SelectMany(g => g.GetComponents<Joint>()).Where(j => j.connectedBody != null && j.connectedBody && j.rigidbody != null).ToList();
+            var joints = live.SelectMany(g => g.GetComponents<Joint>()).Where(j => j.connectedBody != null && j.rigidbody != null).ToList();
             foreach (var j in joints) j.offset ??= j.connectedBody.transform.InverseTransformPoint(j.transform.position);
             // a jointed body moves with its connected body: they share one velocity, the momentum of all
             var groups = live.SelectMany(g => g.GetComponents<Rigidbody>()).GroupBy(rb => joints.FirstOrDefault(j => j.rigidbody == rb)?.connectedBody ?? rb).ToList();
@@ -225,10 +222,10 @@ namespace UnityEngine
                 if (cam != null && Raycast(cam.ScreenPointToRay(Input.mousePosition), out var hit)) pressed = hit.collider.gameObject;
                 if (pressed != null) pressed.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
             }
-            else if (Input.GetMouseButton(0) && pressed != null && pressed) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+            else if (Input.GetMouseButton(0) && pressed != null) pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
             if (Input.GetMouseButtonUp(0) && pressed != null)
             {
-                if (pressed) pressed.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+                pressed.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
                 pressed = null;
             }
         }

@@ -119,18 +119,13 @@ namespace UnityEngine
         public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
         /// <summary>Every address OpenURL was asked for, in order.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-        static LogCallback logCallback;
-        public static void RegisterLogCallback(LogCallback cb) => logCallback = cb;
-        internal static void Logged(string line) => logCallback?.Invoke(line, "", LogType.Log);
-        internal static void Reset() { loadedLevelName = ""; OpenedUrls.Clear(); logCallback = null; internetReachability = NetworkReachability.NotReachable; }
+        internal static void Reset() { loadedLevelName = ""; OpenedUrls.Clear(); internetReachability = NetworkReachability.NotReachable; }
 
         public static void LoadLevel(string name) => Host.RequestLoad(name);
         public static float GetStreamProgressForLevel(string name) => 1;
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
     }
 
-    public enum LogType { Log = 3 }
     public static class Debug
     {
         public static void Log(object message) => Host.WriteLine(message?.ToString() ?? "Null");
@@ -219,7 +214,7 @@ namespace UnityEngine
     /// <summary>Reads file:// addresses and loopback http; any other host answers an error at once.</summary>
     public class WWW
     {
-        static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        static readonly HttpClient http = new HttpClient(new HttpClientHandler { UseProxy = false, AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(10) };
         public string text { get; private set; } = "";
         public string error { get; private set; }
         public bool isDone { get; private set; }
