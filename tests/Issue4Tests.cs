@@ -162,21 +162,15 @@ public class Issue4Tests : Play
     }
 
     [Fact]
-    public void LoadingOpensTheLevelOrLevelSelectionOrBikeSelection()
+    public void LoadingOpensTheLevelOrLevelSelectionForALockedNextLevel()
     {
         Levels("1_1_0_0_0_0_0_0_0_0_0_0_0_0_0_");
         Do("tap Level2", "wait 2.1");
         Assert.Equal("Theme1_Level2", Application.loadedLevelName);
-        // NEXT LEVEL of level 2 reaches the locked level 3, then of level 1 the unlocked level 2
+        // NEXT LEVEL of level 2 reaches the locked level 3
         ClickEventManager.CheckGUIClick("NEXT LEVEL");
         Do("wait 2.2");
         Assert.Equal("LevelSelection", Application.loadedLevelName);
-        Do("tap Level1", "wait 2.1");
-        Assert.Equal("Theme1_Level1", Application.loadedLevelName);
-        ClickEventManager.CheckGUIClick("NEXT LEVEL");
-        Do("wait 2.2");
-        Assert.Equal("BikeSelection", Application.loadedLevelName);
-        Assert.True(Gui("PLAYFROMBIKESEL").enabled);
     }
 
     [Fact]

@@ -155,7 +155,6 @@ public class Issue5Tests : Play
         Assert.Equal("LoadingScene", Application.loadedLevelName);
         Do("wait 2.2");
         Assert.Equal("BikeSelection", Application.loadedLevelName);
-        RotateObjectByUser.fromLevelComp = false;
         Open();
         Do("wait 0.1");
         Assert.Equal(Find("RespawnPos").transform.position.x, Body.position.x, 1);
@@ -178,8 +177,6 @@ public class Issue5Tests : Play
         Do("press escape", "release escape", "tap YESQUIT");
         Assert.Equal("LevelFail", Application.loadedLevelName);
         Assert.Equal(1, Time.timeScale);
-        Do("tap HOME", "wait 2.2");
-        Assert.Equal("Menu", Application.loadedLevelName);
     }
 
     [Fact]

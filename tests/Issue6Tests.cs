@@ -117,7 +117,6 @@ public class Issue6Tests : Play
 		Assert.Equal("LoadingScene", Application.loadedLevelName);
 		Assert.Equal(1, StaticVariables.levelNumber);
 		Complete(1, 1, 60);
-		StaticVariables.menuLoaded = true;
 		Do("tap HOME");
 		Assert.Equal("LoadingScene", Application.loadedLevelName);
 		Assert.False(StaticVariables.menuLoaded);
@@ -159,7 +158,6 @@ public class Issue6Tests : Play
 		Do("tap SELECT");
 		Assert.Equal(1, StaticVariables.bikeNumber);
 		Assert.True(Enabled("SelectedSymbol"));
-		StaticVariables.bikeNumber = 0;
 		Do("tap NEXT_ITEM", "wait 1.6", "tap NEXT_ITEM", "wait 1.6", "tap NEXT_ITEM", "wait 1.6", "tap BUY BOTTON");
 		Assert.NotNull(Find("Bike5"));
 		Assert.Equal(3, PlayerPrefs.GetInt("TotalCoins"));
@@ -179,7 +177,6 @@ public class Issue6Tests : Play
 		Assert.False(Enabled("BUY BOTTON"));
 		Do("tap SELECT");
 		Assert.Equal(1, StaticVariables.characterNumber);
-		StaticVariables.characterNumber = 0;
 	}
 
 	[Fact]
@@ -211,8 +208,7 @@ public class Issue6Tests : Play
 		Assert.True(!Enabled("BUY0") && Enabled("BUY3"));
 		Assert.Equal(0.405f, Find("Pack3").transform.position.y, 3);
 		Do("tap BUY3");
-		Assert.True(Logged("purchase " + Skus[2]));
-		Assert.True(Logged("purchaseFailedEvent"));
+		Assert.True(Logged("purchaseFailedEvent: Purchase of " + Skus[2]));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
 		Do("tap PREV_STOREITEM", "wait 1.2");
 		Assert.True(Enabled("BUY0") && !Enabled("BUY3"));

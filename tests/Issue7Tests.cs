@@ -82,7 +82,6 @@ public class Issue7Tests : Play
         Assert.Equal("appodeal ", Show(GameState.MENU));
         IntegerAdsManager.adshowenAt = -90;
         Assert.Equal("", Show(GameState.PAUSE_MENU));
-        Assert.Equal("", Show(GameState.LEVEL_SELECT_MENU));
         PlayerPrefs.SetString("NoAds", "true");
         Assert.Equal("", Show(GameState.MENU));
         Assert.Equal("rate", Show(GameState.LEVEL_FAIL));

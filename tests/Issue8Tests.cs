@@ -34,7 +34,7 @@ public class Issue8Tests : Play
         {
             Kit.Text("lvlcode", 0.5f, 0.5f);
             Kit.Gui("spublish", 0.5f, 0.5f, 100, 50, Kit.Gui("publishsuccses", 0.5f, -0.5f).transform);
-            Kit.Obj("Ramp", null, new Vector3(4, -2, 0), "Inventory").transform.eulerAngles = new Vector3(0, 0, 30);
+            Kit.Obj("Plank", null, new Vector3(4, -2, 0), "Inventory").transform.eulerAngles = new Vector3(0, 0, 30);
         });
         LevelParser.mee.saveToServer(false);
         Do("wait 0.1");
@@ -104,6 +104,11 @@ public class Issue8Tests : Play
         Assert.True(prevCreated.lvledit);
         Assert.Equal(3, global::Menu.skyboxnumber);
         Assert.Equal(2, global::Menu.lvldistance);
+        Do("wait 0.3");
+        var part = GameObject.FindGameObjectWithTag("Inventory").transform;
+        Assert.Equal(new Vector3(4, -2, 0), part.position);
+        Assert.Equal(30, part.eulerAngles.z, 1);
+        Assert.Equal(Find("Endpoint2").transform.position, Find("LevelComplete_End").transform.position);
         Assert.Equal(code, PlayerPrefs.GetString(LevelParser.DownloadedKey));
 
         Editor();

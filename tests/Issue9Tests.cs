@@ -72,20 +72,6 @@ public class Issue9Tests : Play
     }
 
     [Fact]
-    public void LevelOpenedFromTheMenuShowsItsPlacedParts()
-    {
-        string code = Post("Plank|30|-10|0|0|0|0;Plank|50|-2|0|0|0|15;");
-        Start("editor");
-        PlayerPrefs.SetString(LevelParser.ServerKey, server);
-        Do("wait 4", "tap dwnloadlvl", "wait 3", "tap 637 570", "type " + string.Concat(Enumerable.Repeat("\\b", 16)) + code, "tap downloadbtn", "wait 0.5");
-        Assert.Equal("LevelEditor", Application.loadedLevelName);
-        var parts = GameObject.FindGameObjectsWithTag("Inventory");
-        Assert.Equal(new[] { new Vector3(30, -10, 0), new Vector3(50, -2, 0) }, parts.Select(p => p.transform.position));
-        Assert.Equal(15, parts[1].transform.eulerAngles.z, 1);
-        Assert.Equal(At("Endpoint1"), At("LevelComplete_End"));
-    }
-
-    [Fact]
     public void TestRideSpawnsTheBikeAtPlayerposWithRideControlsThenAccelDrivesAndEditReturns()
     {
         Open();
@@ -177,6 +163,7 @@ public class Issue9Tests : Play
         Assert.Equal("3000", Text("Timebonus"));
         Assert.Equal("4000", Text("Totallevelscore"));
         Assert.Equal("2500", Text("Cash"));
+        Assert.InRange(Leveltarget.roundedRestSeconds, 2, 5);
         string time = Leveltarget.roundedRestSeconds / 60 + " : " + Leveltarget.roundedRestSeconds % 60;
         Assert.Equal(2, GUI.Drawn.Count(d => d == time));
         Do("tap Selectbutton");

@@ -12,8 +12,13 @@ public abstract class Play : IDisposable
 {
     protected readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs");
 
+    bool started;
+
     protected void Start(string game)
     {
+        // errors of a start before this one in the same test
+        if (started) Assert.Empty(Host.Errors);
+        started = true;
         Host.Echo = false;
         // a new start of the game holds no ride state in memory; an earlier test may have left some
         StaticVariables.checkPointCrossed = false;
