@@ -28,6 +28,8 @@ namespace Player
                 case "down": Pointer("down", arg); Host.Frame(); break;
                 case "move": Pointer("move", arg); Host.Frame(); break;
                 case "up": Input.PointerUp(Input.mousePosition); Host.Frame(); break;
+                case "down2": Pointer("down2", arg); Host.Frame(); break;
+                case "up2": Input.SecondFingerUp(); Host.Frame(); break;
                 case "press": Input.PressKey(Input.Parse(arg)); Host.Frame(); break;
                 case "release": Input.ReleaseKey(Input.Parse(arg)); Host.Frame(); break;
                 case "tilt": { var xy = arg.Split(' '); Input.acceleration = new Vector3(F(xy[0]), F(xy[1]), 0); Host.Frame(); break; }
@@ -38,7 +40,7 @@ namespace Player
                 case "list": Console.WriteLine("scene " + Application.loadedLevelName + ": " + string.Join(", ", Host.AllObjects.Where(g => g.activeInHierarchy && g.transform.parent == null).Select(g => g.name))); break;
                 case "prefs": foreach (var kv in PlayerPrefs.All) Console.WriteLine(kv.Key + " = " + kv.Value); break;
                 case "quit": case "exit": return false;
-                default: Console.WriteLine("unknown command: " + cmd + " (tap, down, move, up, press, release, tilt, wait, type, answer, show, list, prefs, quit)"); break;
+                default: Console.WriteLine("unknown command: " + cmd + " (tap, down, move, up, down2, up2, press, release, tilt, wait, type, answer, show, list, prefs, quit)"); break;
             }
             return true;
         }
@@ -48,7 +50,7 @@ namespace Player
         {
             var xy = arg.Split(' ');
             Vector2 p = xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var x) ? new Vector2(x, F(xy[1])) : Where(arg);
-            if (kind == "down") Input.PointerDown(p); else Input.PointerMove(p);
+            if (kind == "down") Input.PointerDown(p); else if (kind == "down2") Input.SecondFingerDown(p); else Input.PointerMove(p);
         }
 
         public static Vector2 Where(string name)

@@ -101,7 +101,7 @@ namespace Player
             }
             Trigger("FallingTrigger", 21).With<FallingRigidBodies>(f => f._rigidBodies = bodies);
             var blades = Kit.Obj("Blades", null, new Vector3(29, 2, 3));
-            for (int i = 0; i < 2; i++) Kit.Obj("Blade" + (i + 1), blades.transform);
+            for (int i = 0; i < 2; i++) Kit.Obj("Blade" + (i + 1), blades.transform).transform.rotation = Quaternion.Euler(0, 0, 90 * i);
             Ground("RotatingTrack", 27, 31).With<Rotatetrack>(r => { r.parent = blades.transform; r.axisname = "z"; r.rotationvalue = 45; r.tweentime = 1; });
             Ground("TurningTrack", 33, 37).With<Rotatethistrack>(r => { r.axisname = "y"; r.rotationvalue = 10; r.tweentime = 1; });
             var ball = Kit.Obj("Ball", null, new Vector3(41, 0.5f, 2.5f));

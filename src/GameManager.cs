@@ -160,12 +160,11 @@ public class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt("SC1LV"+(StaticVariables.levelNumber+1),1);
 		Debug.Log("done tracking for SC1 level No="+(StaticVariables.levelNumber+1));
 		}
-		// Here the flag key uses the 0-based level while the event uses the 1-based one.
-		if(StaticVariables.currentTheme==(int)ThemeNumber.DESERT_THEME && PlayerPrefs.GetInt("SC2LV"+StaticVariables.levelNumber,0)==0)
+		if(StaticVariables.currentTheme==(int)ThemeNumber.DESERT_THEME && PlayerPrefs.GetInt("SC2LV"+(StaticVariables.levelNumber+1),0)==0)
 		{
 		Analytics.gua.sendEventHit("InGameUnique","SC2LV"+(StaticVariables.levelNumber+1));
 			
-		PlayerPrefs.SetInt("SC2LV"+StaticVariables.levelNumber,1);
+		PlayerPrefs.SetInt("SC2LV"+(StaticVariables.levelNumber+1),1);
 		Debug.Log("done tracking for SC2 level No="+(StaticVariables.levelNumber+1));
 		}
 		if(StaticVariables.currentTheme==(int)ThemeNumber.FOREST_THEME && PlayerPrefs.GetInt("SC3LV"+(StaticVariables.levelNumber+1),0)==0)
@@ -320,8 +319,8 @@ public class GameManager : MonoBehaviour {
 	
 	public void OnSoundClick()
 	{
-		// Only the stored flag and volume change here; AudioListener.volume picks the value up on
-		// the next scene start.
+		// The controller textures' SoundOn and SoundOff set AudioListener.volume with the stored
+		// volume.
 		if(!StaticVariables.soundPlaying)
 		{
 			StaticVariables.soundPlaying=true;

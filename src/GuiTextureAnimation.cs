@@ -37,8 +37,9 @@ public class GuiTextureAnimation : MonoBehaviour {
 			yield return new WaitForSeconds(delay);
 			}
 		}
-		// Restarting itself after the last frame makes the animation loop; an empty frame array
-		// restarts every frame with no wait.
+		// Restarting itself a frame after the last frame makes the animation loop; an empty frame
+		// array restarts once a frame.
+		yield return null;
 		StartCoroutine("ChangeTexture");
 	}
 }

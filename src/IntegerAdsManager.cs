@@ -427,13 +427,13 @@ public class IntegerAdsManager : IntegerReadXML {
 			Renderer[] renderers = comp.GetComponentsInChildren<Renderer>();
 			foreach (Renderer r in renderers)
 			{
-				r.enabled = false;
+				r.enabled = true;
 			}
 			
 			BoxCollider[] colliders = comp.GetComponentsInChildren<BoxCollider>();
 			foreach (BoxCollider co in colliders)
 			{
-				co.enabled = false;
+				co.enabled = true;
 			}
 		}
 	}

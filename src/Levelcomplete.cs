@@ -40,7 +40,8 @@ public class Levelcomplete : MonoBehaviour
 	private Texture2D Editlevel;
 	/// <summary>
 	/// Static counter that survives scene reloads; while it is nonzero the one-time rescaling and
-	/// best-time seeding in Start are skipped. Menu, Createnew and Replay reset it to zero.
+	/// best-time seeding in Start are skipped. Menu and Createnew, which reload the scene, reset it
+	/// to zero.
 	/// </summary>
 	private static int i;
 	private static int Publishcount;
@@ -313,7 +314,6 @@ public class Levelcomplete : MonoBehaviour
 			Leveleditretry();
 			hidebutton=false;
 			BodyTriggerCs.Islevelcompleted=false;
-			i=0;
 			
 		}
 		

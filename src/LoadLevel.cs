@@ -53,14 +53,12 @@ public class LoadLevel: MonoBehaviour
 					{
 						RotateObjectByUser.fromLevelComp =true;
 						_loadLevelName="BikeSelection";
-						Is_FromLC = false;
 					}
 					else
 						_loadLevelName=_themeName+(StaticVariables.levelNumber+1);
 				}
 				else
 				{
-					Is_FromLC = false;
 					_loadLevelName="LevelSelection";
 				}
 			}
@@ -73,6 +71,7 @@ public class LoadLevel: MonoBehaviour
 			// Loading is retried every frame until the scene's data has fully streamed in.
 			if (Application.GetStreamProgressForLevel (_loadLevelName) == 1)
 			{
+				Is_FromLC = false;
 				Application.LoadLevel(_loadLevelName);
 			}
 		}

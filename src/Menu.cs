@@ -537,8 +537,8 @@ public class Menu : MonoBehaviour {
     /// </summary>
     private void validateDailyChallange()
     {
-        // When run for the first time, day 0 and hour 0 are stored. Day-of-month is never 0, so
-        // the first attempt passes.
+        // When run for the first time, day 0 and hour 0 are stored. The day is a day count
+        // (ToOADate, whole days since 1899), never 0 today, so the first attempt passes.
         if (!PlayerPrefs.HasKey("dailyTime")) {
             PlayerPrefs.SetInt("dailyTime",0);
         }
@@ -548,20 +548,20 @@ public class Menu : MonoBehaviour {
         int timeSaved = PlayerPrefs.GetInt("dailyTime");
         int daySaved = PlayerPrefs.GetInt("dailyDay");
         print("dailyTimePRef"+timeSaved+"dailyTime"+System.DateTime.Now.Hour);
-        print("dailyDayPRef"+daySaved+"dailyDay"+System.DateTime.Now.Day);
-        // This compares only the day of the month and the hour. For example, if the saved values
-        // are day 5 and hour 18, then day 6 at 20:00 passes, but day 6 at 10:00 falls through to
-        // the next check.
-        if (System.DateTime.Now.Day != daySaved && System.DateTime.Now.Hour >= timeSaved) {
+        print("dailyDayPRef"+daySaved+"dailyDay"+(int)System.DateTime.Now.ToOADate());
+        // This compares the day count and the hour. For example, if the saved values are the 5th
+        // and hour 18, then the 6th at 20:00 passes, but the 6th at 10:00 falls through to the
+        // next check, which passes from the 7th on, also across a month's end.
+        if ((int)System.DateTime.Now.ToOADate() != daySaved && System.DateTime.Now.Hour >= timeSaved) {
             PlayerPrefs.SetInt("dailyTime",System.DateTime.Now.Hour);
             print("You Can play it");
             LevelParser.mee.getLevelDataAt(MironoJsonListParser.dailyChallengelevelName,false);
-            PlayerPrefs.SetInt("dailyDay",System.DateTime.Now.Day);
-        }else if (System.DateTime.Now.Day > daySaved+1) {
+            PlayerPrefs.SetInt("dailyDay",(int)System.DateTime.Now.ToOADate());
+        }else if ((int)System.DateTime.Now.ToOADate() > daySaved+1) {
             PlayerPrefs.SetInt("dailyTime",System.DateTime.Now.Hour);
             print("You Can play it day is more");
             LevelParser.mee.getLevelDataAt(MironoJsonListParser.dailyChallengelevelName,false);
-            PlayerPrefs.SetInt("dailyDay",System.DateTime.Now.Day);
+            PlayerPrefs.SetInt("dailyDay",(int)System.DateTime.Now.ToOADate());
         }else{
             print("No you cant");
             LevelParser.displaytimer.text = "Wait..";

@@ -109,7 +109,9 @@ public class MenuCameraMove : MonoBehaviour{
 		iTween.MoveTo(_moreGames,iTween.Hash("y",0.045f,"time",0.6f,"delay",0.9f,"easetype",iTween.EaseType.linear));
 		_soundEffects.SetActive(true);
 		// After and After1 call each other, so the sound effects object loops: on for 5 seconds,
-		// off for 1.
+		// off for 1. A later tap restarts the loop rather than starting a second one.
+		CancelInvoke("After");
+		CancelInvoke("After1");
 		Invoke("After",5);	
 	}
 	

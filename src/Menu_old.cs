@@ -488,7 +488,7 @@ public class Menu_old : MonoBehaviour
     }
 	/// <summary>
 	/// Lets the daily challenge load at most once per calendar day. Two values are kept in
-	/// PlayerPrefs: the day-of-month and the hour of the last play.
+	/// PlayerPrefs: the day count (ToOADate, whole days since 1899) and the hour of the last play.
 	/// </summary>
 	void validateDailyChallange()
 	{
@@ -503,25 +503,25 @@ public class Menu_old : MonoBehaviour
 	  int tim = PlayerPrefs.GetInt("dailyTime");
 	  int day = PlayerPrefs.GetInt("dailyDay");
 	  print("dailyTimePRef"+tim+"dailyTime"+System.DateTime.Now.Hour);
-	  print("dailyDayPRef"+day+"dailyDay"+System.DateTime.Now.Day);
+	  print("dailyDayPRef"+day+"dailyDay"+(int)System.DateTime.Now.ToOADate());
 	  // A new day opens the challenge only once the clock has reached the hour of the last play.
 	  // Example: last played on the 5th at 18:00. On the 6th at 17:00 it stays locked; on the 6th
 	  // at 18:00 it opens.
-	  if(System.DateTime.Now.Day!=day && System.DateTime.Now.Hour >= tim)
+	  if((int)System.DateTime.Now.ToOADate()!=day && System.DateTime.Now.Hour >= tim)
 	  {
 		PlayerPrefs.SetInt("dailyTime",System.DateTime.Now.Hour);
 	  	print ("You Can play it");
 		LevelParser.mee.getLevelDataAt(MironoJsonListParser.dailyChallengelevelName,false);
 		// The day is saved after the level request is started. The stored hour, set first, becomes
 		// the earliest hour the challenge can open tomorrow.
-		PlayerPrefs.SetInt("dailyDay",System.DateTime.Now.Day);
+		PlayerPrefs.SetInt("dailyDay",(int)System.DateTime.Now.ToOADate());
 	  }
-	  else if(System.DateTime.Now.Day>day+1)
+	  else if((int)System.DateTime.Now.ToOADate()>day+1)
 	  {
 		PlayerPrefs.SetInt("dailyTime",System.DateTime.Now.Hour);
 	  	print ("You Can play it day is more");
 	  	LevelParser.mee.getLevelDataAt(MironoJsonListParser.dailyChallengelevelName,false);
-		PlayerPrefs.SetInt("dailyDay",System.DateTime.Now.Day);
+		PlayerPrefs.SetInt("dailyDay",(int)System.DateTime.Now.ToOADate());
 	  }
 	  else
 	  {
@@ -938,11 +938,9 @@ public class Menu_old : MonoBehaviour
 		 Levelsdown();Menuup();
 		}
 		
-		// Menu.Levelnumber is read from the class Menu, not from this class's own Levelnumber
-		// field.
 		if(Gotoplaybtn.guiTexture.GetScreenRect().Contains(pos))
 		{
-		 loading.levelname = "LEVEL"+Menu.Levelnumber;
+		 loading.levelname = "LEVEL"+Levelnumber;
 		 Application.LoadLevel("Loading");
 		}
 		

@@ -65,7 +65,6 @@ public class MotorCycleControll : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Overwritten below, which enables mobile controls on every platform.
         if (Application.platform == RuntimePlatform.Android)
         {
             forMobile = true;
@@ -83,7 +82,6 @@ public class MotorCycleControll : MonoBehaviour
 
         Input.multiTouchEnabled = true;
         
-        forMobile = true;
         throttleTexture = GameObject.Find("Accel").guiTexture;
         brakeTexture = GameObject.Find("Brake").guiTexture;
         
@@ -188,8 +186,8 @@ public class MotorCycleControll : MonoBehaviour
 
                 //Check whether the touches overlap the buttons.
                 Touch[] touches = Input.touches;
-				// Held touches only ever set accelerate and brake to true; they are cleared only
-				// when no touch is left on screen.
+				// Held touches set accelerate and brake; a finger lifted from a button releases it, and
+				// both are cleared when no touch is left on screen.
 				valuee=1f;
                 foreach (Touch thetouch in touches)
                 {
@@ -212,9 +210,21 @@ public class MotorCycleControll : MonoBehaviour
                             brake = true;
                         }
                     }
+                    else
+                    {
+                        if (accelerate && throttleTexture.HitTest(thetouch.position))
+                        {
+                            _controllerTexture.AccelUp();
+                            accelerate = false;
+                        }
+                        if (brake && brakeTexture.HitTest(thetouch.position))
+                        {
+                            _controllerTexture.BreakUp();
+                            brake = false;
+                        }
+                    }
                 }
 
-                // Lifting one finger while another stays down keeps both buttons active.
                 if (Input.touchCount == 0)
                 {
                     if (accelerate)
@@ -264,7 +274,7 @@ public class MotorCycleControll : MonoBehaviour
                     accelerate = true;
 
                 }
-                else if (Input.GetKeyUp(KeyCode.UpArrow))
+                else if (Input.GetKeyUp(KeyCode.UpArrow) || Input.GetKeyUp(KeyCode.Joystick1Button2))
                 {
                     if (accelerate)
                     {
@@ -284,7 +294,7 @@ public class MotorCycleControll : MonoBehaviour
                     brake = true;
 
                 }
-                else if (Input.GetKeyUp(KeyCode.DownArrow))
+                else if (Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.Joystick1Button1))
                 {
                     if (brake)
                     {

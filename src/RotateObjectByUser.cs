@@ -261,7 +261,7 @@ public class RotateObjectByUser : MonoBehaviour {
 		}
 		else
 		{
-		   iTween.RotateAdd(_parentToRotateByUser.gameObject,iTween.Hash("y",_parentToRotateByUser.transform.rotation.eulerAngles.y+180,"time",0.5f,"oncomplete","CompletedRotation","oncompletetarget",this.gameObject));
+		   iTween.RotateAdd(_parentToRotateByUser.gameObject,iTween.Hash("y",180-_parentToRotateByUser.transform.rotation.eulerAngles.y,"time",0.5f,"oncomplete","CompletedRotation","oncompletetarget",this.gameObject));
 		}
 	}
 	

@@ -41,9 +41,8 @@ public class TitleNameRotate : MonoBehaviour
 		}
 		
 		Vector3 temp=transform.rotation.eulerAngles;
-		// Euler y wraps at 0/360, so a start yaw near 0 or 360 makes this clamp jump to the far
-		// limit.
-		temp.y=Mathf.Clamp(temp.y,_startRot-10,_startRot+10);
+		// The yaw is clamped by its signed turn from the start, as Euler y wraps at 0/360.
+		temp.y=_startRot+Mathf.Clamp(Mathf.DeltaAngle(_startRot,temp.y),-10,10);
 		transform.rotation=Quaternion.Euler(temp);
     }
 

@@ -15,6 +15,8 @@ public class Rotatethistrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="Rearwheel")
 		{
+			// A wheel back on the track cancels the reset an earlier exit started.
+			StopAllCoroutines();
 			// axisname is used as an iTween hash key, so it must name an axis RotateTo accepts.
 			iTween.RotateTo(gameObject, iTween.Hash(axisname, rotationvalue, "time", tweentime,"easeType","easeInOutQuad"));    
 		}
@@ -24,7 +26,7 @@ public class Rotatethistrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="Rearwheel")
 		{
-			// Each exit starts its own ten-second timer, and a new entry does not cancel it.
+			// Each exit starts its own ten-second timer; a new entry cancels it.
 			StartCoroutine(waitforreset());
 		}
 	}

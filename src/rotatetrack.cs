@@ -1,17 +1,18 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 public class Rotatetrack : MonoBehaviour {
 	public Transform parent;
 	public string axisname;
 	public float  rotationvalue;
 	public float tweentime;
-	private Quaternion startrot;
+	private Dictionary<Transform,Quaternion> startrot=new Dictionary<Transform,Quaternion>();
 	void Start () {
-		 // Only the last child's rotation is kept, and every child is later reset to it.
+		 // Each child's own rotation is kept, and each is later reset to it.
 		 foreach (Transform child in parent)
         {
-        startrot=child.rotation;
+        startrot[child]=child.rotation;
         }
 	}
 	
@@ -19,6 +20,8 @@ public class Rotatetrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="Rearwheel")
 		{
+			 // A wheel back on the track cancels the reset an earlier exit started.
+			 StopAllCoroutines();
 			 foreach (Transform child in parent)
         {
 			// Only the direct children of parent tween; this object itself does not rotate.
@@ -39,13 +42,12 @@ public class Rotatetrack : MonoBehaviour {
 	
 	IEnumerator waitforreset()
 	{
-		// Restores the children ten seconds after each exit, even if the wheel has touched the
-		// track again.
+		// Restores the children ten seconds after the wheel's last exit.
 		yield return new WaitForSeconds(10f);
 		   foreach (Transform child in parent)
         {
 		
-		child.rotation=startrot;
+		child.rotation=startrot[child];
 		}
 	}
 }

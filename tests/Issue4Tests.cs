@@ -157,6 +157,9 @@ public class Issue4Tests : Play
         Levels();
         Do("tap LEVELBACK", "wait 1.9");
         Assert.Equal("LoadingScene", Application.loadedLevelName);
+        // a loading animation with no frames restarts once a frame
+        var empty = Find("Loading").AddComponent<GuiTextureAnimation>();
+        (empty._target, empty._loading) = (Find("Loading"), new Sprite[0]);
         Do("wait 0.2");
         Assert.Equal("Menu", Application.loadedLevelName);
     }

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -26,6 +28,16 @@ public class Issue5Tests : Play
         for (int i = 0; i < 600 && Body.position.x < x; i++) Host.Frame();
         Do("up");
     }
+
+    /// <summary>Puts the bike at rest with its body at x, and holds the brake.</summary>
+    void Park(float x)
+    {
+        Bike.transform.position += new Vector3(x - Body.position.x, 0, 0);
+        foreach (var r in Bike.GetComponentsInChildren<Rigidbody>()) r.velocity = Vector3.zero;
+        Do("down Brake", "wait 0.5");
+    }
+
+    static float[] Blades() => Find("Blades").transform.Cast<Transform>().Select(b => (float)Math.Round(b.eulerAngles.z)).ToArray();
 
     void UntilCrash()
     {
@@ -81,6 +93,37 @@ public class Issue5Tests : Play
         // the ride's clock as it last showed it
         Assert.Equal(time.text, Text("YourTime"));
         Assert.Equal("015", Text("CoinCount"));
+    }
+
+    [Fact]
+    public void AFingerLiftedFromItsButtonReleasesItWhileTheOtherFingerStaysDown()
+    {
+        Ride();
+        Open();
+        Do("down Accel", "down2 Brake", "wait 0.6", "up", "wait 0.6");
+        // the throttle button is back up
+        Assert.Equal(0, Find("Accel").transform.localScale.y, 2);
+        Do("down Accel", "up2", "wait 1");
+        // and with the brake finger lifted the throttle drives again
+        Assert.True(Body.velocity.x > 10);
+    }
+
+    [Fact]
+    public void RotatingTracksTurnBackTenSecondsAfterTheWheelLastLeftThemEachPartToItsOwnPose()
+    {
+        Ride();
+        Open();
+        RideTo(38);
+        // back on the turning track within ten seconds of leaving it
+        Park(35);
+        Do("wait 10");
+        Assert.Equal(10, Find("TurningTrack").transform.eulerAngles.y, 1);
+        Assert.Equal(new[] { 0f, 90f }, Blades());
+        Park(29);
+        Park(38);
+        Park(29);
+        Do("wait 10");
+        Assert.Equal(new[] { 45f, 45f }, Blades());
     }
 
     [Fact]

@@ -143,15 +143,17 @@ public class Issue7Tests : Play
         Ads.NeedMoreGames = true;
         Do("tap MoreGames");
         Assert.Equal("market://details?id=com.example.moregames", Application.OpenedUrls.Last());
-        // HidePopupAd keeps the backdrop drawn, ShowPopupAd() hides it too; both turn every collider off
+        // HidePopupAd keeps the backdrop drawn and turns every collider off; ShowPopupAd() turns all back on
         var ad = Find("PopupAd(Clone)");
         Ads.HidePopupAd();
         Assert.Equal(new[] { true, false, false, false }, ad.GetComponentsInChildren<Renderer>().Select(r => r.enabled));
         Assert.All(ad.GetComponentsInChildren<Collider>(), c => Assert.False(c.enabled));
-        Ads.ShowPopupAd();
-        Assert.All(ad.GetComponentsInChildren<Renderer>(), r => Assert.False(r.enabled));
         Do("tap LeftIcon");
         Assert.Equal(4, Application.OpenedUrls.Count);
+        Ads.ShowPopupAd();
+        Assert.All(ad.GetComponentsInChildren<Renderer>(), r => Assert.True(r.enabled));
+        Do("tap LeftIcon");
+        Assert.Equal(5, Application.OpenedUrls.Count);
     }
 
     [Fact]

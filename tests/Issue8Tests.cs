@@ -132,12 +132,18 @@ public class Issue8Tests : Play
         Assert.Equal(1, Find("dailychallenge").guiTexture.color.a, 2);
         Do("tap Userlvlback", "wait 3", "tap dailychallenge", "wait 0.2");
         Assert.Equal("LevelEditor", Application.loadedLevelName);
-        Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("dailyDay"));
+        Assert.Equal((int)DateTime.Now.ToOADate(), PlayerPrefs.GetInt("dailyDay"));
 
         Editor();
         Do("tap Dailylvl", "wait 0.2");
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal("Wait..", Text("LevelParser"));
+        // last played a month ago, at a later hour of the day than now
+        PlayerPrefs.SetInt("dailyDay", (int)DateTime.Now.ToOADate() - 30);
+        PlayerPrefs.SetInt("dailyTime", DateTime.Now.Hour + 1);
+        Editor();
+        Do("tap Dailylvl", "wait 0.2");
+        Assert.Equal("LevelEditor", Application.loadedLevelName);
     }
 
     [Fact]

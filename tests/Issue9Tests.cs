@@ -262,10 +262,9 @@ public class Issue9Tests : Play
     {
         Open();
         Do($"tap {TestButton}");
-        Finish(20);
-        Do("tap Replay", $"tap {TestButton}");
         Finish(110);
-        Do("tap Next", $"tap {TestButton}");
+        // a replay keeps the best
+        Do("tap Replay", $"tap {TestButton}");
         int cash = PlayerPrefs.GetInt(gameEnum.Earnedcash);
         Finish(130);
         Assert.Contains("1 : 50", GUI.Drawn);

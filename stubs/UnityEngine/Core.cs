@@ -174,6 +174,7 @@ namespace UnityEngine
         public void Invoke(string method, float time) => Host.AddInvoke(this, method, time);
         public void CancelInvoke() => Host.CancelInvoke(this, null);
         public void CancelInvoke(string method) => Host.CancelInvoke(this, method);
+        public void StopAllCoroutines() => Host.StopCoroutines(this);
     }
 
     public class Transform : Component, IEnumerable

@@ -175,6 +175,12 @@ namespace UnityEngine
             return co;
         }
 
+        internal static void StopCoroutines(MonoBehaviour mb)
+        {
+            coroutines.ForEach(c => c.done |= c.owner == mb);
+            coroutines.RemoveAll(c => c.done);
+        }
+
         static bool Ready(Coroutine co)
         {
             switch (co.waitFor)

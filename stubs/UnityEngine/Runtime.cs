@@ -37,7 +37,8 @@ namespace UnityEngine
         Joystick1Button1 = 351, Joystick1Button2
     }
 
-    /// <summary>Input as the host feeds it: a press is a mouse button 0 and a touch at once, as on the phone.</summary>
+    /// <summary>Input as the host feeds it: a press is a mouse button 0 and a touch at once, as on the phone; a second
+    /// finger is a touch alone.</summary>
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
@@ -45,13 +46,13 @@ namespace UnityEngine
         static readonly List<(string kind, Vector2 pos)> pointerQueue = new List<(string, Vector2)>();
         static bool mouseHeld, mouseDown, mouseUp;
         static Vector3 mousePos, lastMousePos;
-        static Touch? touch;
+        static Touch? touch, touch2;
         public static Vector3 mousePosition => mousePos;
         public static Vector3 acceleration { get; set; }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount => touch.HasValue ? 1 : 0;
-        public static Touch[] touches => touch.HasValue ? new[] { touch.Value } : new Touch[0];
-        public static Touch GetTouch(int i) => i == 0 && touch.HasValue ? touch.Value : throw new ArgumentException("Index out of bounds.");
+        public static int touchCount => touches.Length;
+        public static Touch[] touches => new[] { touch, touch2 }.Where(t => t.HasValue).Select(t => t.Value).ToArray();
+        public static Touch GetTouch(int i) => i < touchCount ? touches[i] : throw new ArgumentException("Index out of bounds.");
         public static bool GetMouseButton(int b) => b == 0 && mouseHeld;
         public static bool GetMouseButtonDown(int b) => b == 0 && mouseDown;
         public static bool GetMouseButtonUp(int b) => b == 0 && mouseUp;
@@ -72,8 +73,10 @@ namespace UnityEngine
         public static void PointerDown(Vector2 p) => pointerQueue.Add(("down", p));
         public static void PointerMove(Vector2 p) => pointerQueue.Add(("move", p));
         public static void PointerUp(Vector2 p) => pointerQueue.Add(("up", p));
+        public static void SecondFingerDown(Vector2 p) => pointerQueue.Add(("down2", p));
+        public static void SecondFingerUp() => pointerQueue.Add(("up2", Vector2.zero));
 
-        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); queued.Clear(); pointerQueue.Clear(); mouseHeld = mouseDown = mouseUp = false; touch = null; acceleration = Vector3.zero; mousePos = lastMousePos = Vector3.zero; }
+        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); queued.Clear(); pointerQueue.Clear(); mouseHeld = mouseDown = mouseUp = false; touch = touch2 = null; acceleration = Vector3.zero; mousePos = lastMousePos = Vector3.zero; }
 
         internal static void BeginFrame()
         {
@@ -84,20 +87,27 @@ namespace UnityEngine
             }
             queued.Clear();
             lastMousePos = mousePos;
-            if (touch.HasValue)
-            {
-                var t = touch.Value;
-                if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) touch = null;
-                else { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; touch = t; }
-            }
+            touch = Age(touch);
+            touch2 = Age(touch2);
             if (pointerQueue.Count == 0) return;
             var (kind, pos) = pointerQueue[0];
             pointerQueue.RemoveAt(0);
+            if (kind == "down2") { touch2 = new Touch { position = pos, phase = TouchPhase.Began }; return; }
+            if (kind == "up2") { if (touch2.HasValue) touch2 = new Touch { position = touch2.Value.position, phase = TouchPhase.Ended }; return; }
             var prev = new Vector2(mousePos.x, mousePos.y);
             mousePos = new Vector3(pos.x, pos.y, 0);
             if (kind == "down") { mouseHeld = mouseDown = true; touch = new Touch { position = pos, phase = TouchPhase.Began }; }
             if (kind == "move" && touch.HasValue) touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Moved };
             if (kind == "up") { mouseHeld = false; mouseUp = true; touch = new Touch { position = pos, deltaPosition = pos - prev, phase = TouchPhase.Ended }; }
+        }
+
+        static Touch? Age(Touch? touch)
+        {
+            if (!touch.HasValue) return null;
+            var t = touch.Value;
+            if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) return null;
+            t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero;
+            return t;
         }
 
         internal static void EndFrame() { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
