@@ -291,12 +291,11 @@ public class Issue5Tests : Play
     public void ForestLevelsAreTrackedApartFromDesertLevels()
     {
         Ride();
+        StaticVariables.currentTheme = 1;
+        Open("Theme2_Level1");
+        Assert.Contains("InGameUnique/SC2LV1//-1", Analytics.gua.Hits);
         StaticVariables.currentTheme = 2;
         Open("Theme3_Level1");
         Assert.Contains("InGameUnique/SC3LV1//-1", Analytics.gua.Hits);
-        StaticVariables.currentTheme = 1;
-        StaticVariables.levelNumber = 1;
-        Open("Theme2_Level2");
-        Assert.Contains("InGameUnique/SC2LV2//-1", Analytics.gua.Hits);
     }
 }
