@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GalviDor;
 
 /// <summary>
 /// Level-selection screen: shows the six level images of the current theme in two pages of three,

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Analytics;
-using GalviDor;
 
 /// <summary>
 /// Main menu camera: flies along CamPath, then slides the menu buttons into view; any tap skips the
