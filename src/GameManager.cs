@@ -281,7 +281,7 @@ public class GameManager : MonoBehaviour {
 		_camera.lookAtTarget=false;
 		_camera.dontLook=true;
 		Instantiate(_largeBloodParticle,_motorCycle.body.transform.position+new Vector3(0,0,-1),Quaternion.identity);
-		iTween.MoveAdd(_camera.transform.gameObject,iTween.Hash("x",1f,"easeType",iTween.EaseType.easeOutElasticNarsing,"time",0.5f));
+		iTween.MoveAdd(_camera.transform.gameObject,iTween.Hash("x",1f,"easeType",iTween.EaseType.easeOutElastic,"time",0.5f));
 		_motorCycle.isControllable=false;
 		_motorCycle.throttleTexture.enabled=false;
 		_motorCycle.brakeTexture.enabled=false;

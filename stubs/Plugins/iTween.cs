@@ -14,7 +14,7 @@ public class iTween : MonoBehaviour
         linear,
         easeOutQuad, easeInOutQuad,
         easeInExpo, easeOutExpo,
-        easeOutElastic, easeOutElasticNarsing
+        easeOutElastic
     }
 
     public enum LoopType { none, loop, pingPong }
@@ -275,8 +275,6 @@ public class iTween : MonoBehaviour
             case "Quad": return t * t;
             case "Expo": return t <= 0 ? 0 : Mathf.Pow(2, 10 * t - 10);
             case "Elastic": return t <= 0 || t >= 1 ? t : -Mathf.Pow(2, 10 * t - 10) * Mathf.Sin((10 * t - 10.75f) * elasticTurn);
-            // a narrower elastic: quicker and smaller swings
-            case "ElasticNarsing": return t <= 0 || t >= 1 ? t : -Mathf.Pow(2, 14 * t - 14) * Mathf.Sin((14 * t - 14.75f) * elasticTurn);
             default: return t;
         }
     }
