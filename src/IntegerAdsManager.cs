@@ -33,10 +33,10 @@ public class IntegerAdsManager : IntegerReadXML {
 	public void sendGmailFeebBack(string subject, string text)
 	    {
 	        Debug.Log("send Gmail..");
-	        var pluginClass = new AndroidJavaClass(renlatia2016);
+	        var pluginClass = new AndroidJavaClass(RatingPluginClass);
 	        pluginClass.CallStatic("sendGmail", subject, text);
 	    }
-	    public const string renlatia2016 = "com.timuzsolutions.rating2016.MainMoreGames";
+	    public const string RatingPluginClass = "com.timuzsolutions.rating2016.MainMoreGames";
 	private static IntegerAdsManager _instance;
 	
 
@@ -100,7 +100,7 @@ public class IntegerAdsManager : IntegerReadXML {
 		
 		}
 
-        var pluginClass = new AndroidJavaClass(renlatia2016);
+        var pluginClass = new AndroidJavaClass(RatingPluginClass);
         pluginClass.CallStatic("SetIDsToJar2016", AdIDs.Admob_ID, AdIDs.GameName, "support@games.example");
         
 	}
@@ -193,7 +193,7 @@ public class IntegerAdsManager : IntegerReadXML {
 
             if (AdmobXmlData.Contains(((int)currentState).ToString()))
             {
-                var pluginClass = new AndroidJavaClass(renlatia2016);
+                var pluginClass = new AndroidJavaClass(RatingPluginClass);
                 string result = pluginClass.CallStatic<string>("SHOWADMOB");
 
                 // The plugin signals a shown ad with a string longer than two characters; anything
@@ -332,7 +332,7 @@ public class IntegerAdsManager : IntegerReadXML {
 	  // Does nothing off Android.
 	  if(Application.platform == RuntimePlatform.Android)
        {
-            var pluginClass = new AndroidJavaClass(renlatia2016);
+            var pluginClass = new AndroidJavaClass(RatingPluginClass);
             pluginClass.CallStatic("LOADADMOB");
             Debug.Log("Renlatia requested Ad."+AdIDs.Admob_ID);
         }
@@ -346,7 +346,7 @@ public class IntegerAdsManager : IntegerReadXML {
 	/// </summary>
 	public void ShowAppodeal()
 	{
-		var pluginClass = new AndroidJavaClass(renlatia2016);
+		var pluginClass = new AndroidJavaClass(RatingPluginClass);
 		pluginClass.CallStatic("SHOWAPPODEAL", AdIDs.AppodealKey);
 	}
 	
