@@ -81,15 +81,15 @@ public class LevelSelection: MonoBehaviour{
 		}
 	}
 	
-	public static int mmmm=0;
+	public static int unlockedLevelCount=0;
 	
 	/// <summary>
 	/// Walks unlockedLevels as 3 themes by 5 levels, so _locksNew needs 15 entries in that order,
-	/// for example theme 1 level 2 is index 7. mmmm is reset and counts the unlocked levels.
+	/// for example theme 1 level 2 is index 7. unlockedLevelCount is reset and counts the unlocked levels.
 	/// </summary>
 	public void SetLocks()
 	{
-		mmmm=0;
+		unlockedLevelCount=0;
 		int u=0;
 		for(int th=0 ;th<3; th++)
 		{
@@ -98,8 +98,8 @@ public class LevelSelection: MonoBehaviour{
 				if(StaticVariables.unlockedLevels[th,lvl]==1)
 				{
 					_locksNew[u].SetActive(false);
-					mmmm+=1;
-					print("mm :"+mmmm);
+					unlockedLevelCount+=1;
+					print("mm :"+unlockedLevelCount);
 				}
 				else
 				{
