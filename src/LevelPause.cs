@@ -6,10 +6,10 @@ public class LevelPause : MonoBehaviour {
 	public GameObject _moregames;
 	public GameObject _sound;
 	public GameObject _BG;
-	private float _homeX;
-	private float _replayX;
+	private float _homeY;
+	private float _replayY;
 	private float _moreGamesY;
-	private float _soundX;
+	private float _soundY;
 	private float tempAlpha;
 	private bool firstTime;
 	/// <summary>
@@ -19,10 +19,10 @@ public class LevelPause : MonoBehaviour {
 	void OnEnable () {
 		if(firstTime)
 		{
-		iTween.MoveTo(_home.gameObject,iTween.Hash("y",_homeX,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
-		iTween.MoveTo(_replay.gameObject,iTween.Hash("y",_replayX,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
+		iTween.MoveTo(_home.gameObject,iTween.Hash("y",_homeY,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
+		iTween.MoveTo(_replay.gameObject,iTween.Hash("y",_replayY,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
 		iTween.MoveTo(_moregames.gameObject,iTween.Hash("y",_moreGamesY,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
-		iTween.MoveTo(_sound.gameObject,iTween.Hash("y",_soundX,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
+		iTween.MoveTo(_sound.gameObject,iTween.Hash("y",_soundY,"easeType",iTween.EaseType.linear,"ignoretimescale",true,"time",0.3f));
 		iTween.FadeFrom(_BG.gameObject,iTween.Hash("alpha",0,"time",0.5f,"ignoretimescale",true));
 		}
 		else{
@@ -34,7 +34,7 @@ public class LevelPause : MonoBehaviour {
 		// Each button's resting height is saved, then the button is parked off screen at -0.1 or 1
 		// so the next enable slides it in.
 		Vector3 pos=_home.transform.position;
-		_homeX=pos.y;
+		_homeY=pos.y;
 		pos.y=-0.1f;
 		_home.transform.position=pos;
 		
@@ -44,12 +44,12 @@ public class LevelPause : MonoBehaviour {
 		_moregames.transform.position=pos;
 		
 		pos=_replay.transform.position;
-		_replayX=pos.y;
+		_replayY=pos.y;
 		pos.y=1;
 		_replay.transform.position=pos;
 		
 		pos=_sound.transform.position;
-		_soundX=pos.y;
+		_soundY=pos.y;
 		pos.y=-0.1f;
 		_sound.transform.position=pos;
 	}
