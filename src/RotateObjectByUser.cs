@@ -8,7 +8,7 @@ public class RotateObjectByUser : MonoBehaviour {
 	
 	bool forMobile;
 	bool touching;
-	GameObject _temp;
+	GameObject _dragTarget;
 	/// <summary>
 	/// Holds the first enabled instance only; disabling any instance clears it.
 	/// </summary>
@@ -81,12 +81,12 @@ public class RotateObjectByUser : MonoBehaviour {
 			playBtn.enabled = true;
 			fromLevelComp = false;
 		}
-		// _temp is an empty object used as the drag target rotation; the model slerps toward it
+		// _dragTarget is an empty object the drag turns; the model slerps toward its rotation
 		// each frame.
-		_temp=new GameObject();
+		_dragTarget=new GameObject();
 		_purchase=transform.GetComponent<PurchaseItem>();
 		_parentToRotateByUser=transform.GetChild(0).gameObject;
-		_temp.transform.rotation=_parentToRotateByUser.transform.rotation;
+		_dragTarget.transform.rotation=_parentToRotateByUser.transform.rotation;
 		forMobile=true;
 		_totalCoins=PlayerPrefs.GetInt("TotalCoins");
 		
@@ -176,7 +176,7 @@ public class RotateObjectByUser : MonoBehaviour {
 				{
 					// Each pixel of horizontal drag turns the target 6 degrees, so a 10-pixel
 					// swipe gives 60 degrees.
-					_temp.transform.Rotate(-Vector3.up,Input.GetTouch(i).deltaPosition.x *6);				
+					_dragTarget.transform.Rotate(-Vector3.up,Input.GetTouch(i).deltaPosition.x *6);				
 				}
 			}
 		}
@@ -185,12 +185,12 @@ public class RotateObjectByUser : MonoBehaviour {
 			
 			if(Input.GetMouseButton(0))
 			{
-				_temp.transform.Rotate(-Vector3.up,Input.GetAxis("Mouse X")*6);
+				_dragTarget.transform.Rotate(-Vector3.up,Input.GetAxis("Mouse X")*6);
 			}
 		}
 		
 		if(canRotate)
-			_parentToRotateByUser.transform.rotation=Quaternion.Slerp(_parentToRotateByUser.transform.rotation,_temp.transform.rotation,Time.deltaTime*10);
+			_parentToRotateByUser.transform.rotation=Quaternion.Slerp(_parentToRotateByUser.transform.rotation,_dragTarget.transform.rotation,Time.deltaTime*10);
 	}
 	
 	public void NextBike()
@@ -210,7 +210,7 @@ public class RotateObjectByUser : MonoBehaviour {
 				iTween.MoveTo(_next.gameObject,iTween.Hash("x",_next.transform.position.x+1,"easetype",iTween.EaseType.linear));
 			}
 		
-			Vector3 eulerAngle=_temp.transform.rotation.eulerAngles;
+			Vector3 eulerAngle=_dragTarget.transform.rotation.eulerAngles;
 		
 			if(bike)
 			{
@@ -247,7 +247,7 @@ public class RotateObjectByUser : MonoBehaviour {
 	{
 		// The drag target is reset to the start rotation so the slerp does not pull the model back
 		// after the spin.
-		_temp.transform.rotation=startRot;
+		_dragTarget.transform.rotation=startRot;
 		canRotate=true;
 		canPress=true;
 	}
@@ -341,7 +341,7 @@ public class RotateObjectByUser : MonoBehaviour {
 			canPress=false;
 			canRotate=false;
 			
-			_temp.transform.rotation=startRot;
+			_dragTarget.transform.rotation=startRot;
 			
 			// Stepping back to item 0 hides Prev, so After1 never goes below index 0.
 			if(itemNumber==1)
