@@ -230,7 +230,7 @@ public class IntegerAdsManager : IntegerReadXML {
 		if(currentState == GameState.LEVEL_COMPLETE)
 		{ 
 			
-			if(StaticVariables.currentTheme == 0)
+			if(StaticVariables.currentTheme == (int)ThemeNumber.CITY_THEME)
 			{
 				if(PlayerPrefs.GetInt("LCT1"+(StaticVariables.levelNumber + 1),0)==0)
 				{
@@ -244,7 +244,7 @@ public class IntegerAdsManager : IntegerReadXML {
 				Analytics.gua.sendEventHit("LCT1Count", "LCCountT1"+(StaticVariables.levelNumber+1),null, -1);
 				
 			}//theme 1 ends here
-			if(StaticVariables.currentTheme == 1)
+			if(StaticVariables.currentTheme == (int)ThemeNumber.DESERT_THEME)
 			{
 				if(PlayerPrefs.GetInt("LCT2"+StaticVariables.levelNumber,0)==0)
 				{
@@ -258,7 +258,7 @@ public class IntegerAdsManager : IntegerReadXML {
 				Analytics.gua.sendEventHit("LCT2Count", "LCCountT2"+(StaticVariables.levelNumber+1),null, -1);
 				
 			}//theme 2 ends here
-			if(StaticVariables.currentTheme == 2)
+			if(StaticVariables.currentTheme == (int)ThemeNumber.FOREST_THEME)
 			{
 				if(PlayerPrefs.GetInt("LCT3"+(StaticVariables.levelNumber + 1),0)==0)
 				{
@@ -280,7 +280,7 @@ public class IntegerAdsManager : IntegerReadXML {
 		// Only LEVEL_FAIL is tracked; LEVEL_FAIL_NOEVENT records no failure events.
 		if(currentState == GameState.LEVEL_FAIL)
 		{
-			if(StaticVariables.currentTheme == 0)
+			if(StaticVariables.currentTheme == (int)ThemeNumber.CITY_THEME)
 			{      
 				
 				if(PlayerPrefs.GetInt("LFT1"+(StaticVariables.levelNumber + 1),0)==0)
@@ -294,7 +294,7 @@ public class IntegerAdsManager : IntegerReadXML {
 				Analytics.gua.sendEventHit("LFT1Count", "LFCountT1"+(StaticVariables.levelNumber+1),null, -1);
 				
 			}//theme 1 ends here
-			if(StaticVariables.currentTheme == 1)
+			if(StaticVariables.currentTheme == (int)ThemeNumber.DESERT_THEME)
 			{
 				if(PlayerPrefs.GetInt("LFT2"+StaticVariables.levelNumber,0)==0)
 				{
@@ -307,7 +307,7 @@ public class IntegerAdsManager : IntegerReadXML {
 				Analytics.gua.sendEventHit("LFT2Count", "LFCountT2"+(StaticVariables.levelNumber+1),null, -1);
 				
 			}//theme 2 ends here
-			if(StaticVariables.currentTheme == 2)
+			if(StaticVariables.currentTheme == (int)ThemeNumber.FOREST_THEME)
 			{
 				if(PlayerPrefs.GetInt("LFT3"+(StaticVariables.levelNumber + 1),0)==0)
 				{

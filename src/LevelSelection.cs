@@ -66,15 +66,15 @@ public class LevelSelection: MonoBehaviour{
 		// theme value other than 0, 1 or 2 leaves the textures unchanged.
 		for(int i=0;i<6;i++)
 		{
-			if(StaticVariables.currentTheme==0)
+			if(StaticVariables.currentTheme==(int)ThemeNumber.CITY_THEME)
 			{
 				_targetLevelsImages[i].texture=_T1Images[i];
 			}
-			if(StaticVariables.currentTheme==1)
+			if(StaticVariables.currentTheme==(int)ThemeNumber.DESERT_THEME)
 			{
 				_targetLevelsImages[i].texture=_T2Images[i];
 			}
-			if(StaticVariables.currentTheme==2)
+			if(StaticVariables.currentTheme==(int)ThemeNumber.FOREST_THEME)
 			{
 				_targetLevelsImages[i].texture=_T3Images[i];
 			}

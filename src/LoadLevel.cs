@@ -21,11 +21,11 @@ public class LoadLevel: MonoBehaviour
 	}
 	void Start()
 	{
-		if(StaticVariables.currentTheme==0)
+		if(StaticVariables.currentTheme==(int)ThemeNumber.CITY_THEME)
 			_themeName="Theme1_Level";
-		if(StaticVariables.currentTheme==1)
+		if(StaticVariables.currentTheme==(int)ThemeNumber.DESERT_THEME)
 			_themeName="Theme2_Level";
-		if(StaticVariables.currentTheme==2)
+		if(StaticVariables.currentTheme==(int)ThemeNumber.FOREST_THEME)
 			_themeName="Theme3_Level";
 
 		load=false;
