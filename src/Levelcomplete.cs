@@ -43,7 +43,7 @@ public class Levelcomplete : MonoBehaviour
 	/// best-time seeding in Start are skipped. Menu and Createnew, which reload the scene, reset it
 	/// to zero.
 	/// </summary>
-	private static int i;
+	private static int setupCount;
 	private static int Publishcount;
 	private static GameObject publishpopup=null;
 
@@ -83,9 +83,9 @@ public class Levelcomplete : MonoBehaviour
 		}
 		// Only the first Start rescales the child textures; rescaling again would apply the
 		// 1280x720 scaling to insets that were already scaled.
-		if(i==0)
+		if(setupCount==0)
 		{
-			i++;
+			setupCount++;
 			foreach(Transform child in gameObject.transform) 
 			{
 		
@@ -292,7 +292,7 @@ public class Levelcomplete : MonoBehaviour
 			hidebutton=false;
 			BodyTriggerCs.Islevelcompleted=false;
 			BodyTriggerCs.EditorlevelComplete=false;
-			i=0;
+			setupCount=0;
 		}
 		// Shares whatever text the level-code label currently holds.
 		if(GameObject.Find("Share").guiTexture.GetScreenRect().Contains(pos))
@@ -304,7 +304,7 @@ public class Levelcomplete : MonoBehaviour
 			Application.LoadLevel("Menu");
 			Menu.Iscreatenew=true;
 			Menu.islevelcomplete=false;
-			i=0;
+			setupCount=0;
 		}
 		if(GameObject.Find("Replay").guiTexture.GetScreenRect().Contains(pos))
 		{
@@ -394,7 +394,7 @@ public class Levelcomplete : MonoBehaviour
 				hidebutton=false;
 			BodyTriggerCs.Islevelcompleted=false;
 			BodyTriggerCs.EditorlevelComplete=false;
-			i=0;
+			setupCount=0;
 			}
 			if(GUI.Button(MoregamesGui.rect, GameObject.Find("Moregames").guiTexture.texture ,button))
 			{	

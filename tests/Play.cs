@@ -25,7 +25,7 @@ public abstract class Play : IDisposable
         StaticVariables.checkPointCrossed = false;
         StaticVariables.tempGameTime = 0;
         StaticVariables.coinTempCount = 0;
-        typeof(Levelcomplete).GetField("i", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        typeof(Levelcomplete).GetField("setupCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         GoogleIABManager.RemoveAllListeners();
         Analytics.gua.Hits.Clear();
         AndroidJavaObject.Calls.Clear();
