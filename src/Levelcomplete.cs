@@ -90,18 +90,18 @@ public class Levelcomplete : MonoBehaviour
 			{
 		
 				Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width,child.guiTexture.pixelInset.height,1280,720);
-				child.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+				child.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 			}
 			foreach(Transform child in Confirmpopup.transform) 
 			{
 				Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width,child.guiTexture.pixelInset.height,1280,720);
-				child.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+				child.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 				child.guiTexture.enabled=false;
 			}
 			foreach(Transform child in Confirmationpopup.transform)
 			{
 				Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width,child.guiTexture.pixelInset.height,1280,720);
-				child.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+				child.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 			}
 			// roundedRestSeconds split into minutes and seconds, e.g. 95 gives 1 and 35 (assuming
 			// integer division); Abs keeps a negative rest time displayable.

@@ -47,7 +47,7 @@ public class MainView : MonoBehaviour
 			Guitexscale.buttoncalculations(width, pixelInset2.height, 1280f, 720f);
 			// Button sizes are scaled from a 1280x720 layout through Guitexscale; the inset origin
 			// is reset to 0,0.
-			transform2.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width / Guitexscale.ydashval, (float)Screen.width / Guitexscale.zval);
+			transform2.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width / Guitexscale.widthDivisor, (float)Screen.width / Guitexscale.heightDivisor);
 		}
 		if (prevCreated.lvledit)
 		{

@@ -2000,92 +2000,92 @@ public class Menu : MonoBehaviour {
     {
 
         foreach (Transform child in Menugroup) {
-            // buttoncalculations sets ydashval and zval from the child's design size. Width and
-            // height are then Screen.width divided by those values.
+            // buttoncalculations sets widthDivisor and heightDivisor from the child's design size.
+            // Width and height are then Screen.width divided by those values.
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in Userlvlgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in Createlvlgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in Createlvl2group) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in downloadlvlgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in newlvlgroup1) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in newlvlgroup2) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in newlvlgroup3) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in newlvlgroup4) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in Levelsgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in Levelsdrag) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in Upgradegroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in bikeupgrade) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
         foreach (Transform child in helmetupgrade) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         foreach (Transform child in packupgrade) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         foreach (Transform child in paintsupgrade) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         foreach (Transform child in jacketupgrade) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         foreach (Transform child in Settingsgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         foreach (Transform child in Buycoinsgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         foreach (Transform child in Freecoinsgroup) {
             Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280, 720);
-            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            child.guiTexture.pixelInset = new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
     }
 

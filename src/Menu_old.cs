@@ -2055,7 +2055,7 @@ public class Menu_old : MonoBehaviour
 	/// <summary>
 	/// Every child of each group is resized from its authored pixel size at a 1280x720 reference to
 	/// the current screen. Each button's width and height are derived from the screen width through
-	/// the ratios that Guitexscale.buttoncalculations leaves in ydashval and zval.
+	/// the ratios that Guitexscale.buttoncalculations leaves in widthDivisor and heightDivisor.
 	/// </summary>
 	void Guicale()
 	{
@@ -2064,121 +2064,121 @@ public class Menu_old : MonoBehaviour
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
 			// The inset origin is reset to 0,0, so placement depends only on the transform
 			// position that the iTween moves animate.
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Userlvlgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Createlvlgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Createlvl2group)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in downloadlvlgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in newlvlgroup1)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in newlvlgroup2)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in newlvlgroup3)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in newlvlgroup4)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		 
 		foreach (Transform but in Levelsgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Levelsdrag)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Upgradegroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in bikeupgrade)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		 
 		foreach (Transform but in helmetupgrade)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in packupgrade)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in paintsupgrade)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in jacketupgrade)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Settingsgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Buycoinsgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 		
 		foreach (Transform but in Freecoinsgroup)
 	    {
 	        Guitexscale.buttoncalculations(but.guiTexture.pixelInset.width,but.guiTexture.pixelInset.height,1280,720);
-			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
+			but.guiTexture.pixelInset=new Rect(0,0,Screen.width/Guitexscale.widthDivisor,Screen.width/Guitexscale.heightDivisor);
 	    }
 	}
 	
