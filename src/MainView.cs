@@ -32,22 +32,17 @@ public class MainView : MonoBehaviour
 		// and the mode buttons are ignored until then.
 		Editortarget.ispaused = true;
 		base.Invoke("stopcamera", 1.5f);
-		foreach (object obj in GameObject.Find("Controls").transform)
+		foreach (Transform child in GameObject.Find("Controls").transform)
 		{
-			Transform transform = (Transform)obj;
-			transform.guiTexture.enabled = false;
+			child.guiTexture.enabled = false;
 		}
 		this.Startposition = GameObject.Find("Startpoint").transform.position;
-		foreach (object obj2 in GameObject.Find("Playarecontrols").transform)
+		foreach (Transform child in GameObject.Find("Playarecontrols").transform)
 		{
-			Transform transform2 = (Transform)obj2;
-			Rect pixelInset = transform2.guiTexture.pixelInset;
-			float width = pixelInset.width;
-			Rect pixelInset2 = transform2.guiTexture.pixelInset;
-			Guitexscale.buttoncalculations(width, pixelInset2.height, 1280f, 720f);
+			Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280f, 720f);
 			// Button sizes are scaled from a 1280x720 layout through Guitexscale; the inset origin
 			// is reset to 0,0.
-			transform2.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width / Guitexscale.widthDivisor, (float)Screen.width / Guitexscale.heightDivisor);
+			child.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width / Guitexscale.widthDivisor, (float)Screen.width / Guitexscale.heightDivisor);
 		}
 		if (prevCreated.lvledit)
 		{
@@ -228,16 +223,12 @@ public class MainView : MonoBehaviour
 						TutorialCheck.HelpCount++;
 						TutorialCheck.mee.MainPopUp.texture = TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 					}
-					float num = base.transform.position.z;
-					num -= 0.5f;
-					base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, num);
+					base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 0.5f);
 				}
 			}
 			else if (base.transform.position.z > -60f)
 			{
-				float num2 = base.transform.position.z;
-				num2 -= 0.5f;
-				base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, num2);
+				base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 0.5f);
 			}
 			this.isstart = false;
 			this.isend = false;
@@ -256,16 +247,12 @@ public class MainView : MonoBehaviour
 				// in normal editing (-30, the normal intro z).
 				if ((double)base.transform.position.z < -14.6)
 				{
-					float num3 = base.transform.position.z;
-					num3 += 0.5f;
-					base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, num3);
+					base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + 0.5f);
 				}
 			}
 			else if (base.transform.position.z < -30f)
 			{
-				float num4 = base.transform.position.z;
-				num4 += 0.5f;
-				base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, num4);
+				base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + 0.5f);
 			}
 		}
 	}
@@ -311,15 +298,13 @@ public class MainView : MonoBehaviour
 				MainView.nowinTestMode = true;
 				Leveltarget.ResetTimer();
 				RTController.selectedObject = null;
-				foreach (object obj in GameObject.Find("Controls").transform)
+				foreach (Transform child in GameObject.Find("Controls").transform)
 				{
-					Transform transform = (Transform)obj;
-					transform.guiTexture.enabled = true;
+					child.guiTexture.enabled = true;
 				}
-				foreach (object obj2 in GameObject.Find("Playarecontrols").transform)
+				foreach (Transform child in GameObject.Find("Playarecontrols").transform)
 				{
-					Transform transform2 = (Transform)obj2;
-					transform2.guiTexture.enabled = false;
+					child.guiTexture.enabled = false;
 				}
 				Finishblast.isfinished = false;
 				base.audio.Play();
@@ -338,15 +323,13 @@ public class MainView : MonoBehaviour
 					TutorialCheck.mee.planess[2].SetActive(true);
 				}
 				this.EditMode();
-				foreach (object obj3 in GameObject.Find("Controls").transform)
+				foreach (Transform child in GameObject.Find("Controls").transform)
 				{
-					Transform transform3 = (Transform)obj3;
-					transform3.guiTexture.enabled = false;
+					child.guiTexture.enabled = false;
 				}
-				foreach (object obj4 in GameObject.Find("Playarecontrols").transform)
+				foreach (Transform child in GameObject.Find("Playarecontrols").transform)
 				{
-					Transform transform4 = (Transform)obj4;
-					transform4.guiTexture.enabled = true;
+					child.guiTexture.enabled = true;
 				}
 				base.audio.Stop();
 				// The edit-mode spawn spot is saved so a crash respawn during the next test ride
@@ -426,8 +409,7 @@ public class MainView : MonoBehaviour
 	/// </summary>
 	public void checkLevels()
 	{
-		string @string = PlayerPrefs.GetString("lastlevel");
-		string[] array = @string.Split(new char[]
+		string[] array = PlayerPrefs.GetString("lastlevel").Split(new char[]
 		{
 			'_'
 		});
