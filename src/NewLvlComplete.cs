@@ -26,9 +26,9 @@ public class NewLvlComplete : MonoBehaviour {
 		iTween.MoveTo(moregames.gameObject, iTween.Hash( "x",0.8,"y",0.22, "time",0.5,"delay",1, "easetype","easeOutExpo"));
 		iTween.MoveTo(home.gameObject, iTween.Hash( "x",0.13,"y",0.85, "time",0.5,"delay",0.9, "easetype","easeOutExpo"));
 		iTween.MoveTo(GameObject.Find ("watchvideo"), iTween.Hash( "y",0.07, "time",0.5,"delay",0.85, "easetype","easeOutExpo"));
-		Invoke("callbutton1",0.5f);
+		Invoke("ShowNextScoreLine",0.5f);
 		
-		Invoke("Now",1f);
+		Invoke("EnableClicks",1f);
 		
 		if(Leveltarget.Timetoassign >= Mathf.Abs(Leveltarget.roundedRestSeconds))
 		{
@@ -63,7 +63,7 @@ public class NewLvlComplete : MonoBehaviour {
 		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 	}
 
-	void Now()
+	void EnableClicks()
 	{
 		nowclick=true;
 	}
@@ -137,7 +137,7 @@ public class NewLvlComplete : MonoBehaviour {
 		}
 		}
 
-	void callbutton1()
+	void ShowNextScoreLine()
 	{
 	
 		print("on complete");
@@ -145,7 +145,7 @@ public class NewLvlComplete : MonoBehaviour {
 		if(ShowCount<6)
 		{
 
-			Invoke("callbutton1",0.15f);
+			Invoke("ShowNextScoreLine",0.15f);
 			ShowCount++;
 		}
 	}
