@@ -243,9 +243,9 @@ public class Levelcomplete : MonoBehaviour
 		LeanTween.move(TotalscoreGui,new Vector2(w/3.5f,w/2.9f),2f,new object[]{"ease",LeanTweenType.easeOutQuad});
 		
 		// The ad calls run 3 seconds after the screen opens.
-		Invoke("adddelay", 3f);//Adding 3 seconds delay for Ad Manager to load
+		Invoke("ShowAds", 3f);//Adding 3 seconds delay for Ad Manager to load
 	}
-	void adddelay(){                  
+	void ShowAds(){                  
 		IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 		
 		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);

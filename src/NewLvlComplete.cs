@@ -50,7 +50,7 @@ public class NewLvlComplete : MonoBehaviour {
 		triggercheck.savepos = Vector3.zero;
 		Leveltarget.isreset = true;
 
-		Invoke ("adddelay", 2);
+		Invoke ("ShowAds", 2);
 
  	}
 
@@ -58,7 +58,7 @@ public class NewLvlComplete : MonoBehaviour {
 
 	
 
-	void adddelay(){
+	void ShowAds(){
 		 IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 	}
