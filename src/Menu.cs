@@ -117,7 +117,7 @@ public class Menu : MonoBehaviour {
     /// </summary>
     public static bool islevelcomplete;
 
-    private int levelcount;
+    private int listPage;
     /// <summary>
     /// Camera target chosen in Update: 1 is the start position, 2 bike, 3 helmet, 4 jacket, 5 pack,
     /// 6 paint. Any other value leaves the camera where it is.
@@ -349,7 +349,7 @@ public class Menu : MonoBehaviour {
         audio.Play();
         Storecheck = string.Empty;
         Levelnumber = 1;
-        levelcount = 0;
+        listPage = 0;
         bikenumber = 1;
         helmetcount = 1;
         jerseycount = 1;
@@ -744,7 +744,7 @@ public class Menu : MonoBehaviour {
         for (int i = 0; i < 13; i++) {
             if (GameObject.Find("Level" + (i + 1)).guiTexture.GetScreenRect().Contains(pos) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= (i + 1)) {
                 Menu.Levelnumber = i + 1;
-                levelcount = 0;
+                listPage = 0;
                 Levelsdown();
                 Upgradeup();
                 // Picking a level opens the bike upgrade view, with the camera moving to the bike.
@@ -754,147 +754,147 @@ public class Menu : MonoBehaviour {
         if (GameObject.Find("Selectplay").guiTexture.GetScreenRect().Contains(pos)) {
         }
 
-        // levelcount is the current page of whichever list is open. The level list has pages 0 to
+        // listPage is the current page of whichever list is open. The level list has pages 0 to
         // 4, and each upgrade list has pages 0 to 2. Each page moves the list's x by one unit
         // (page n is at x = -n).
         if (Previousbtn.guiTexture.GetScreenRect().Contains(pos)) {
-            if (levelcount > 0 && islevels) {
-                if (levelcount == 4) {
+            if (listPage > 0 && islevels) {
+                if (listPage == 4) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -3, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 3) {
+                if (listPage == 3) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -2, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 2) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -1, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", 0, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
                 // Decrement after the tween. The tween reads the page number before the change, so
                 // page 3 moves to x -2.
-                levelcount--;
+                listPage--;
                 print("in level");
 
             }
 
             // The separate ifs share one counter. Only one of the is* flags is meant to be true at
             // a time, otherwise a single click would step two lists.
-            if (levelcount > 0 && isbike) {
-                if (levelcount == 2) {
+            if (listPage > 0 && isbike) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject, iTween.Hash("x", -1, "time", 1, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject, iTween.Hash("x", 0, "time", 1, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount--;
+                listPage--;
             }
-            if (levelcount > 0 && ishelmet) {
-                if (levelcount == 2) {
+            if (listPage > 0 && ishelmet) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject, iTween.Hash("x", -1, "time", 1, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject, iTween.Hash("x", 0, "time", 1, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount--;
+                listPage--;
             }
-            if (levelcount > 0 && ispack) {
-                if (levelcount == 2) {
+            if (listPage > 0 && ispack) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Packupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Packupgrade").gameObject, iTween.Hash("x", 0, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
 
                 }
-                levelcount--;
+                listPage--;
             }
-            if (levelcount > 0 && ispaint) {
-                if (levelcount == 2) {
+            if (listPage > 0 && ispaint) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject, iTween.Hash("x", 0, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount--;
+                listPage--;
 
             }
-            if (levelcount > 0 && isjersey) {
-                if (levelcount == 2) {
+            if (listPage > 0 && isjersey) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject, iTween.Hash("x", 0, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
 
                 }
-                levelcount--;
+                listPage--;
 
             }
         }
         if (Nextbtn.guiTexture.GetScreenRect().Contains(pos)) {
             // The level list stops at page 4 (x -4). The upgrade lists stop at page 2 (x -2).
-            if (levelcount < 4 && islevels) {
-                if (levelcount == 0) {
+            if (listPage < 4 && islevels) {
+                if (listPage == 0) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -1, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -2, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 2) {
+                if (listPage == 2) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -3, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 3) {
+                if (listPage == 3) {
                     iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", -4, "time", 0.5, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount++;
+                listPage++;
             }
-            if (isbike && levelcount < 2) {
-                if (levelcount == 0) {
+            if (isbike && listPage < 2) {
+                if (listPage == 0) {
                     iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject, iTween.Hash("x", -2, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount++;
+                listPage++;
             }
-            if (ishelmet && levelcount < 2) {
-                if (levelcount == 0) {
+            if (ishelmet && listPage < 2) {
+                if (listPage == 0) {
                     iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject, iTween.Hash("x", -2, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount++;
+                listPage++;
             }
-            if (isjersey && levelcount < 2) {
-                if (levelcount == 0) {
+            if (isjersey && listPage < 2) {
+                if (listPage == 0) {
                     iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject, iTween.Hash("x", -2, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                levelcount++;
+                listPage++;
 
             }
-            if (ispack && levelcount < 2) {
-                if (levelcount == 0) {
+            if (ispack && listPage < 2) {
+                if (listPage == 0) {
                     iTween.MoveTo(GameObject.Find("Packupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Packupgrade").gameObject, iTween.Hash("x", -2, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
 
                 }
-                levelcount++;
+                listPage++;
 
             }
-            if (ispaint && levelcount < 2) {
-                if (levelcount == 0) {
+            if (ispaint && listPage < 2) {
+                if (listPage == 0) {
                     iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject, iTween.Hash("x", -1, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
                 }
-                if (levelcount == 1) {
+                if (listPage == 1) {
                     iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject, iTween.Hash("x", -2, "time", 1f, "delay", 0.5, "easetype", "easeOutExpo"));
 
                 }
-                levelcount++;
+                listPage++;
 
             }
         }
@@ -910,7 +910,7 @@ public class Menu : MonoBehaviour {
             Packdown();
             Jerseydown();
             camview = 2;
-            levelcount = 0;
+            listPage = 0;
             Invoke("Resetbutton", 1.5f);
         }
         if (Helmetbtn.guiTexture.GetScreenRect().Contains(pos)) {
@@ -923,7 +923,7 @@ public class Menu : MonoBehaviour {
             Packdown();
             Paintdown();
             camview = 3;
-            levelcount = 0;
+            listPage = 0;
             Invoke("Resetbutton", 1.5f);
         }
         if (Jacketbtn.guiTexture.GetScreenRect().Contains(pos)) {
@@ -936,7 +936,7 @@ public class Menu : MonoBehaviour {
             Packdown();
             Paintdown();
             camview = 4;
-            levelcount = 0;
+            listPage = 0;
             Invoke("Resetbutton", 1.5f);
         }
         if (Packbtn.guiTexture.GetScreenRect().Contains(pos)) {
@@ -949,7 +949,7 @@ public class Menu : MonoBehaviour {
             Paintdown();
             Jerseydown();
             camview = 5;
-            levelcount = 0;
+            listPage = 0;
             Invoke("Resetbutton", 1.5f);
         }
         if (Paintbtn.guiTexture.GetScreenRect().Contains(pos)) {
@@ -962,7 +962,7 @@ public class Menu : MonoBehaviour {
             Packdown();
             Jerseydown();
             camview = 6;
-            levelcount = 0;
+            listPage = 0;
             Invoke("Resetbutton", 1.5f);
         }
         if (Levelshomebtn.guiTexture.GetScreenRect().Contains(pos)) {
@@ -977,7 +977,7 @@ public class Menu : MonoBehaviour {
             // The camera target is set to 2 and then to 1 a few lines below. The camera ends up
             // going back to its start position.
             camview = 2;
-            levelcount = 0;
+            listPage = 0;
             Cost.text = string.Empty;
             Buy.guiTexture.texture = Resources.Load("Available") as Texture2D;
             Storecheck = string.Empty;
@@ -1642,7 +1642,7 @@ public class Menu : MonoBehaviour {
         iTween.MoveTo(GameObject.Find("Earnedcash").gameObject, iTween.Hash("y", 1.5, "time", 0.1, "delay", 0.1, "easetype", "easeInExpo"));
         iTween.MoveTo(GameObject.Find("Levelshome").gameObject, iTween.Hash("y", 1.5, "time", 0.1, "delay", 0.1, "easetype", "easeInExpo"));
         iTween.MoveTo(GameObject.Find("Selectplay").gameObject, iTween.Hash("y", -1.5, "time", 0.75f, "delay", 0.5f, "easetype", "easeInExpo"));
-        // The level pages go back to x 0 on exit. Callers also reset levelcount to 0 to keep the
+        // The level pages go back to x 0 on exit. Callers also reset listPage to 0 to keep the
         // page counter in step.
         iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject, iTween.Hash("x", 0, "time", 0.01f, "delay", 0.5f, "easetype", "easeInExpo"));
     }

@@ -29,7 +29,7 @@ public class Menu_old : MonoBehaviour
 	 
 	public static bool islevelcomplete;
 	
-	int	levelcount=0;
+	int	listPage=0;
 	int	camview=0;
 	int	checkstatusnumber=0;
 	
@@ -303,7 +303,7 @@ public class Menu_old : MonoBehaviour
 	    
 		Levelnumber=1;
 		
-		levelcount=0;
+		listPage=0;
 		
 		// Selected items (the *count and bikenumber fields) and equipped items (the count* fields)
 		// both reset to 1. Item 1 is the one owned by default.
@@ -748,7 +748,7 @@ public class Menu_old : MonoBehaviour
 	   	    if(GameObject.Find("Level"+(i+1)).guiTexture.GetScreenRect().Contains(pos)&&PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=(i+1))
 			{
 				Levelnumber=i+1;
-				levelcount=0;
+				listPage=0;
 				Levelsdown();Upgradeup();camview=2;
 			}
 		}
@@ -756,71 +756,71 @@ public class Menu_old : MonoBehaviour
 		if(GameObject.Find("Selectplay").guiTexture.GetScreenRect().Contains(pos))
 		{
 		}
-		 // levelcount is the page index of whichever pager is open: 0..4 for levels and 0..2 for
+		 // listPage is the page index of whichever pager is open: 0..4 for levels and 0..2 for
 		 // upgrade rows. Page n places the strip at x = -n, and each tap moves one page.
 		 if(Previousbtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 			// The blocks run one after another in the same tap. Only the one whose screen flag is
 			// set can match, so at most one decrement normally happens.
-			if((levelcount>0)&(islevels==true))
+			if((listPage>0)&(islevels==true))
 			{
 				
 				
-				if(levelcount==4)
+				if(listPage==4)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-3,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==3)
+		  		if(listPage==3)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-2,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==2)
+		  		if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-1,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",0,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount-=1;print("in level");
+				listPage-=1;print("in level");
 			
 			}
 			
-			if((levelcount>0)&(isbike==true))
+			if((listPage>0)&(isbike==true))
 			{
-				if(levelcount==2)
+				if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject,iTween.Hash("x",-1,"time",1,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject,iTween.Hash("x",0,"time",1,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount-=1;
+				listPage-=1;
 			}
 			
-			if((levelcount>0)&(ishelmet==true))
+			if((listPage>0)&(ishelmet==true))
 			{
-				if(levelcount==2)
+				if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject,iTween.Hash("x",-1,"time",1,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject,iTween.Hash("x",0,"time",1,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount-=1;
+				listPage-=1;
 			}
 			
-			if((levelcount>0)&(ispack==true))
+			if((listPage>0)&(ispack==true))
 			{
-				if(levelcount==2)
+				if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Packupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Packupgrade").gameObject,iTween.Hash("x",0,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount-=1;
+				listPage-=1;
 			}
 			
-			if((levelcount>0)&(ispaint==true))
+			if((listPage>0)&(ispaint==true))
 			{
-				if(levelcount==2)
+				if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject,iTween.Hash("x",0,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount-=1;
+				listPage-=1;
 			}
 			
-			if((levelcount>0)&(isjersey==true))
+			if((listPage>0)&(isjersey==true))
 			{
-				if(levelcount==2)
+				if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject,iTween.Hash("x",0,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount-=1;
+				listPage-=1;
 			}
 		}
 		
@@ -828,69 +828,69 @@ public class Menu_old : MonoBehaviour
 		
 		if(Nextbtn.guiTexture.GetScreenRect().Contains(pos))
 		{
-			// The levels strip has five pages (indexes 0..4). Next stops once levelcount reaches
+			// The levels strip has five pages (indexes 0..4). Next stops once listPage reaches
 			// 4.
-			if((levelcount<4)&(islevels==true))
+			if((listPage<4)&(islevels==true))
 			{
 				
 				
-				if(levelcount==0)
+				if(listPage==0)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-1,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-2,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==2)
+		  		if(listPage==2)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-3,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==3)
+		  		if(listPage==3)
 				{iTween.MoveTo(GameObject.Find("Levelsdrag").gameObject,iTween.Hash("x",-4,"time",0.5,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount+=1;
+				listPage+=1;
 			  
 			}
 			
-			// Comparison binds tighter than '&', so this reads as isbike && levelcount < 2, the
+			// Comparison binds tighter than '&', so this reads as isbike && listPage < 2, the
 			// same as the parenthesised blocks below.
-			if((isbike==true)&levelcount<2)
+			if((isbike==true)&listPage<2)
 			{
-				if(levelcount==0)
+				if(listPage==0)
 				{iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Bikeupgrade").gameObject,iTween.Hash("x",-2,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount+=1;
+				listPage+=1;
 			}
 			
-			if((ishelmet==true)&(levelcount<2))
+			if((ishelmet==true)&(listPage<2))
 			{
-				if(levelcount==0)
+				if(listPage==0)
 				{iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Helmetupgrade").gameObject,iTween.Hash("x",-2,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount+=1;
+				listPage+=1;
 			}
 			
-			if((isjersey==true)&(levelcount<2))
+			if((isjersey==true)&(listPage<2))
 			{
-				if(levelcount==0)
+				if(listPage==0)
 				{iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Jacketupgrade").gameObject,iTween.Hash("x",-2,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount+=1;
+				listPage+=1;
 			}
 			
-			if((ispack==true)&(levelcount<2))
+			if((ispack==true)&(listPage<2))
 			{
-				if(levelcount==0)
+				if(listPage==0)
 				{iTween.MoveTo(GameObject.Find("Packupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Packupgrade").gameObject,iTween.Hash("x",-2,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount+=1;
+				listPage+=1;
 			}
 			
-			if((ispaint==true)&(levelcount<2))
+			if((ispaint==true)&(listPage<2))
 			{
-				if(levelcount==0)
+				if(listPage==0)
 				{iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject,iTween.Hash("x",-1,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-		  		if(levelcount==1)
+		  		if(listPage==1)
 				{iTween.MoveTo(GameObject.Find("Paintupgrade").gameObject,iTween.Hash("x",-2,"time",1f,"delay",0.5,"easetype","easeOutExpo"));}
-				levelcount+=1;
+				listPage+=1;
 			}
 		}
 		 
@@ -901,35 +901,35 @@ public class Menu_old : MonoBehaviour
 		if(Bikebtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 		 Upgradedown();Bikesup();Helmetdown();Paintdown();Packdown();Jerseydown();camview=2;
-		 levelcount=0;
+		 listPage=0;
 		 Invoke("Resetbutton",1.5f);
 		}
 		
 		if(Helmetbtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 		 Upgradedown();Helmetup();Bikesdown();Jerseydown();Packdown();Paintdown();camview=3;
-		 levelcount=0;
+		 listPage=0;
 		 Invoke("Resetbutton",1.5f);
 		}
 		
 		if(Jacketbtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 		 Upgradedown();Jerseyup();Bikesdown();Helmetdown();Packdown();Paintdown();camview=4;
-		 levelcount=0;
+		 listPage=0;
 		 Invoke("Resetbutton",1.5f); 
 		}
 		
 		if(Packbtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 		 Upgradedown();Packup();Bikesdown();Helmetdown();Paintdown();Jerseydown();camview=5;
-		 levelcount=0;
+		 listPage=0;
 		 Invoke("Resetbutton",1.5f);
 		}
 		
 		if(Paintbtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 		 Upgradedown();Paintup();Bikesdown();Helmetdown();Packdown();Jerseydown();camview=6;
-		 levelcount=0;
+		 listPage=0;
 		 Invoke("Resetbutton",1.5f);
 		}
 		
@@ -948,7 +948,7 @@ public class Menu_old : MonoBehaviour
 		if(Upgradehomebtn.guiTexture.GetScreenRect().Contains(pos))
 		{
 		 camview=2;
-		 levelcount=0;
+		 listPage=0;
 		 Cost.text=string.Empty;
 		 Buy.guiTexture.texture=Resources.Load("Available") as Texture2D;
 		 Storecheck = string.Empty;
