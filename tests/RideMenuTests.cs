@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue4Tests : Play
+public class RideMenuTests : Play
 {
     static GUITexture Gui(string name) => Find(name).GetComponent<GUITexture>();
     static bool Shown(string name) => Find(name) != null;

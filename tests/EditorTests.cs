@@ -5,13 +5,13 @@ using Xunit;
 
 /// <summary>The level-editor game's editor, its test ride, publishing and both complete screens, with a level
 /// server of its own on loopback.</summary>
-public class Issue9Tests : Play
+public class EditorTests : Play
 {
     readonly string server = "http://127.0.0.1:" + LevelServer.Start();
     const string TestButton = "100 30", EditButton = "670 30", Bike = "modified_arj5_3_orgnew(Clone)";
 
     // a fresh game has no tutorial running; an earlier test may have left one mid-way
-    public Issue9Tests() => TutorialCheck.inTutorialMoode = false;
+    public EditorTests() => TutorialCheck.inTutorialMoode = false;
 
     /// <summary>Starts the editor game and lets its menu start; then opens scene as the menu does for a level
     /// of the first theme and distance, and waits out the editor's camera intro.</summary>

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class Issue5Tests : Play
+public class RideLevelTests : Play
 {
     static MotorCycleControll Bike => GameManager._manager._motorCycle;
     static Rigidbody Body => Bike.body;

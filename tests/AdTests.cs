@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue7Tests : Play
+public class AdTests : Play
 {
     static IntegerAdsManager Ads => IntegerAdsManager.Instance;
     static bool Called(string call) => AndroidJavaObject.Calls.Any(c => c.Contains(call));

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The level-editor game's menu, played with a level server of its own on loopback.</summary>
-public class Issue8Tests : Play
+public class EditorMenuTests : Play
 {
     readonly string server = "http://127.0.0.1:" + LevelServer.Start();
     const string Field = "637 570", NameField = "670 86";

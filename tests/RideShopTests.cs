@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Issue 6: level complete, bike and rider showroom, coin store, in-app rewards.</summary>
-public class Issue6Tests : Play
+public class RideShopTests : Play
 {
 	static readonly string[] Skus = { "com.example.game.boosterpack", "com.example.game.propack", "com.example.game.superpack", "com.example.game.megapack",
 		"com.example.game.ultrapack", "com.example.game.minipacks", "com.example.game.unlockallbikes", "com.example.game.unlockalllevels" };
